@@ -1,0 +1,163 @@
+using System;
+
+namespace ManagedLib
+{
+    /// <summary>
+    /// Owns a native secure session pointer that is released on Dispose. Nothing here sets m_pSS,
+    /// so it stays null unless it is assigned elsewhere, and Dispose then does nothing.
+    /// </summary>
+    public unsafe class ClientSecureSession : IDisposable
+    {
+        private secureSession* m_pSS;
+
+        public uint m_iLastError;
+
+        /// <summary>
+        /// The pointer is not reset to null after the native release. Disposing twice would pass
+        /// the same freed pointer to the native call a second time.
+        /// </summary>
+        private void DeleteSession()
+        {
+            if (m_pSS != null)
+                Module1.aon(m_pSS, 1u);
+        }
+
+        #region IDisposable Members
+        protected virtual void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                DeleteSession();
+            }
+        }
+
+        public void Dispose()
+        {
+            // Call the protected Dispose(bool) helper and indicate
+            // that we are explicitly disposing
+            this.Dispose(true);
+
+            // Tell the garbage collector not to call the finalizer
+            // when it cleans up since cleanup has already been completed
+            System.GC.SuppressFinalize(this);
+        }
+        #endregion
+    }
+
+    /// <summary>
+    /// Holds a native ElGamal encryptor pointer. The constructor does not create one, and this
+    /// class has no release path.
+    /// </summary>
+    public unsafe class ManagedElGamalEncryptor
+    {
+        private ElGamalEncryptor* m_pElgamalEncrypter;
+
+        public ManagedElGamalEncryptor()
+        {
+        }
+    }
+
+    /// <summary>
+    /// Wraps a native Crypto++ Integer. The wrapper owns m_pInteger and frees it on Dispose.
+    /// </summary>
+    public unsafe class ManagedInt : IDisposable
+    {
+        private Integer* m_pInteger;
+        private Integer* tmp;
+
+        public uint BitCount()
+        {
+            return Module1.asj(m_pInteger);
+        }
+
+        public uint ByteCount()
+        {
+            return Module1.asi(m_pInteger);
+        }
+
+        /// <summary>
+        /// Reads inputLen bytes from input into the integer, interpreting them with the given
+        /// signedness. The caller must keep the buffer valid and at least inputLen bytes long for
+        /// the call.
+        /// </summary>
+        public void Decode(byte* input, uint inputLen, Integer.Signedness s)
+        {
+            Module1.ask(m_pInteger, input, inputLen, s);
+        }
+
+        /// <summary>
+        /// This overload always decodes as SIGNED. Unsigned big-endian data whose top bit is set
+        /// will read as a negative number, so use the other overload for such data.
+        /// </summary>
+        public void Decode(byte* input, uint inputLen)
+        {
+            Module1.ask(m_pInteger, input, inputLen, Integer.Signedness.SIGNED);
+        }
+
+        /// <summary>
+        /// Writes into output using outputLen bytes and returns the native result. The caller must
+        /// supply a buffer of at least outputLen bytes, and ByteCount gives the minimum size for
+        /// the value.
+        /// </summary>
+        public uint Encode(byte* output, uint outputLen, Integer.Signedness s)
+        {
+            return Module1.ash(m_pInteger, output, outputLen, s);
+        }
+
+        /// <summary>
+        /// This overload always encodes as SIGNED, so it must be paired with a signed decode for
+        /// the value to round-trip.
+        /// </summary>
+        public uint Encode(byte* output, uint outputLen)
+        {
+            return Module1.ash(m_pInteger, output, outputLen, Integer.Signedness.SIGNED);
+        }
+
+        public Boolean IsEven()
+        {
+            return Module1.aop(m_pInteger);
+        }
+
+        /// <summary>
+        /// Returns the pointer the wrapper owns. It becomes invalid after Dispose, so callers must
+        /// not keep it longer than this object.
+        /// </summary>
+        public Integer* GetIntegerPtr()
+        {
+            return m_pInteger;
+        }
+
+        /// <summary>
+        /// Like the session wrapper, this does not null the pointer after freeing, so calling
+        /// Dispose twice would release the same native integer again.
+        /// </summary>
+        private void DeleteInteger()
+        {
+            if (m_pInteger != null)
+            {
+                Module1.aor(m_pInteger, 1u);
+            }
+        }
+
+        #region IDisposable Members
+        protected virtual void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                DeleteInteger();
+            }
+        }
+
+        public void Dispose()
+        {
+            // Call the protected Dispose(bool) helper and indicate
+            // that we are explicitly disposing
+            this.Dispose(true);
+
+            // Tell the garbage collector not to call the finalizer
+            // when it cleans up since cleanup has already been completed
+            System.GC.SuppressFinalize(this);
+        }
+        #endregion
+    }
+}
