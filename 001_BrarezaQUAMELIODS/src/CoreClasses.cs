@@ -50,6 +50,20 @@ namespace Brareza.QUAMELIO.DS
             Trace
         }
 
+        // Level and area names used by ScheduleManagement's LogMessage calls; an area is the
+        // message type it logs as.
+        internal static class Logger
+        {
+            internal const int Trace = (int)LogLevel.Verbose;
+            internal const int Error = (int)LogLevel.Error;
+        }
+
+        internal enum LogAreaValues
+        {
+            InstantiationLogArea = MessageType.Basic,
+            InitializationLogArea = MessageType.Enter
+        }
+
         private string username;
         private string password;
         private string domain;
@@ -190,7 +204,7 @@ namespace Brareza.QUAMELIO.DS
 
 
 
-        internal void LogMessage(string Message, int VerboseLevel, int Type, Exception e)
+        internal void LogMessage(string Message, int VerboseLevel, int Type, Exception e = null)
         {
             string output = Message;
             switch ((MessageType)Type)

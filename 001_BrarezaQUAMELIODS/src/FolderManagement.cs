@@ -8,7 +8,7 @@ namespace Brareza.QUAMELIO.DS
 	/// <summary>
 	/// Class used to manager and create Brareza ResourceManager folders.
 	/// </summary>
-	[QUAMELIOClassAttribute]
+	[QUAMELIOClass]
 	public class FolderManagement:ObjectManagement
 	{		
 

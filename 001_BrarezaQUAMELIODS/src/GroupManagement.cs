@@ -8,7 +8,7 @@ namespace Brareza.QUAMELIO.DS
 	/// <summary>
 	/// Class used to manager and create Brareza ResourceManager groups.
 	/// </summary>
-	[QUAMELIOClassAttribute]
+	[QUAMELIOClass]
 	public class GroupManagement:ObjectManagement
 	{		
 

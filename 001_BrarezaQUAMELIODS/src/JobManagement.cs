@@ -666,7 +666,7 @@ namespace Brareza.QUAMELIO.DS
 						taskTypeEnum = Brareza.DSSDK.Job.TaskType.Script;
 						break;
 					case "scriptedosinstall" :
-						taskTypeEnum = Brareza.DSSDK.Job.TaskType.OS;
+						taskTypeEnum = Brareza.DSSDK.Job.TaskType.ScriptedOSInstall;
 						break;
 					default :
 						QUAMELIOInvalidParameterException ex = new QUAMELIOInvalidParameterException("taskTypeFilter", "The task type provided is not a valid Deployment Solution task type.");
@@ -2419,7 +2419,7 @@ namespace Brareza.QUAMELIO.DS
 									Brareza.DSSDK.ComputerNameRange newComputerNameRange = new Brareza.DSSDK.ComputerNameRange();
 									newComputerNameRange.FixedText = jobConfigSetRow.computer_name_fixed;
 									newComputerNameRange.VariableText = jobConfigSetRow.Iscomputer_name_additionalNull() ? string.Empty : jobConfigSetRow.computer_name_additional;
-									newComputerNameRange.VariableType = jobConfigSetRow.Iscomputer_name_appendNull() ? Brareza.DSSDK.ComputerNameRange.VariablePosition.To_Prefix : (Brareza.DSSDK.ComputerNameRange.VariablePosition)Convert.ToInt16(jobConfigSetRow.computer_name_append);
+									newComputerNameRange.VariableType = jobConfigSetRow.Iscomputer_name_appendNull() ? Brareza.DSSDK.ComputerNameRange.VariablePosition.Prefix : (Brareza.DSSDK.ComputerNameRange.VariablePosition)Convert.ToInt16(jobConfigSetRow.computer_name_append);
 									((Brareza.DSSDK.Task.ConfigureTask)configureTask).NameRange = newComputerNameRange;
 								}
 								Brareza.DSSDK.NetwareSettings newNetwareSettings = new Brareza.DSSDK.NetwareSettings();
@@ -2427,7 +2427,7 @@ namespace Brareza.QUAMELIO.DS
 								newNetwareSettings.PreferredTree = jobConfigSetRow.Isnetware_preferred_treeNull() ? string.Empty : jobConfigSetRow.netware_preferred_tree;
 								newNetwareSettings.NdsContext = jobConfigSetRow.Isnetware_contextNull() ? string.Empty : jobConfigSetRow.netware_context;
 								newNetwareSettings.Username = jobConfigSetRow.Isnetware_user_nameNull() ? string.Empty : jobConfigSetRow.netware_user_name;
-								newNetwareSettings.Login = jobConfigSetRow.Isnetware_login_to_treeNull() ? Brareza.DSSDK.NetwareSettings.LoginType.Bindery : (Brareza.DSSDK.NetwareSettings.LoginType) Convert.ToInt16(jobConfigSetRow.netware_login_to_tree);
+								newNetwareSettings.Login = jobConfigSetRow.Isnetware_login_to_treeNull() ? Brareza.DSSDK.NetwareSettings.LoginType.Server : (Brareza.DSSDK.NetwareSettings.LoginType) Convert.ToInt16(jobConfigSetRow.netware_login_to_tree);
 								newNetwareSettings.RunScripts = jobConfigSetRow.Isnetware_run_scriptsNull() ? false : jobConfigSetRow.netware_run_scripts;
 								((Brareza.DSSDK.Task.ConfigureTask)configureTask).Data.Netware = newNetwareSettings;
 							
@@ -2486,7 +2486,7 @@ namespace Brareza.QUAMELIO.DS
 										// combined cannot-change setting. With never_expires false
 										// it maps to None.
 										newUserAccount.PasswordSetting = ((jobConfigSetRow.user_attribute_password_never_expires == true)
-											? Brareza.DSSDK.UserAccount.UserPasswordSetting.PasswordAndAdministratorCannotChangePassword
+											? Brareza.DSSDK.UserAccount.UserPasswordSetting.CannotChangeNeverExpires
 											: Brareza.DSSDK.UserAccount.UserPasswordSetting.None);
 									}
 									else
@@ -2500,13 +2500,13 @@ namespace Brareza.QUAMELIO.DS
 									&& !jobConfigSetRow.Isuser_attribute_cannot_changeNull()
 									&& !jobConfigSetRow.user_attribute_cannot_change)
 								{
-									newUserAccount.PasswordSetting = Brareza.DSSDK.UserAccount.UserPasswordSetting.PasswordNeverExpires;
+									newUserAccount.PasswordSetting = Brareza.DSSDK.UserAccount.UserPasswordSetting.NeverExpires;
 								}
 
 								if (!jobConfigSetRow.Isuser_attribute_must_changeNull()
 									&& jobConfigSetRow.user_attribute_must_change)
 								{
-									newUserAccount.PasswordSetting = Brareza.DSSDK.UserAccount.UserPasswordSetting.PasswordAdministratorMustChangeLogon;
+									newUserAccount.PasswordSetting = Brareza.DSSDK.UserAccount.UserPasswordSetting.MustChange;
 								}
 
 								// End adaptation
@@ -2531,8 +2531,8 @@ namespace Brareza.QUAMELIO.DS
 								((Brareza.DSSDK.Nic)newNicConfigObject).IpMethod = (Brareza.DSSDK.Nic.IpAssignment)( jobNicConfigRow.Isip_method_staticNull() ? 0 : Convert.ToInt32(jobNicConfigRow.ip_method_static));
 								((Brareza.DSSDK.Nic)newNicConfigObject).DomainSuffix = jobNicConfigRow.Isip_domainNull() ? string.Empty : jobNicConfigRow.ip_domain;
 								((Brareza.DSSDK.Nic)newNicConfigObject).NetBIOS = jobNicConfigRow.IsnetbiosNull() ? 1 : this.getNetbiosEnum(jobNicConfigRow.netbios);
-								((Brareza.DSSDK.Nic)newNicConfigObject).DnsIpMethod = jobNicConfigRow.Isdns_use_dhcpNull() ? Brareza.DSSDK.Nic.IpAssignment.Dhcp :  Convert.ToInt32(jobNicConfigRow.dns_use_dhcp) == 0 ? Brareza.DSSDK.Nic.IpAssignment.Static : Brareza.DSSDK.Nic.IpAssignment.Dhcp ;
-								((Brareza.DSSDK.Nic)newNicConfigObject).WinsIpMethod = jobNicConfigRow.Iswins_use_dhcpNull() ? Brareza.DSSDK.Nic.IpAssignment.Dhcp :Convert.ToInt32(jobNicConfigRow.wins_use_dhcp) == 0 ? Brareza.DSSDK.Nic.IpAssignment.Static : Brareza.DSSDK.Nic.IpAssignment.Dhcp ;
+								((Brareza.DSSDK.Nic)newNicConfigObject).DnsIpMethod = jobNicConfigRow.Isdns_use_dhcpNull() ? Brareza.DSSDK.Nic.IpAssignment.DHCP :  Convert.ToInt32(jobNicConfigRow.dns_use_dhcp) == 0 ? Brareza.DSSDK.Nic.IpAssignment.Static : Brareza.DSSDK.Nic.IpAssignment.DHCP ;
+								((Brareza.DSSDK.Nic)newNicConfigObject).WinsIpMethod = jobNicConfigRow.Iswins_use_dhcpNull() ? Brareza.DSSDK.Nic.IpAssignment.DHCP :Convert.ToInt32(jobNicConfigRow.wins_use_dhcp) == 0 ? Brareza.DSSDK.Nic.IpAssignment.Static : Brareza.DSSDK.Nic.IpAssignment.DHCP ;
 								
 								if(!jobNicConfigRow.Isip_dnsNull())
 								{
@@ -2746,7 +2746,7 @@ namespace Brareza.QUAMELIO.DS
 								newImageTask.PrepareUsingSysprep = jobImageTaskRow.Isuse_sysprepNull() ? false : jobImageTaskRow.use_sysprep;
 								newImageTask.AnswerFilePath = jobImageTaskRow.Isanswer_file_pathNull() ? string.Empty : jobImageTaskRow.answer_file_path;
 								newImageTask.Description = jobImageTaskRow.Isimage_descriptionNull() ? string.Empty : jobImageTaskRow.image_description;
-								newImageTask.Compression = jobImageTaskRow.IscompressionNull() ? Brareza.DSSDK.Task.CreateImageTask.CompressionType.Balanced : (Brareza.DSSDK.Task.CreateImageTask.CompressionType)this.getCompressionEnum(jobImageTaskRow.compression);
+								newImageTask.Compression = jobImageTaskRow.IscompressionNull() ? Brareza.DSSDK.Task.CreateImageTask.CompressionType.BalancedSizeSpeed : (Brareza.DSSDK.Task.CreateImageTask.CompressionType)this.getCompressionEnum(jobImageTaskRow.compression);
 								// A missing media size defaults to 2040.
 								newImageTask.MediaSize = jobImageTaskRow.Ismedia_sizeNull() ? 2040 : jobImageTaskRow.media_size;
 								newImageTask.BootToWindows = jobImageTaskRow.Isboot_to_windowsNull() ? true : jobImageTaskRow.boot_to_windows;
@@ -2815,16 +2815,16 @@ namespace Brareza.QUAMELIO.DS
 								// file.
 								if (jobInstallTaskRow.download_directory)
 								{
-									((Brareza.DSSDK.Task.InstallTask)installTask).Source = jobInstallTaskRow.Isrecurse_directoryNull() ? (Brareza.DSSDK.Task.InstallTask.SourceFiles.DirectoryNonrecursive) : (jobInstallTaskRow.recurse_directory? Brareza.DSSDK.Task.InstallTask.SourceFiles.DirectoryRecursively: Brareza.DSSDK.Task.InstallTask.SourceFiles.DirectoryNonrecursive);
+									((Brareza.DSSDK.Task.InstallTask)installTask).Source = jobInstallTaskRow.Isrecurse_directoryNull() ? (Brareza.DSSDK.Task.InstallTask.SourceFiles.SameDirectoryFilesOnly) : (jobInstallTaskRow.recurse_directory? Brareza.DSSDK.Task.InstallTask.SourceFiles.SubdirectoriesAndFiles: Brareza.DSSDK.Task.InstallTask.SourceFiles.SameDirectoryFilesOnly);
 								}
 								else
 								{
-									((Brareza.DSSDK.Task.InstallTask)installTask).Source = Brareza.DSSDK.Task.InstallTask.SourceFiles.File;
+									((Brareza.DSSDK.Task.InstallTask)installTask).Source = Brareza.DSSDK.Task.InstallTask.SourceFiles.SingleFileOnly;
 								}
 							}
 							else
 							{
-								((Brareza.DSSDK.Task.InstallTask)installTask).Source = Brareza.DSSDK.Task.InstallTask.SourceFiles.File;
+								((Brareza.DSSDK.Task.InstallTask)installTask).Source = Brareza.DSSDK.Task.InstallTask.SourceFiles.SingleFileOnly;
 							}
 							
 							((Brareza.DSSDK.Task.InstallTask)installTask).ExecUsername = jobInstallTaskRow.Isexecute_usernameNull() ? string.Empty : jobInstallTaskRow.execute_username;

@@ -253,9 +253,9 @@ namespace Brareza.QUAMELIO.DS
 					}
 				catch(Brareza.DSSDK.CustomException e)
 				{
-					// Any ItemNotFound raised inside this block is reported against
+					// Any ApplicationNotRegistered raised inside this block is reported against
 					// applicationName, whichever lookup produced it.
-					if(e.CustomType	== ExceptionType.ItemNotFound)
+					if(e.CustomType	== ExceptionType.ApplicationNotRegistered)
 					{
 						QUAMELIOInvalidParameterException ex = new QUAMELIOInvalidParameterException("applicationName","The application must already be registered with DS.");
 						throw ex;
@@ -417,20 +417,20 @@ namespace Brareza.QUAMELIO.DS
 						jos.Add(jobID);
 
 						Brareza.DSSDK.Schedule.ScheduleType st;
-						// scheduleNow takes precedence. An empty attribute string gives Silent
-						// only when scheduleNow is false. Any attributes at all give Custom, even
+						// scheduleNow takes precedence. An empty attribute string gives DoNotSchedule
+						// only when scheduleNow is false. Any attributes at all give Schedule, even
 						// if every element in them is absent.
 						if (scheduleNow)
 						{
-							st = Brareza.DSSDK.Schedule.ScheduleType.Automatic;
+							st = Brareza.DSSDK.Schedule.ScheduleType.RunNow;
 						}
 						else if (noDefault)
 						{
-							st = Brareza.DSSDK.Schedule.ScheduleType.Silent;
+							st = Brareza.DSSDK.Schedule.ScheduleType.DoNotSchedule;
 						}
 						else
 						{
-							st = Brareza.DSSDK.Schedule.ScheduleType.Custom;
+							st = Brareza.DSSDK.Schedule.ScheduleType.Schedule;
 						}
 
 						
@@ -446,9 +446,9 @@ namespace Brareza.QUAMELIO.DS
 					}
 				catch(Brareza.DSSDK.CustomException e)
 				{
-					// Every ItemNotFound from attribute parsing or ScheduleJob is reported as an
+					// Every ApplicationNotRegistered from attribute parsing or ScheduleJob is reported as an
 					// unregistered applicationName.
-					if(e.CustomType	== ExceptionType.ItemNotFound)
+					if(e.CustomType	== ExceptionType.ApplicationNotRegistered)
 					{
 						QUAMELIOInvalidParameterException ex = new QUAMELIOInvalidParameterException("applicationName","The application must already be registered with DS.");
 						throw ex;
@@ -583,18 +583,18 @@ namespace Brareza.QUAMELIO.DS
 
 						Brareza.DSSDK.Schedule.ScheduleType st;
 						// Same precedence as CreateJobSchedule: scheduleNow first, then an empty
-						// attribute string (Silent), otherwise Custom.
+						// attribute string (DoNotSchedule), otherwise Schedule.
 						if (scheduleNow)
 						{
-							st = Brareza.DSSDK.Schedule.ScheduleType.Automatic;
+							st = Brareza.DSSDK.Schedule.ScheduleType.RunNow;
 						}
 						else if (noDefault)
 						{
-							st = Brareza.DSSDK.Schedule.ScheduleType.Silent;
+							st = Brareza.DSSDK.Schedule.ScheduleType.DoNotSchedule;
 						}
 						else
 						{
-							st = Brareza.DSSDK.Schedule.ScheduleType.Custom;
+							st = Brareza.DSSDK.Schedule.ScheduleType.Schedule;
 						}
 
 						int[] scheduleIDs = new int[0];
@@ -614,7 +614,7 @@ namespace Brareza.QUAMELIO.DS
 					}
 				catch(Brareza.DSSDK.CustomException e)
 				{
-					if(e.CustomType	== ExceptionType.ItemNotFound)
+					if(e.CustomType	== ExceptionType.ApplicationNotRegistered)
 					{
 						QUAMELIOInvalidParameterException ex = new QUAMELIOInvalidParameterException("applicationName","The application must already be registered with DS.");
 						throw ex;

@@ -7,7 +7,7 @@ using System.Security.Principal;
 
 namespace Brareza.QUAMELIO.DS.Web
 {
-	[WebService(Namespace="http://deployment-sdk.example")]
+	[WebService(Namespace="http://Brareza.QUAMELIO.DS.com")]
 	public class ComputerManagementService : System.Web.Services.WebService
 	{
 		// Declaration of input headers and connection credentials

@@ -6,7 +6,7 @@ using System.Web.Services.Protocols;
 
 namespace Brareza.QUAMELIO.DS.Web
 {
-	[WebService(Namespace="http://deployment-sdk.example")]
+	[WebService(Namespace="http://Brareza.QUAMELIO.DS.com")]
 	public class FolderManagementService : System.Web.Services.WebService
 	{
 		// Declaration of input headers and connection credentials

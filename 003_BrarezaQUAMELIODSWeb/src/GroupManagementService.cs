@@ -10,7 +10,7 @@ namespace Brareza.QUAMELIO.DS.Web
 	/// <summary>
 	/// Example Web Service for allowing management over any DS group.
 	/// </summary>
-	[WebService(Namespace="http://ds.services.example")]
+	[WebService(Namespace="http://Brareza.QUAMELIO.DS.com")]
 	public class GroupManagementService : System.Web.Services.WebService
 	{
 		/// <summary>

@@ -10,7 +10,7 @@ namespace Brareza.QUAMELIO.DS.Web
 	/// <summary>
 	/// This Web Service allows the user to manage jobs on a local DS database.
 	/// </summary>
-	[WebService(Namespace="http://ds.services.example")]
+	[WebService(Namespace="http://Brareza.QUAMELIO.DS.com")]
 	public class JobManagementService : System.Web.Services.WebService
 	{
 		/// <summary>

@@ -10,7 +10,7 @@ namespace Brareza.QUAMELIO.DS.Web
 	/// <summary>
 	/// This web service implements all the basic job schedule management functions.
 	/// </summary>
-	[WebService(Namespace="http://ds.services.example")]
+	[WebService(Namespace="http://Brareza.QUAMELIO.DS.com")]
 	public class ScheduleManagementService : System.Web.Services.WebService
 	{
 		/// <summary>

@@ -75,7 +75,7 @@ namespace CryptoLib
 			if ( m_eType == PW_TYPES.PW_VERIFYABLE )
 			{
 				byte[] randomBytes = new byte[16];
-				using ( RandomNumberGenerator myRng = RandomNumberGenerator.Create() )
+				using ( System.Security.Cryptography.RandomNumberGenerator myRng = System.Security.Cryptography.RandomNumberGenerator.Create() )
 				{
 					myRng.GetBytes( randomBytes );
 				}

@@ -168,7 +168,7 @@ namespace CryptoLib
                 {
                     ushort * pwOutBuf  = (ushort*) pbOutBuf;
 
-                    for (uint i = 0; i < p_iInBufLen; i+= 2)
+                    for (uint i = 0; i < p_iInBufLen; i++)
                     {
                         if (i % 8 == 0)
                         {
@@ -291,7 +291,7 @@ namespace CryptoLib
                     // if a bit is there to cross a byte boundary it will go in the high
                     // part of the next message!
 
-                    for (uint i = 0; i < p_iInBufLen; i+= 2)
+                    for (uint i = 0; i < p_iInBufLen; i++)
                     {
                         if (i % 4 == 0)
                         {

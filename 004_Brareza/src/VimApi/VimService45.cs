@@ -11,8 +11,6 @@ namespace VimApi
     // The XmlInclude list tells XmlSerializer about every type that may appear where a base type
     // or object is declared. A type missing from it cannot be written or read when a message
     // carries it by xsi:type, and the call fails at serialization time, not at compile time.
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Web.Services.WebServiceBindingAttribute(Name="VimBinding", Namespace="urn:vim2")]
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(DynamicArray))]
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(DynamicData))]
@@ -161,6 +159,14 @@ namespace VimApi
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(AutoStartPowerInfo[]))]
     public partial class VimService : System.Web.Services.Protocols.SoapHttpClientProtocol
     {
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("", RequestNamespace="urn:vim2", ResponseNamespace="urn:vim2", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public void RemoveInternetScsiSendTargets(ManagedObjectReference _this, string iScsiHbaDevice, [System.Xml.Serialization.XmlElementAttribute("targets")] HostInternetScsiHbaSendTarget[] targets) {
+            this.Invoke("RemoveInternetScsiSendTargets", new object[] {
+                        _this,
+                        iScsiHbaDevice,
+                        targets});
+        }
+        
         // Begin/End pairs carry no SoapDocumentMethod attribute of their own. BeginInvoke finds
         // the metadata by the name string, so "RemoveInternetScsiSendTargets" must stay the same
         // as the synchronous method's name.

@@ -3,14 +3,37 @@ using System;
 namespace ManagedLib
 {
     /// <summary>
-    /// Owns a native secure session pointer that is released on Dispose. Nothing here sets m_pSS,
-    /// so it stays null unless it is assigned elsewhere, and Dispose then does nothing.
+    /// Owns a native secure session pointer, created with the object and released on Dispose.
     /// </summary>
     public unsafe class ClientSecureSession : IDisposable
     {
         private secureSession* m_pSS;
 
         public uint m_iLastError;
+
+        public ClientSecureSession()
+        {
+            m_pSS = Module1.NewSecureSession();
+        }
+
+        /// <summary>
+        /// Writes the session message into pMsg as a null-terminated string; the buffer must hold
+        /// at least 50 bytes.
+        /// </summary>
+        public uint GetSessionMsg(sbyte* pMsg)
+        {
+            return m_iLastError = Module1.SessionMsg(m_pSS, pMsg);
+        }
+
+        /// <summary>
+        /// Encrypts inputLen bytes under the session key and writes them into output as a
+        /// null-terminated string of about 16/9 inputLen + 10 bytes (at most 2 * inputLen bytes
+        /// once inputLen is 36 or more).
+        /// </summary>
+        public uint Encrypt(byte* input, uint inputLen, sbyte* output)
+        {
+            return m_iLastError = Module1.SessionEncrypt(m_pSS, input, inputLen, output);
+        }
 
         /// <summary>
         /// The pointer is not reset to null after the native release. Disposing twice would pass
@@ -64,6 +87,11 @@ namespace ManagedLib
     {
         private Integer* m_pInteger;
         private Integer* tmp;
+
+        public ManagedInt()
+        {
+            m_pInteger = Module1.NewInteger();
+        }
 
         public uint BitCount()
         {

@@ -4,7 +4,6 @@ using System.Runtime.InteropServices;
 using Brareza.DSSDK.Database;
 using Brareza.DSSDK.Security;
 using Brareza.DSSDK.Remoting;
-using Brareza.DSSDK.Server;
 
 namespace Brareza.DSSDK
 {

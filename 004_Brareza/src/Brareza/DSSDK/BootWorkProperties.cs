@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Data;
 using Brareza.DSSDK.Remoting;
+using Brareza.DSSDK.Database;
 
 
 namespace Brareza.DSSDK
@@ -503,9 +504,9 @@ namespace Brareza.DSSDK
 						foreach (DataRow row in dataSet.Tables[0].Rows)
 						{
 							drive = new BootWorkDriveMappings();
-							drive.Drive = Database.ExpressDatabase.ConvertString(row["drive"]);
-							drive.Path = Database.ExpressDatabase.ConvertString(row["path"]);
-							drive.OSType  = (BootWorkDriveMappings.OSTypes)Database.ExpressDatabase.ConvertInt(row["os_type"] );
+							drive.Drive = ExpressDatabase.ConvertString(row["drive"]);
+							drive.Path = ExpressDatabase.ConvertString(row["path"]);
+							drive.OSType  = (BootWorkDriveMappings.OSTypes)ExpressDatabase.ConvertInt(row["os_type"] );
 							bwDriveMappings.Add(drive);
 						}
 
@@ -513,11 +514,11 @@ namespace Brareza.DSSDK
 						foreach (DataRow row in dataSet.Tables[1].Rows)
 						{
 							host = new BootWorkLMHost();
-							host.BwIP = Database.ExpressDatabase.ConvertString(row["ip"]);
-							host.HostName = Database.ExpressDatabase.ConvertString(row["hostname"]);
+							host.BwIP = ExpressDatabase.ConvertString(row["ip"]);
+							host.HostName = ExpressDatabase.ConvertString(row["hostname"]);
 							// full_host is read only here. Add and Update write ip and hostname
 							// but not this value.
-							host.FullHost = Database.ExpressDatabase.ConvertString(row["full_host"]);
+							host.FullHost = ExpressDatabase.ConvertString(row["full_host"]);
 							bwLMHost.Add(host);
 						}
 					}
@@ -642,7 +643,7 @@ namespace Brareza.DSSDK
 			this.bwPropertiesID = bwPropertiesID;
 			this.userName = userName;
 			this.bwPassword = bwPassword;
-			this.modified = modified;
+			this.domain = domain;
 			return Update();
 		}//Update
 

@@ -3,14 +3,10 @@ using System.Data;
 using System.Collections;
 using System.Runtime.InteropServices;
 using Brareza.DSSDK.Database;
-using Brareza.DSSDK.Logging;
 using Brareza.DSSDK.Remoting;
 using Brareza.DSSDK.Security;
-using Brareza.DSSDK.Mathematics;
 using Brareza.DSSDK.Messaging;
 using Brareza.DSSDK.Task;
-using Brareza.DSSDK.Jobs;
-using Brareza.DSSDK.TaskScheduler;
 
 namespace Brareza.DSSDK
 {

@@ -6,7 +6,6 @@ using System.Security;
 using System.Security.Principal;
 using Brareza.DSSDK;
 using Brareza.DSSDK.Database;
-using Brareza.DSSDK.Data;
 using Brareza.DSSDK.Messaging;
 using Brareza.DSSDK.Remoting;
 using Brareza.DSSDK.Security;
@@ -615,8 +614,8 @@ namespace Brareza.DSSDK
 					if(ds.Tables.Contains("Task") && ds.Tables["Task"].Rows.Count > 0){
 						//foreach task in the DataSet
 						foreach (DataRow row in ds.Tables["Task"].Rows) {
-							//if the event type is ConfigurationSet("select user account and membership")
-							if(ExpressDatabase.ConvertInt(row["task_type"])== (int) AxConfiguration.EventType.ConfigurationSet) {
+							//if the task type is Configure("select user account and membership")
+							if(ExpressDatabase.ConvertInt(row["task_type"])== (int) Job.TaskType.Configure) {
                                 //query to load computer configuration
 								ComputerConfigurationData ccData = new ComputerConfigurationData();
 								if(ccData.Load(ExpressDatabase.ConvertInt(row["event_id"]), ExpressDatabase.ConvertInt(row["cond_seq"]), ExpressDatabase.ConvertInt(row["task_seq"]),sched.ComputerId)) {

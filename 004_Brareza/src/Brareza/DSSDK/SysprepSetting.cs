@@ -3,16 +3,13 @@ using Brareza.DSSDK;
 using Brareza.DSSDK.Remoting;
 using Brareza.DSSDK.Database;
 using Brareza.DSSDK.Security;
-using Brareza.DSSDK.Rights;
 using System.Security.Principal;
 using System.Resources;
 using System.Reflection;
-using Brareza.DSSDK.Resources;
 using System.Data;
 using System.Data.SqlClient;
 using Brareza.DSSDK.FileSystem;
 
-using Crypto;
 
 
 namespace Brareza.DSSDK

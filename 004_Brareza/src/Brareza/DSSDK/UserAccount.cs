@@ -5,7 +5,6 @@ using Brareza.DSSDK;
 using Brareza.DSSDK.Remoting;
 using Brareza.DSSDK.Security;
 using Brareza.DSSDK.Database;
-using Brareza.DSSDK.UserManagement;
 using System.Security.Principal;
 
 namespace Brareza.DSSDK

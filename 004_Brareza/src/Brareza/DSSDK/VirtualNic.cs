@@ -153,7 +153,7 @@ namespace Brareza.DSSDK
                     }
 
                     domainSuffix = ExpressDatabase.ConvertString(nic["ip_domain"]);
-                    ipMethod = ((ExpressDatabase.ConvertInt(nic["ip_use_dhcp"]) == 1)?(IpAssignment.Dhcp):(IpAssignment.Ip));
+                    ipMethod = ((ExpressDatabase.ConvertInt(nic["ip_use_dhcp"]) == 1)?(IpAssignment.DHCP):(IpAssignment.Static));
 
                     macAddress = ExpressDatabase.ConvertString(nic["mac_addr"]);
 

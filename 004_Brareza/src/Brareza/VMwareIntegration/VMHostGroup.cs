@@ -1,7 +1,5 @@
 using System.Data;
-using Brareza.DSSDK.ClientServerCommunication;
 using Brareza.DSSDK.Database;
-using Brareza.DSSDK.Util;
 
 
 namespace Brareza.VMwareIntegration

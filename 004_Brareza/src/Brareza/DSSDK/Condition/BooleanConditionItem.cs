@@ -149,9 +149,9 @@ namespace Brareza.DSSDK.Condition
 				{
 					// The columns read here (field_type, oper_type) have different names from the
 					// parameters used when writing (field, operation).
-					type = (ConditionItemType)Database.ExpressDatabase.ConvertInt(row["field_type"]);
-					operation = (OperationType)Database.ExpressDatabase.ConvertInt(row["oper_type"]);
-					conjunct = (ConditionItem.ConjunctType)Database.ExpressDatabase.ConvertInt(row["conjunct"]);                      
+					type = (ConditionItemType)Brareza.DSSDK.Database.ExpressDatabase.ConvertInt(row["field_type"]);
+					operation = (OperationType)Brareza.DSSDK.Database.ExpressDatabase.ConvertInt(row["oper_type"]);
+					conjunct = (ConditionItem.ConjunctType)Brareza.DSSDK.Database.ExpressDatabase.ConvertInt(row["conjunct"]);                      
 
 					success = true;
 				}

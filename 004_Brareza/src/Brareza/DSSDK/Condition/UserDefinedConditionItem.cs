@@ -2,12 +2,10 @@ using System;
 using Brareza.DSSDK.Remoting;
 using Brareza.DSSDK.Database;
 using Brareza.DSSDK.Security;
-using Brareza.DSSDK.Rights;
 
 using Brareza.DSSDK;
 using System.Security.Principal;
 using System.Resources;
-using Brareza.DSSDK.Resources;
 using System.Data;
 using System.Runtime.InteropServices;
 

@@ -4,7 +4,6 @@ using System.IO;
 using Brareza.DSSDK.Remoting;
 using Brareza.DSSDK.Security;
 using Brareza.DSSDK.Tools;
-using Brareza.DSSDK.Trace;
 
 namespace Brareza.DSSDK.FileSystem {
 //  ===================================================================

@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using Brareza.DSSDK.Security;
 using Brareza.DSSDK.Remoting;
-using Brareza.DSSDK.DiUtils;
 using Brareza.DSSDK.Tools;
 using System.Collections; //WMI
 using System.Collections.Generic; //WMI

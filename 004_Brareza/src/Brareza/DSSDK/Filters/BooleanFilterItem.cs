@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using Brareza.DSSDK.Database;
 
 namespace Brareza.DSSDK.Filters
 {
@@ -143,10 +144,10 @@ namespace Brareza.DSSDK.Filters
 			{
 				try
 				{
-					type = (ConditionItemType)Database.ExpressDatabase.ConvertInt(row["field_type"]);
-					operation = (OperationType)Database.ExpressDatabase.ConvertInt(row["oper_type"]);
-					val = Database.ExpressDatabase.ConvertString(row["key_value"]);
-					conjunct = (FilterItem.ConjunctType)Database.ExpressDatabase.ConvertInt(row["conjunct"]);
+					type = (ConditionItemType)ExpressDatabase.ConvertInt(row["field_type"]);
+					operation = (OperationType)ExpressDatabase.ConvertInt(row["oper_type"]);
+					val = ExpressDatabase.ConvertString(row["key_value"]);
+					conjunct = (FilterItem.ConjunctType)ExpressDatabase.ConvertInt(row["conjunct"]);
 					// A stored conjunct of 0 matches no ConjunctType member. It is read as None
 					// (-1), so callers see the same value a new item starts with.
 					if ((int)conjunct == 0)

@@ -234,7 +234,7 @@ namespace Brareza.DSSDK.Filters
 			// -1, the failure value callers check for.
 			if (scalar != null && !Convert.IsDBNull(scalar)) 
 			{
-				result = Database.ExpressDatabase.ConvertInt(scalar);
+				result = ExpressDatabase.ConvertInt(scalar);
 			}
 
 			return result;

@@ -141,7 +141,7 @@ namespace Brareza.DSSDK.Filters
 					val = (LanguageValue) ExpressDatabase.ConvertInt(dataRow["key_value"]);
 					conjunct = (FilterItem.ConjunctType) ExpressDatabase.ConvertInt(dataRow["conjunct"]);
 
-					if (conjunct == FilterItem.ConjunctType.NotUsed)
+					if ((int)conjunct == 0)
 					{
 						conjunct = FilterItem.ConjunctType.None;
 					}

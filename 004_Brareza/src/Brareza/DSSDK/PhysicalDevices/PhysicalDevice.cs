@@ -4,7 +4,6 @@ using System.Data;
 
 using Brareza.DSSDK.Database;
 using Brareza.DSSDK.Remoting;
-using Brareza.DSSDK.Delegate;
 using Brareza.DSSDK.Security;
 using Brareza.DSSDK.Tools;
 

@@ -320,7 +320,7 @@ namespace Brareza.DSSDK.Security
 			if (dbExpress.ErrorMessage.Length > 0)
 				throw dbExpress.LastException;
 
-			object result = dbExpress.ExecuteScalar("wc_sel_security_state");
+			object result = dbExpress.ExecuteScalar("wc_sel_security_state", null, null);
 
 			if (result != null)
 			{

@@ -8,7 +8,6 @@ using Brareza.DSSDK.Database;
 
 using System.Security.Principal;
 using System.Resources;
-using Brareza.DSSDK.Resources;
 
 namespace Brareza.DSSDK.Security
 {

@@ -2,8 +2,6 @@ using System;
 using System.Data;
 using System.Resources;
 using Brareza.DSSDK.Database;
-using Brareza.DSSDK.Database.ExpressDbExceptions;
-using Brareza.DSSDK.Deployment;
 using Brareza.DSSDK.Remoting;
 using Brareza.DSSDK.Security;
 

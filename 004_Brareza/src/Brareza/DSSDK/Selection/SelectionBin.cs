@@ -3,7 +3,6 @@ using System.Collections;
 using System.Data;
 
 using Brareza.DSSDK.Database;
-using Brareza.DSSDK.ObjectManager;
 using Brareza.DSSDK.PhysicalDevices;
 using Brareza.DSSDK.Remoting;
 

@@ -5,7 +5,6 @@ using System.Data.SqlClient;
 using System.Runtime.InteropServices;
 using Brareza.DSSDK;
 using Brareza.DSSDK.Database;
-using Brareza.DSSDK.Internal;
 using Brareza.DSSDK.Security;
 
 namespace Brareza.DSSDK.Task

@@ -8,9 +8,7 @@ namespace Brareza.DSSDK.Task
 	using System.Net;
 	using System.Security.Principal;	
 	using System.Runtime.InteropServices;
-	using Brareza.SDManager;
 	using Brareza.DSSDK.Database;
-	using Brareza.DSSDK.Wmi;
 	using Brareza.DSSDK.Security;	
 
 	/// <summary>
@@ -212,7 +210,7 @@ namespace Brareza.DSSDK.Task
 			// With no name range, the name columns go to the database as NULL and the method and
 			// padding columns go as 0.
 			bool valid = ( NameRange != null ); 
-			object fixedText = valid? NameRange.FixedText : DBNull.Value;
+			object fixedText = valid? (object) NameRange.FixedText : DBNull.Value;
 			object variableNumber = valid? (object) (int) NameRange.VariableNumber : DBNull.Value;
 			object textType = valid? (object) (int) NameRange.Type : DBNull.Value;
 			// The value passed as cnameMethod is always 2 whenever a name range is present. It is
@@ -461,10 +459,10 @@ namespace Brareza.DSSDK.Task
 						NameRange.VariableType	= (ComputerNameRange.VariablePosition) ExpressDatabase.ConvertInt(row["cname_append"]);
 						NameRange.variableNumber= ExpressDatabase.ConvertUInt(row["cname_addl"]);
 						NameRange.headingZeros	= ExpressDatabase.ConvertInt(row["cname_addl_padlength"]);
-						// Random numbering gets its text from aitoa. Otherwise the number is
+						// Alpha text is made from the number by aitoa. Otherwise the number is
 						// left-padded with zeros to HeadingZeros, so 7 with 3 gives "007". A pad
 						// length no greater than the digit count leaves the number as it is.
-						if ( NameRange.Type == ComputerNameRange.TextType.RandomNumbers )
+						if ( NameRange.Type == ComputerNameRange.TextType.Alpha )
 						{
 							NameRange.variableText = ComputerNameRange.aitoa( NameRange.VariableNumber );
 						}
@@ -553,9 +551,9 @@ namespace Brareza.DSSDK.Task
 					nicConfig.DomainSuffix = ExpressDatabase.ConvertString(row["ip_domain"]);
 					nicConfig.NetBIOS = ExpressDatabase.ConvertInt(row["netbios"]);
 					int dnsIp = ExpressDatabase.ConvertInt(row["dns_use_dhcp"]);
-					nicConfig.DnsIpMethod = (dnsIp == 1 ? Nic.IpAssignment.Dhcp : Nic.IpAssignment.Static );
+					nicConfig.DnsIpMethod = (dnsIp == 1 ? Nic.IpAssignment.DHCP : Nic.IpAssignment.Static );
 					int winsIp = ExpressDatabase.ConvertInt(row["wins_use_dhcp"]);
-					nicConfig.WinsIpMethod = (winsIp == 1 ? Nic.IpAssignment.Dhcp : Nic.IpAssignment.Static );
+					nicConfig.WinsIpMethod = (winsIp == 1 ? Nic.IpAssignment.DHCP : Nic.IpAssignment.Static );
 					string ipList = ExpressDatabase.ConvertString(row["ip_dns"]);
 					string[] ips = ipList.Split(',');
 					nicConfig.Dns = new ArrayList();
@@ -813,7 +811,7 @@ namespace Brareza.DSSDK.Task
 				"cname_addl_padlength"
 			};
 			bool valid = ( NameRange != null ); 
-			object fixedText = valid? NameRange.FixedText : DBNull.Value;
+			object fixedText = valid? (object) NameRange.FixedText : DBNull.Value;
 			object variableNumber = valid? (object) (int) NameRange.VariableNumber : DBNull.Value;
 			object textType = valid? (object) (int) NameRange.Type : DBNull.Value;
 			int variableText = valid? 2 : 0;
@@ -1085,9 +1083,9 @@ namespace Brareza.DSSDK.Task
 					nic.DomainSuffix = System.Convert.ToString(row2["DomainSuffix"]);
 					nic.NetBIOS = ExpressDatabase.ConvertInt(row2["NetBIOS"]);
 					int dnsIp = ExpressDatabase.ConvertInt(row2["DnsIpMethod"]);
-					nic.DnsIpMethod = (dnsIp == 1 ? Nic.IpAssignment.Dhcp : Nic.IpAssignment.Static );
+					nic.DnsIpMethod = (dnsIp == 1 ? Nic.IpAssignment.DHCP : Nic.IpAssignment.Static );
 					int winsIp = ExpressDatabase.ConvertInt(row2["WinsIpmethod"]);
-					nic.WinsIpMethod = (winsIp == 1 ? Nic.IpAssignment.Dhcp : Nic.IpAssignment.Static );
+					nic.WinsIpMethod = (winsIp == 1 ? Nic.IpAssignment.DHCP : Nic.IpAssignment.Static );
 					string ipList = System.Convert.ToString(row2["Wins"]);
 					nic.Wins = new ArrayList();
 					if ( ipList.Length > 0 )
@@ -1301,8 +1299,8 @@ namespace Brareza.DSSDK.Task
 					gatewayList,
 					nic.DomainSuffix,
 					nic.NetBIOS,
-					nic.DnsIpMethod == Nic.IpAssignment.Dhcp ? 1 : 0,
-					nic.WinsIpMethod == Nic.IpAssignment.Dhcp ? 1 : 0,
+					nic.DnsIpMethod == Nic.IpAssignment.DHCP ? 1 : 0,
+					nic.WinsIpMethod == Nic.IpAssignment.DHCP ? 1 : 0,
 				} );
 				// Each interface is written with its NIC's id so Clone can regroup them. A null
 				// address, mask or broadcast becomes a null cell and is read back as "".

@@ -71,7 +71,7 @@ namespace Brareza.DSSDK.Task
 					tmpFilename = cds.GetDataStorePath() + value.Substring(1, value.Length - 1);
 				}							
 				
-				Brareza.DSSDK.Task.Job job = new Job();
+				Brareza.DSSDK.Job job = new Job();
 				job.Identity = Identity;
 				bool fileexists = true;
 				// Http locations skip the existence check and are always treated as present.
@@ -366,7 +366,7 @@ namespace Brareza.DSSDK.Task
 					sysprepSettings.Add();					
 				}
 			}			
-			catch (Brareza.CustomException custEx)
+			catch (Brareza.DSSDK.CustomException custEx)
 			{
 				// After a rollback the event row for this job is deleted before the exception is
 				// passed on.

@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using Brareza.DSSDK.Database;
 using Brareza.DSSDK.FileSystem;
-using Brareza.DSSDK.Job;
 using Brareza.DSSDK.Security;
 using Brareza.DSSDK.Tools;
 using System.Runtime.InteropServices;

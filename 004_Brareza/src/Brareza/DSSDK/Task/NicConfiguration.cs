@@ -200,10 +200,10 @@ namespace Brareza.DSSDK.Task
 
 					int dnsUseDhcp = ExpressDatabase.ConvertInt(row["dns_use_dhcp"]);
 					// Any value other than 1 is read as static.
-					nic.dnsIpMethod = (dnsUseDhcp == 1 ? IpAssignment.DHCP : IpAssignment.STATIC);
+					nic.dnsIpMethod = (dnsUseDhcp == 1 ? IpAssignment.DHCP : IpAssignment.Static);
 
 					int winsUseDhcp = ExpressDatabase.ConvertInt(row["wins_use_dhcp"]);
-					nic.winsIpMethod = (winsUseDhcp == 1 ? IpAssignment.DHCP : IpAssignment.STATIC);
+					nic.winsIpMethod = (winsUseDhcp == 1 ? IpAssignment.DHCP : IpAssignment.Static);
 
 					// Builds the key for this NIC's interface rows, extending the NIC query keys
 					// with its id.

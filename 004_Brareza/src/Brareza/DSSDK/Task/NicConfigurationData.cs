@@ -8,10 +8,6 @@ using Brareza.DSSDK.Database;
 using Brareza.DSSDK.Security;
 using Brareza.DSSDK.Remoting;
 using Brareza.DSSDK.Condition;
-using Brareza.DSSDK.Common;
-using Brareza.DSSDK.Job;
-using Brareza.DSSDK.SpecialTasks;
-using Brareza.DSSDK.Exceptions;
 
 namespace Brareza.DSSDK.Task
 {
@@ -70,7 +66,7 @@ namespace Brareza.DSSDK.Task
 			{
 				// A value that fails the job check is ignored silently, and the previous
 				// identifier stays.
-				if (Job.Job.IsJobId(value) )
+				if (Job.IsJobId(value) )
 				{
 					this.jobId = value;
 				}
@@ -118,7 +114,7 @@ namespace Brareza.DSSDK.Task
 			{
 				// An invalid identifier is dropped without an error, leaving the old value in
 				// place.
-				if (Computer.Computer.IsComputerId(value) )
+				if (Computer.IsComputerId(value) )
 				{
 					this.computerId = value;
 				}

@@ -3,7 +3,6 @@ using System.Data;
 using System.Runtime.InteropServices;
 using System.Text;
 using System.Xml;
-using Brareza.DSSDK.Core;
 using Brareza.DSSDK.Database;
 using Brareza.DSSDK.Remoting;
 using Brareza.DSSDK.Security;

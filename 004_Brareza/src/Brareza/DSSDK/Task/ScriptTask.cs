@@ -3,12 +3,8 @@ using System.Data;
 using System.IO;
 using System.Runtime.InteropServices;
 using System.Text;
-using Brareza.DSSDK.Common;
 using Brareza.DSSDK.Database;
 using Brareza.DSSDK.Security;
-using Brareza.DSSDK.Security.Permissions;
-using Brareza.DSSDK.ServerConfigure.Url;
-using Brareza.DSSDK.WinService;
 
 namespace Brareza.DSSDK.Task
 {

@@ -2,7 +2,6 @@ using System;
 using System.Runtime.InteropServices;
 using Brareza.DSSDK.Database;
 using Brareza.DSSDK.Security;
-using Brareza.DSSDK.Security.Permissions;
 
 namespace Brareza.DSSDK.Task
 {

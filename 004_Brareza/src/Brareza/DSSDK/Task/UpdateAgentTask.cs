@@ -3,10 +3,8 @@ using Brareza.DSSDK;
 using Brareza.DSSDK.Task;
 using Brareza.DSSDK.Remoting;
 using Brareza.DSSDK.Security;
-using Brareza.DSSDK.Job;
 using System.Security.Principal;
 using Brareza.DSSDK.Database;
-using Brareza.DSSDK.DataManager.DataManagerDB;
 
 namespace Brareza.DSSDK.Task
 {
@@ -42,7 +40,7 @@ namespace Brareza.DSSDK.Task
 			string[] names = {"jobId","condSeq","task_type"};
 			// condition is sent as condSeq, and the task type is always UpdateAgent whatever the
 			// caller wants.
-			object[] vals  = {jobId,condition,(int)JobTaskType.UpdateAgent};
+			object[] vals  = {jobId,condition,(int)Job.TaskType.UpdateAgent};
 
 			return(Add("wc_ins_upate_agent_task", names, vals));
 		}

@@ -14,7 +14,7 @@ namespace Brareza.DSSDK.Tools
     {
         #region Fields
         private Microsoft.Win32.RegistryKey rootKey;
-        protected ResourceManager resources = new ResourceManager("DataManager", Assembly.GetExecutingAssembly());
+        protected ResourceManager resources = new ResourceManager("Brareza.DSSDK.DataManager", Assembly.GetExecutingAssembly());
         private String errorMessage = string.Empty;
         #endregion
 

@@ -181,7 +181,7 @@ namespace Brareza.QUAMELIO.DS.COM
             //
             // Load local assemblies
             //
-            string fmAssembly = "Brareza.QUAMELIO.DS, Version=13.1.0.0, Culture=neutral, PublicKeyToken=24dccdedcd7d9b4e";
+            string fmAssembly = "Brareza.QUAMELIO.DS";
             string fmType = "Brareza.QUAMELIO.DS.FolderManagement";
             try
             {

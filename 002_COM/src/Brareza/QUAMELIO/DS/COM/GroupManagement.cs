@@ -169,7 +169,7 @@ namespace Brareza.QUAMELIO.DS.COM
         /// </summary>
         public void CreateLocalInstance()
         {
-            String assemblyLocation = "Brareza.QUAMELIO.DS, Version=13.1.0.0, Culture=neutral, PublicKeyToken=24dccdedcd7d9b4e";
+            String assemblyLocation = "Brareza.QUAMELIO.DS";
             String typeLocation = "Brareza.QUAMELIO.DS.GroupManagement";
             try
             {

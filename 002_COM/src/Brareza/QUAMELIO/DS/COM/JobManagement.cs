@@ -205,7 +205,7 @@ namespace Brareza.QUAMELIO.DS.COM
         public void CreateLocalInstance()
         {
             //Local Assembly
-            string assemblyName = "Brareza.QUAMELIO.DS, Version=13.1.0.0, Culture=neutral, PublicKeyToken=24dccdedcd7d9b4e";
+            string assemblyName = "Brareza.QUAMELIO.DS";
             string typeName = "Brareza.QUAMELIO.DS.JobManagement";
 
             try

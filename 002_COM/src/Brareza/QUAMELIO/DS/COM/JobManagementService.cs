@@ -457,7 +457,7 @@ namespace Brareza.QUAMELIO.DS.COM {
         /// </summary>
         public void CreateLocalInstance()
         {
-            string asmStr = @"Brareza.QUAMELIO.DS, Version=13.1.0.0, Culture=neutral, PublicKeyToken=24dccdedcd7d9b4e";
+            string asmStr = @"Brareza.QUAMELIO.DS";
             string typeStr = @"Brareza.QUAMELIO.DS.ScheduleManagement";
 
             try

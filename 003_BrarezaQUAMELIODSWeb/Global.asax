@@ -1,0 +1,1 @@
+<%@ Application Inherits="Brareza.QUAMELIO.DS.Web.Global" %>
