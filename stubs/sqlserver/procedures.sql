@@ -58,3 +58,17 @@ DECLARE @user_id int = (SELECT min(user_id) FROM users WHERE hidden = 0
     AND (username = @username COLLATE NOCASE OR upnname = @upnname COLLATE NOCASE));
 IF (@user_id IS NOT NULL) SELECT 2 AS authenticated, user_id, username AS securityuser FROM users WHERE user_id = @user_id;
 IF (@user_id IS NULL) SELECT 0 AS authenticated, 0 AS user_id, NULL AS "securityuser::nvarchar";
+
+-- procedure wc_sel_security_right (@userId int, @right int, @selectResults int = 1)
+-- One row: granted (1 for a member of an administrators group, who holds every right) and the right's name.
+SELECT EXISTS (SELECT 1 FROM security_group_members m JOIN security_groups g ON g.group_id = m.group_id
+        WHERE m.user_id = @userId AND g.is_admin = 1) AS "granted::int", rightname
+    FROM security_rights WHERE right_id = @right;
+
+-- ===== computers and groups =====
+
+-- ===== folders and jobs =====
+
+-- ===== schedules, engines and external applications =====
+
+-- ===== virtual centers =====

@@ -41,3 +41,18 @@ INSERT INTO security_groups (group_id, name, description, is_admin) VALUES (1, '
 INSERT INTO users (user_id, username, fullname, description, password, displayname)
     VALUES (1, 'Administrator', 'Administrator', 'Built-in administrator', '27E8F6D27674FB3305D286F0B4CF0D4D', 'Administrator');
 INSERT INTO security_group_members (group_id, user_id) VALUES (1, 1);
+
+-- The console rights (DeploymentServerRight.RightType); members of an administrators group hold them all.
+CREATE TABLE security_rights (right_id int PRIMARY KEY, rightname nvarchar(64) NOT NULL);
+INSERT INTO security_rights VALUES (1, 'Administrative'), (2, 'ConsoleOptions'), (3, 'GlobalOptions'),
+    (4, 'DomainAccountOptions'), (5, 'RapidDeployOptions'), (6, 'AgentSettingOptions'), (7, 'CustomDataSourceOptions'),
+    (8, 'ManageRejectedComputers'), (9, 'RefreshClients'), (10, 'AllComputersDragAndDrop'), (11, 'ImportExport'),
+    (12, 'TaskPasswordOptions'), (13, 'PxeConfigurationUtility');
+
+-- ===== computers and groups =====
+
+-- ===== folders and jobs =====
+
+-- ===== schedules, engines and external applications =====
+
+-- ===== virtual centers =====
