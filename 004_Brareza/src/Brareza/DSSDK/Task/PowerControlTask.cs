@@ -22,6 +22,7 @@ namespace Brareza.DSSDK.Task
 
 		public enum PowerControlType
 		{
+			Unknown = 0,
 			Reboot = 1,
 			Shutdown = 2,
 			LogOff = 8,

@@ -1,0 +1,6 @@
+#!/usr/bin/env bash
+# Starts, on this machine, the stand-ins and the web services (after `dotnet build Brareza.sln`).
+set -eu
+cd "$(dirname "$0")"
+stubs/sqlserver/start.sh
+003_BrarezaQUAMELIODSWeb/host/start.sh

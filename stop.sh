@@ -1,0 +1,4 @@
+#!/usr/bin/env bash
+cd "$(dirname "$0")"
+003_BrarezaQUAMELIODSWeb/host/stop.sh
+stubs/sqlserver/stop.sh
