@@ -23,5 +23,26 @@ namespace Brareza.Tests
             Assert.Equal(SoapException.ServerFaultCode, fault.Code);
             Assert.Contains("new computers", fault.Message);
         }
+
+        [Fact]
+        public void WithSecurityOnOnlyAKnownUserAndPasswordPass()
+        {
+            global::GroupManagementService proxy = new global::GroupManagementService();
+            proxy.Url = Url("Group");
+            Brareza.DSSDK.Group admin = new Brareza.DSSDK.Group();
+            Assert.True(admin.EnableSecurity());
+            try
+            {
+                proxy.DSCredentialsHeaderValue = new global::DSCredentialsHeader { Username = "Administrator", Password = "wrong" };
+                Assert.Contains("Invalid credentials", Assert.Throws<SoapException>(() => proxy.GetGroupID("New Computers")).Message);
+                proxy.DSCredentialsHeaderValue.Password = "admin";
+                Assert.Equal(-7, proxy.GetGroupID("New Computers"));
+            }
+            finally
+            {
+                Assert.True(admin.Authenticate("Administrator", "admin"));
+                Assert.True(admin.DisableSecurity());
+            }
+        }
     }
 }
