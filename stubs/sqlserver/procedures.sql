@@ -265,7 +265,9 @@ DELETE FROM event_folder WHERE folder_id IN sub;
 
 -- procedure wc_ins_job (@name nvarchar = NULL, @folder_id int, @description nvarchar = NULL, @add_number int = 0)
 -- the new job's ID; the job gets its default condition (cond_seq 0). Without a name it is called
--- "New Job", numbered after the folder's other new jobs when @add_number is 1.
+-- "New Job", numbered after the folder's other new jobs when @add_number is 1. A folder ID that is no
+-- folder's (JobManagement.CreateJob sends -1 when the XML names none) puts the job under All Jobs (-10).
+IF (NOT EXISTS (SELECT 1 FROM event_folder WHERE folder_id = @folder_id)) SET @folder_id = -10;
 DECLARE @jobname nvarchar = coalesce(@name, 'New Job' || CASE WHEN @add_number = 1
     THEN ' ' || (SELECT count(*) + 1 FROM event WHERE folder_id = @folder_id AND name LIKE 'New Job%') ELSE '' END);
 INSERT INTO event (folder_id, name, description) VALUES (@folder_id, @jobname, @description);
