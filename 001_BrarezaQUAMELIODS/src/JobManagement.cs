@@ -1763,7 +1763,7 @@ namespace Brareza.QUAMELIO.DS
 				// XML, while Add attaches it to jobID.
 				if(update)
 				{
-					jobCond.Name = jobCondRow.IsnameNull()?null:jobCondRow.name;
+					jobCond.Name = jobCondRow.IsnameNull()?"":jobCondRow.name;
 					jobCond.JobId = jobCondRow.Isjob_idNull() ? 0 : jobCondRow.job_id;
 					jobCond.Condition = jobCondRow.Iscondition_sequenceNull() ? 0 : jobCondRow.condition_sequence;
 					jobCond.Update();
@@ -3604,7 +3604,7 @@ namespace Brareza.QUAMELIO.DS
 				case 3: 
 					return "stringisexactly";
 				case 4:
-					return "does not contain";
+					return "stringdoesnotcontain";
 				case 5:
 					return "stringendswith";
 				case 6: 

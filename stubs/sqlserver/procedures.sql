@@ -253,6 +253,16 @@ DELETE FROM task_image_partition WHERE event_id IN (SELECT event_id FROM event W
 WITH RECURSIVE sub(id) AS (SELECT @folder_id UNION ALL SELECT f.folder_id FROM event_folder f JOIN sub ON f.parent_id = sub.id)
 DELETE FROM task_pct WHERE event_id IN (SELECT event_id FROM event WHERE folder_id IN sub);
 WITH RECURSIVE sub(id) AS (SELECT @folder_id UNION ALL SELECT f.folder_id FROM event_folder f JOIN sub ON f.parent_id = sub.id)
+DELETE FROM task_config_interface WHERE config_set_id IN (SELECT config_set_id FROM task_config WHERE event_id IN (SELECT event_id FROM event WHERE folder_id IN sub));
+WITH RECURSIVE sub(id) AS (SELECT @folder_id UNION ALL SELECT f.folder_id FROM event_folder f JOIN sub ON f.parent_id = sub.id)
+DELETE FROM task_config_nic WHERE config_set_id IN (SELECT config_set_id FROM task_config WHERE event_id IN (SELECT event_id FROM event WHERE folder_id IN sub));
+WITH RECURSIVE sub(id) AS (SELECT @folder_id UNION ALL SELECT f.folder_id FROM event_folder f JOIN sub ON f.parent_id = sub.id)
+DELETE FROM task_config_dns_suffix WHERE config_set_id IN (SELECT config_set_id FROM task_config WHERE event_id IN (SELECT event_id FROM event WHERE folder_id IN sub));
+WITH RECURSIVE sub(id) AS (SELECT @folder_id UNION ALL SELECT f.folder_id FROM event_folder f JOIN sub ON f.parent_id = sub.id)
+DELETE FROM task_config_route WHERE config_set_id IN (SELECT config_set_id FROM task_config WHERE event_id IN (SELECT event_id FROM event WHERE folder_id IN sub));
+WITH RECURSIVE sub(id) AS (SELECT @folder_id UNION ALL SELECT f.folder_id FROM event_folder f JOIN sub ON f.parent_id = sub.id)
+DELETE FROM task_config WHERE event_id IN (SELECT event_id FROM event WHERE folder_id IN sub);
+WITH RECURSIVE sub(id) AS (SELECT @folder_id UNION ALL SELECT f.folder_id FROM event_folder f JOIN sub ON f.parent_id = sub.id)
 DELETE FROM event_task WHERE event_id IN (SELECT event_id FROM event WHERE folder_id IN sub);
 WITH RECURSIVE sub(id) AS (SELECT @folder_id UNION ALL SELECT f.folder_id FROM event_folder f JOIN sub ON f.parent_id = sub.id)
 DELETE FROM event_cond_item WHERE event_id IN (SELECT event_id FROM event WHERE folder_id IN sub);
@@ -278,8 +288,8 @@ SELECT @id AS "event_id::int";
 -- procedure wc_sel_job (@job_id int)
 -- the whole job: job, conditions, condition items, tasks, then one result set per kind of task
 -- (install, image, image partitions, scripted OS install and its two file lists, configuration and its
--- sets, PCT capture, script, power control, copy file, registry). Scripted OS install and configuration
--- tasks have no tables here: their sets come back empty.
+-- sets, PCT capture, script, power control, copy file, registry). Scripted OS install tasks are never
+-- stored (ScriptedOsInstallTask): their sets come back empty.
 SELECT event_id, folder_id, name, description, initial_deployment, master_guid, master_event_id, master_server,
     version, auto_delete, visible FROM event WHERE event_id = @job_id;
 SELECT event_id, cond_seq, name FROM event_condition WHERE event_id = @job_id ORDER BY cond_seq;
@@ -293,8 +303,8 @@ SELECT @job_id AS "event_id::int", 0 AS "cond_seq::int", 0 AS "task_seq::int", 0
     0 AS "unattend_setup_files_id_1::int" WHERE 0;
 SELECT 0 AS "unattend_setup_files_id::int", NULL AS "filename::nvarchar" WHERE 0;
 SELECT 0 AS "unattend_setup_files_id::int", NULL AS "filename::nvarchar" WHERE 0;
-SELECT @job_id AS "event_id::int", 0 AS "cond_seq::int", 0 AS "task_seq::int", 0 AS "config_set_id::int" WHERE 0;
-SELECT 0 AS "config_set_id::int", NULL AS "name::nvarchar" WHERE 0;
+SELECT event_id, cond_seq, task_seq, config_set_id, reconfig FROM task_config WHERE event_id = @job_id ORDER BY cond_seq, task_seq;
+SELECT * FROM task_config WHERE event_id = @job_id ORDER BY cond_seq, task_seq;
 SELECT * FROM task_pct WHERE event_id = @job_id ORDER BY cond_seq, task_seq;
 SELECT * FROM task_script WHERE event_id = @job_id ORDER BY cond_seq, task_seq;
 SELECT * FROM task_power_control WHERE event_id = @job_id ORDER BY cond_seq, task_seq;
@@ -365,6 +375,11 @@ DELETE FROM task_install WHERE event_id = @event_id;
 DELETE FROM task_image WHERE event_id = @event_id;
 DELETE FROM task_image_partition WHERE event_id = @event_id;
 DELETE FROM task_pct WHERE event_id = @event_id;
+DELETE FROM task_config_interface WHERE config_set_id IN (SELECT config_set_id FROM task_config WHERE event_id = @event_id);
+DELETE FROM task_config_nic WHERE config_set_id IN (SELECT config_set_id FROM task_config WHERE event_id = @event_id);
+DELETE FROM task_config_dns_suffix WHERE config_set_id IN (SELECT config_set_id FROM task_config WHERE event_id = @event_id);
+DELETE FROM task_config_route WHERE config_set_id IN (SELECT config_set_id FROM task_config WHERE event_id = @event_id);
+DELETE FROM task_config WHERE event_id = @event_id;
 DELETE FROM event_task WHERE event_id = @event_id;
 DELETE FROM event_cond_item WHERE event_id = @event_id;
 DELETE FROM event_condition WHERE event_id = @event_id;
@@ -409,6 +424,11 @@ DELETE FROM task_install WHERE event_id = @event_id AND cond_seq = @cond_seq;
 DELETE FROM task_image WHERE event_id = @event_id AND cond_seq = @cond_seq;
 DELETE FROM task_image_partition WHERE event_id = @event_id AND cond_seq = @cond_seq;
 DELETE FROM task_pct WHERE event_id = @event_id AND cond_seq = @cond_seq;
+DELETE FROM task_config_interface WHERE config_set_id IN (SELECT config_set_id FROM task_config WHERE event_id = @event_id AND cond_seq = @cond_seq);
+DELETE FROM task_config_nic WHERE config_set_id IN (SELECT config_set_id FROM task_config WHERE event_id = @event_id AND cond_seq = @cond_seq);
+DELETE FROM task_config_dns_suffix WHERE config_set_id IN (SELECT config_set_id FROM task_config WHERE event_id = @event_id AND cond_seq = @cond_seq);
+DELETE FROM task_config_route WHERE config_set_id IN (SELECT config_set_id FROM task_config WHERE event_id = @event_id AND cond_seq = @cond_seq);
+DELETE FROM task_config WHERE event_id = @event_id AND cond_seq = @cond_seq;
 DELETE FROM event_task WHERE event_id = @event_id AND cond_seq = @cond_seq;
 DELETE FROM event_cond_item WHERE event_id = @event_id AND cond_seq = @cond_seq;
 DELETE FROM event_condition WHERE event_id = @event_id AND cond_seq = @cond_seq;
@@ -453,6 +473,11 @@ DELETE FROM task_install WHERE event_id = @event_id AND cond_seq = @cond_seq AND
 DELETE FROM task_image WHERE event_id = @event_id AND cond_seq = @cond_seq AND task_seq = @task_seq;
 DELETE FROM task_image_partition WHERE event_id = @event_id AND cond_seq = @cond_seq AND task_seq = @task_seq;
 DELETE FROM task_pct WHERE event_id = @event_id AND cond_seq = @cond_seq AND task_seq = @task_seq;
+DELETE FROM task_config_interface WHERE config_set_id IN (SELECT config_set_id FROM task_config WHERE event_id = @event_id AND cond_seq = @cond_seq AND task_seq = @task_seq);
+DELETE FROM task_config_nic WHERE config_set_id IN (SELECT config_set_id FROM task_config WHERE event_id = @event_id AND cond_seq = @cond_seq AND task_seq = @task_seq);
+DELETE FROM task_config_dns_suffix WHERE config_set_id IN (SELECT config_set_id FROM task_config WHERE event_id = @event_id AND cond_seq = @cond_seq AND task_seq = @task_seq);
+DELETE FROM task_config_route WHERE config_set_id IN (SELECT config_set_id FROM task_config WHERE event_id = @event_id AND cond_seq = @cond_seq AND task_seq = @task_seq);
+DELETE FROM task_config WHERE event_id = @event_id AND cond_seq = @cond_seq AND task_seq = @task_seq;
 DELETE FROM event_task WHERE event_id = @event_id AND cond_seq = @cond_seq AND task_seq = @task_seq;
 
 -- procedure wc_sel_return_codes (@jobId int, @condSeq int, @taskSeq int)
@@ -643,6 +668,113 @@ UPDATE task_pct SET template_file = @filename, folder = @directory, addl_cmd_lin
     password = @password, pkg_password = @pkgPassword, domain_users = @domain, local_users = @local, custom_users = @customUsers,
     custom_groups = @customGroups, last_value = coalesce(@condOffset, 0), last_accessed = @condType, last_scale = @dateType
     WHERE event_id = @jobId AND cond_seq = @condSeq AND task_seq = @taskSeq;
+
+-- procedure wc_ins_config_task (@job int, @condition int, @msnetDomainMember int, @msnetDomainName nvarchar = NULL, @reconfig int = 0, @cnameFixed nvarchar = NULL, @cnameAddl int = NULL, @cnameNumbers int = NULL, @cnameMethod int = 0, @cnameAppend int = NULL, @nwPrefServer nvarchar = NULL, @nwPrefTree nvarchar = NULL, @nwContext nvarchar = NULL, @nwUserName nvarchar = NULL, @nwLoginToTree int = 0, @nwRunScripts int = 0, @licOsUser nvarchar = NULL, @licOsOrg nvarchar = NULL, @licOsKey nvarchar = NULL, @uaUsername nvarchar = NULL, @uaFullName nvarchar = NULL, @uaGroups nvarchar = NULL, @uaPassword nvarchar = NULL, @uaMustChange int = 0, @uaCannotChange int = 0, @uaPwNeverExpires int = 0, @msnetDomainUsername nvarchar = NULL, @msnetDomainPassword nvarchar = NULL, @msnetDnsDomain nvarchar = NULL, @use_existing_data int = 0, @reboot_after_config int = 0, @cname_addl_padlength int = 0)
+-- a configure task with its own configuration set
+IF (NOT EXISTS (SELECT 1 FROM event_condition WHERE event_id = @job AND cond_seq = @condition)) RAISERROR 'The condition does not exist.';
+DECLARE @seq int = (SELECT coalesce(max(task_seq), 0) + 1 FROM event_task WHERE event_id = @job AND cond_seq = @condition);
+INSERT INTO event_task (event_id, cond_seq, task_seq, task_order, task_type) VALUES (@job, @condition, @seq, @seq, 14);
+INSERT INTO task_config (event_id, cond_seq, task_seq, reconfig, lic_os_user, lic_os_org, lic_os_key, cname_method, cname_fixed,
+    cname_numbers, cname_addl, cname_append, cname_addl_padlength, msnet_is_domain_member, msnet_domain_name, nw_pref_server,
+    nw_pref_tree, nw_context, nw_user_name, nw_login_to_tree, nw_run_scripts, ua_username, ua_fullname, ua_groups, ua_password,
+    ua_must_change, ua_cannot_change, ua_pw_never_expires, use_existing_data, msnet_domain_username, msnet_domain_password,
+    msnet_dns_domain, reboot_after_config)
+    VALUES (@job, @condition, @seq, @reconfig, @licOsUser, @licOsOrg, @licOsKey, @cnameMethod, @cnameFixed, @cnameNumbers, @cnameAddl,
+    @cnameAppend, @cname_addl_padlength, @msnetDomainMember, @msnetDomainName, @nwPrefServer, @nwPrefTree, @nwContext, @nwUserName,
+    @nwLoginToTree, @nwRunScripts, @uaUsername, @uaFullName, @uaGroups, @uaPassword, @uaMustChange, @uaCannotChange,
+    @uaPwNeverExpires, @use_existing_data, @msnetDomainUsername, @msnetDomainPassword, @msnetDnsDomain, @reboot_after_config);
+SELECT @seq AS "task_seq::int";
+
+-- procedure wc_upd_config_task (@job int, @condition int, @task int, @msnetDomainMember int, @msnetDomainName nvarchar = NULL, @cnameFixed nvarchar = NULL, @cnameAddl int = NULL, @cnameNumbers int = NULL, @cnameMethod int = 0, @cnameAppend int = NULL, @nwPrefServer nvarchar = NULL, @nwPrefTree nvarchar = NULL, @nwContext nvarchar = NULL, @nwUserName nvarchar = NULL, @nwLoginToTree int = 0, @nwRunScripts int = 0, @licOsUser nvarchar = NULL, @licOsOrg nvarchar = NULL, @licOsKey nvarchar = NULL, @uaUsername nvarchar = NULL, @uaFullName nvarchar = NULL, @uaGroups nvarchar = NULL, @uaPassword nvarchar = NULL, @uaMustChange int = 0, @uaCannotChange int = 0, @uaPwNeverExpires int = 0, @msnetDomainUsername nvarchar = NULL, @msnetDomainPassword nvarchar = NULL, @msnetDnsDomain nvarchar = NULL, @reboot_after_config int = 0, @cname_addl_padlength int = 0)
+UPDATE task_config SET lic_os_user = @licOsUser, lic_os_org = @licOsOrg, lic_os_key = @licOsKey, cname_method = @cnameMethod,
+    cname_fixed = @cnameFixed, cname_numbers = @cnameNumbers, cname_addl = @cnameAddl, cname_append = @cnameAppend,
+    cname_addl_padlength = @cname_addl_padlength, msnet_is_domain_member = @msnetDomainMember, msnet_domain_name = @msnetDomainName,
+    nw_pref_server = @nwPrefServer, nw_pref_tree = @nwPrefTree, nw_context = @nwContext, nw_user_name = @nwUserName,
+    nw_login_to_tree = @nwLoginToTree, nw_run_scripts = @nwRunScripts, ua_username = @uaUsername, ua_fullname = @uaFullName,
+    ua_groups = @uaGroups, ua_password = @uaPassword, ua_must_change = @uaMustChange, ua_cannot_change = @uaCannotChange,
+    ua_pw_never_expires = @uaPwNeverExpires, msnet_domain_username = @msnetDomainUsername,
+    msnet_domain_password = @msnetDomainPassword, msnet_dns_domain = @msnetDnsDomain, reboot_after_config = @reboot_after_config
+    WHERE event_id = @job AND cond_seq = @condition AND task_seq = @task;
+
+-- procedure wc_sel_configure_task (@jobId int, @condition int, @task int)
+-- the task (reconfig), its configuration set, adapters, their interfaces, configuration choices (none are
+-- kept for a task's own set), DNS suffixes and static routes
+DECLARE @set int = (SELECT config_set_id FROM task_config WHERE event_id = @jobId AND cond_seq = @condition AND task_seq = @task);
+SELECT event_id, cond_seq, task_seq, config_set_id, reconfig FROM task_config WHERE config_set_id = @set;
+SELECT * FROM task_config WHERE config_set_id = @set;
+SELECT config_set_id, nic_id, ip_method, ip_domain, ip_dns, ip_wins, netbios, dns_use_dhcp, wins_use_dhcp FROM task_config_nic
+    WHERE config_set_id = @set ORDER BY nic_id;
+SELECT config_set_id AS id, nic_id, interface_id, name, ip, mask, gateway, broadcast, state FROM task_config_interface
+    WHERE config_set_id = @set ORDER BY nic_id, interface_id;
+SELECT @set AS "config_set_id::int", 0 AS "config_choice_id::int", @jobId AS "event_id::int", 0 AS "seq::int", NULL AS "name::nvarchar" WHERE 0;
+SELECT config_set_id AS id, dns_suffix, "order" FROM task_config_dns_suffix WHERE config_set_id = @set ORDER BY "order";
+SELECT destination, netmask, gateway, interface, metric, flag, ref, use FROM task_config_route WHERE config_set_id = @set;
+
+-- procedure wc_sel_configure_computers (@job int, @condition int, @task int)
+-- the computers the configure task's job is scheduled on
+SELECT DISTINCT computer_id FROM event_schedule WHERE event_id = @job;
+
+-- procedure wc_upd_configitem_on_update_of_configset (@ijob int, @icondition int, @itask int, @isetId int = NULL)
+-- Brings the configuration items made from the set up to date; a task's set has no items of its own
+-- here, so this answers the set's ID.
+SELECT config_set_id FROM task_config WHERE config_set_id = @isetId OR (event_id = @ijob AND cond_seq = @icondition AND task_seq = @itask);
+
+-- procedure wc_ins_dnsSuffix (@job int, @condition int, @task int, @dnsSuffix nvarchar, @order int)
+INSERT INTO task_config_dns_suffix (config_set_id, dns_suffix, "order")
+    SELECT config_set_id, @dnsSuffix, @order FROM task_config WHERE event_id = @job AND cond_seq = @condition AND task_seq = @task;
+
+-- procedure wc_del_dnsSuffix (@jobId int, @condition int, @task int)
+DELETE FROM task_config_dns_suffix WHERE config_set_id IN
+    (SELECT config_set_id FROM task_config WHERE event_id = @jobId AND cond_seq = @condition AND task_seq = @task);
+
+-- procedure wc_ins_static_routes_config_set (@job int, @condition int, @task int, @destination nvarchar = NULL, @netmask nvarchar = NULL, @gateway nvarchar = NULL, @interface nvarchar = NULL, @metric int = 0, @flag nvarchar = NULL, @ref int = 0, @use int = 0)
+INSERT INTO task_config_route (config_set_id, destination, netmask, gateway, interface, metric, flag, ref, use)
+    SELECT config_set_id, @destination, @netmask, @gateway, @interface, @metric, @flag, @ref, @use FROM task_config
+    WHERE event_id = @job AND cond_seq = @condition AND task_seq = @task;
+
+-- procedure wc_del_static_routes_config_set (@jobId int, @condition int, @task int)
+DELETE FROM task_config_route WHERE config_set_id IN
+    (SELECT config_set_id FROM task_config WHERE event_id = @jobId AND cond_seq = @condition AND task_seq = @task);
+
+-- procedure wc_ins_nic_config_set (@jobId int, @condition int, @task int, @domainSuffix nvarchar = NULL, @ipMethod int, @wins nvarchar = NULL, @dns nvarchar = NULL, @netbios int = 0, @dns_use_dhcp int = 0, @wins_use_dhcp int = 0)
+-- a configure task's network adapter; answers its nic_id (the configuration-set form, @configSetId, is not kept here)
+DECLARE @set int = (SELECT config_set_id FROM task_config WHERE event_id = @jobId AND cond_seq = @condition AND task_seq = @task);
+IF (@set IS NULL) RAISERROR 'The configure task does not exist.';
+DECLARE @nic int = (SELECT coalesce(max(nic_id) + 1, 0) FROM task_config_nic WHERE config_set_id = @set);
+INSERT INTO task_config_nic VALUES (@set, @nic, @ipMethod, @domainSuffix, @dns, @wins, @netbios, @dns_use_dhcp, @wins_use_dhcp);
+SELECT @nic AS "nic_id::int";
+
+-- procedure wc_upd_nic_config_set (@jobId int, @condition int, @task int, @nicId int, @domainSuffix nvarchar = NULL, @ipMethod int, @wins nvarchar = NULL, @dns nvarchar = NULL, @netbios int = 0, @dns_use_dhcp int = 0, @wins_use_dhcp int = 0)
+UPDATE task_config_nic SET ip_method = @ipMethod, ip_domain = @domainSuffix, ip_dns = @dns, ip_wins = @wins, netbios = @netbios,
+    dns_use_dhcp = @dns_use_dhcp, wins_use_dhcp = @wins_use_dhcp WHERE nic_id = @nicId AND config_set_id =
+    (SELECT config_set_id FROM task_config WHERE event_id = @jobId AND cond_seq = @condition AND task_seq = @task);
+
+-- procedure wc_sel_nic_config_set (@jobId int, @condition int, @task int)
+SELECT n.* FROM task_config_nic n JOIN task_config c ON c.config_set_id = n.config_set_id
+    WHERE c.event_id = @jobId AND c.cond_seq = @condition AND c.task_seq = @task ORDER BY n.nic_id;
+
+-- procedure wc_ins_nic_config_set_interface (@jobId int, @condition int, @task int, @nicId int, @ip nvarchar = NULL, @netmask nvarchar = NULL, @gateway nvarchar = NULL, @broadcast nvarchar = NULL, @name nvarchar = NULL, @state int = 0)
+-- an adapter's interface (interface_id from 0; a gateway alone makes an interface row of its own)
+DECLARE @set int = (SELECT config_set_id FROM task_config WHERE event_id = @jobId AND cond_seq = @condition AND task_seq = @task);
+DECLARE @if int = (SELECT coalesce(max(interface_id) + 1, 0) FROM task_config_interface WHERE config_set_id = @set AND nic_id = @nicId);
+INSERT INTO task_config_interface SELECT @set, @nicId, @if, @name, @ip, @netmask, @gateway, @broadcast, @state
+    WHERE EXISTS (SELECT 1 FROM task_config_nic WHERE config_set_id = @set AND nic_id = @nicId);
+
+-- procedure wc_upd_nic_config_set_interface (@jobId int, @condition int, @task int, @nicId int, @interfaceId int, @ip nvarchar = NULL, @netmask nvarchar = NULL, @gateway nvarchar = NULL, @broadcast nvarchar = NULL, @name nvarchar = NULL, @state int = 0, @last int = 0)
+-- updates an interface; with @last 1 it is the adapter's last one, and any after it are deleted
+DECLARE @set int = (SELECT config_set_id FROM task_config WHERE event_id = @jobId AND cond_seq = @condition AND task_seq = @task);
+UPDATE task_config_interface SET ip = @ip, mask = @netmask, gateway = @gateway, broadcast = @broadcast, name = @name, state = @state
+    WHERE config_set_id = @set AND nic_id = @nicId AND interface_id = @interfaceId;
+DELETE FROM task_config_interface WHERE @last = 1 AND config_set_id = @set AND nic_id = @nicId AND interface_id > @interfaceId;
+
+-- procedure wc_del_nic_interface_extras (@job_id int, @condition int, @task int, @nic_id int)
+-- deletes an adapter's extra gateways: the rows that hold only a gateway (more gateways than interfaces)
+DELETE FROM task_config_interface WHERE nic_id = @nic_id AND ip IS NULL AND mask IS NULL AND name IS NULL AND gateway IS NOT NULL
+    AND config_set_id = (SELECT config_set_id FROM task_config WHERE event_id = @job_id AND cond_seq = @condition AND task_seq = @task);
+
+-- procedure wc_sel_nic_config_set_interface (@jobId int, @condition int, @task int, @nicId int)
+SELECT i.* FROM task_config_interface i JOIN task_config c ON c.config_set_id = i.config_set_id
+    WHERE c.event_id = @jobId AND c.cond_seq = @condition AND c.task_seq = @task AND i.nic_id = @nicId ORDER BY i.interface_id;
 
 -- procedure wc_ins_inventory_task (@jobId int, @condSeq int)
 IF (NOT EXISTS (SELECT 1 FROM event_condition WHERE event_id = @jobId AND cond_seq = @condSeq)) RAISERROR 'The condition does not exist.';

@@ -294,6 +294,36 @@ CREATE TABLE task_pct (
     password nvarchar(256), pkg_password nvarchar(256), domain_users tinyint, local_users tinyint,
     custom_users nvarchar(1024), custom_groups nvarchar(1024), last_value smallint, last_accessed smallint, last_scale smallint
 );
+-- Configure tasks: each has its own configuration set (config_set_id 3000001.., AxConfiguration.IdRanges)
+-- holding the settings the computer gets, with its network adapters, their interfaces, DNS suffixes and
+-- static routes. nic_id and interface_id count from 0 within the set and the adapter.
+CREATE TABLE task_config (
+    config_set_id INTEGER PRIMARY KEY AUTOINCREMENT,
+    event_id int NOT NULL, cond_seq int NOT NULL, task_seq int NOT NULL, reconfig smallint,
+    name nvarchar(256), lic_os_user nvarchar(128), lic_os_org nvarchar(128), lic_os_key nvarchar(64),
+    cname_method smallint, cname_fixed nvarchar(64), cname_numbers smallint, cname_addl smallint, cname_append smallint,
+    cname_addl_padlength int, msnet_is_domain_member smallint, msnet_domain_name nvarchar(256), msnet_dc_name nvarchar(256),
+    nw_pref_server nvarchar(128), nw_pref_tree nvarchar(128), nw_context nvarchar(256), nw_user_name nvarchar(128),
+    nw_login_to_tree smallint, nw_run_scripts smallint, ua_username nvarchar(128), ua_fullname nvarchar(256),
+    ua_groups nvarchar(1024), ua_password nvarchar(256), ua_must_change smallint, ua_cannot_change smallint,
+    ua_pw_never_expires smallint, use_existing_data smallint, msnet_domain_username nvarchar(128),
+    msnet_domain_password nvarchar(256), msnet_dns_domain nvarchar(256), msnet_domain_ou nvarchar(512),
+    reboot_after_config smallint
+);
+INSERT INTO sqlite_sequence (name, seq) VALUES ('task_config', 3000000);
+CREATE TABLE task_config_nic (
+    config_set_id int NOT NULL, nic_id int NOT NULL, ip_method smallint, ip_domain nvarchar(256), ip_dns nvarchar(512),
+    ip_wins nvarchar(512), netbios smallint, dns_use_dhcp smallint, wins_use_dhcp smallint
+);
+CREATE TABLE task_config_interface (
+    config_set_id int NOT NULL, nic_id int NOT NULL, interface_id int NOT NULL, name nvarchar(128), ip nvarchar(64),
+    mask nvarchar(64), gateway nvarchar(64), broadcast nvarchar(64), state int
+);
+CREATE TABLE task_config_dns_suffix (config_set_id int NOT NULL, dns_suffix nvarchar(256), "order" smallint);
+CREATE TABLE task_config_route (
+    config_set_id int NOT NULL, destination nvarchar(64), netmask nvarchar(64), gateway nvarchar(64),
+    interface nvarchar(128), metric smallint, flag nvarchar(16), ref int, use int
+);
 CREATE TABLE task_image_partition (
     event_id int NOT NULL, cond_seq int NOT NULL, task_seq int NOT NULL,
     partition int NOT NULL, use_percent smallint, size int
