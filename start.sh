@@ -3,4 +3,5 @@
 set -eu
 cd "$(dirname "$0")"
 stubs/sqlserver/start.sh
+stubs/engine/start.sh
 003_BrarezaQUAMELIODSWeb/host/start.sh

@@ -365,7 +365,9 @@ UPDATE event SET folder_id = @folderId WHERE event_id = @jobId;
 SELECT DISTINCT computer_id FROM event_schedule WHERE event_id = @event_id;
 
 -- procedure del_event (@event_id int)
--- deletes a job with its conditions, items and tasks
+-- deletes a job with its schedules, conditions, items and tasks
+DELETE FROM schedule_status_log WHERE schedule_id IN (SELECT schedule_id FROM event_schedule WHERE event_id = @event_id);
+DELETE FROM event_schedule WHERE event_id = @event_id;
 DELETE FROM task_return_code WHERE event_id = @event_id;
 DELETE FROM task_script WHERE event_id = @event_id;
 DELETE FROM task_power_control WHERE event_id = @event_id;
