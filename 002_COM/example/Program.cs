@@ -65,9 +65,9 @@ class ComExample
 
             object[] jobIDs = jobs.GetJobIDs("");
             Console.WriteLine("GetJobIDs -> {0}; GetJobIDsInFolder -> {1}", Join(jobIDs), Join(jobs.GetJobIDsInFolder("", folderID)));
+            Console.WriteLine("RegisterExternalApp -> {0}", schedules.RegisterExternalApp("ComExample", "ComExample", "ComExample.exe", true));
             if (jobIDs.Length > 0)
             {
-                Console.WriteLine("RegisterExternalApp -> {0}", schedules.RegisterExternalApp("ComExample", "ComExample", "ComExample.exe", true));
                 int scheduleID = schedules.CreateJobSchedule(computerID, (int)jobIDs[0], true, "ComExample", "");
                 Console.WriteLine("CreateJobSchedule (job {0}) -> {1}", jobIDs[0], scheduleID);
                 Console.WriteLine("GetComputerSchedules -> {0}", computers.GetComputerSchedules(computerID));
