@@ -5,7 +5,6 @@ using System.Linq;
 using System.Web;
 using System.Web.Services.Protocols;
 using Brareza.DSSDK;
-using Brareza.DSSDK.Database;
 using Xunit;
 
 namespace Brareza.Tests
@@ -118,15 +117,15 @@ namespace Brareza.Tests
             int id = Add(-1, 1);
             string ip = "10." + Convert.ToInt32(tag.Substring(0, 2), 16) + "." + Convert.ToInt32(tag.Substring(2, 2), 16) + "." + Convert.ToInt32(tag.Substring(4, 2), 16);
             // what the computer's agent would have reported (its inventory, location and IP interface)
-            new ExpressDatabase().ExecuteNonQuery(string.Format(
-                "INSERT INTO hardware (computer_id, proc_desc, proc_speed, proc_count, ram_total) VALUES ({0}, 'CPU{1}', 2400, 2, 4096);" +
-                "INSERT INTO logical_drive (computer_id, letter, size, free, file_system, vol_label) VALUES ({0}, 'C', 80000, 20000, 'NTFS', 'VOL{1}');" +
-                "INSERT INTO application (computer_id, name, version, sys_comp) VALUES ({0}, 'APP{1}', '1.0', 0);" +
-                "INSERT INTO service (computer_id, name, display_name, start_type) VALUES ({0}, 'SVC{1}', 'Service', 2);" +
-                "INSERT INTO device (computer_id, name, class, manuf) VALUES ({0}, 'DEV{1}', 'Net', 'Maker');" +
-                "INSERT INTO location (computer_id, site, dept) VALUES ({0}, 'SITE{1}', 'Dept');" +
-                "INSERT INTO nic_interface (id, nic_id, interface_id, name, ip, mask) VALUES ({0}, 0, 0, 'LAN', '{2}', '255.0.0.0');",
-                id, tag, ip));
+            Sql.Execute(
+                "INSERT INTO hardware (computer_id, proc_desc, proc_speed, proc_count, ram_total) VALUES (@p0, 'CPU' || @p1, 2400, 2, 4096);" +
+                "INSERT INTO logical_drive (computer_id, letter, size, free, file_system, vol_label) VALUES (@p0, 'C', 80000, 20000, 'NTFS', 'VOL' || @p1);" +
+                "INSERT INTO application (computer_id, name, version, sys_comp) VALUES (@p0, 'APP' || @p1, '1.0', 0);" +
+                "INSERT INTO service (computer_id, name, display_name, start_type) VALUES (@p0, 'SVC' || @p1, 'Service', 2);" +
+                "INSERT INTO device (computer_id, name, class, manuf) VALUES (@p0, 'DEV' || @p1, 'Net', 'Maker');" +
+                "INSERT INTO location (computer_id, site, dept) VALUES (@p0, 'SITE' || @p1, 'Dept');" +
+                "INSERT INTO nic_interface (id, nic_id, interface_id, name, ip, mask) VALUES (@p0, 0, 0, 'LAN', @p2, '255.0.0.0');",
+                id, tag, ip);
 
             var expected = new Dictionary<int, string[]>
             {
@@ -202,8 +201,8 @@ namespace Brareza.Tests
             int id = Add(-1, 1);
             Assert.DoesNotContain("<Schedule>", service.GetComputerSchedules(id));
             // a job scheduled on the computer, as the schedule stand-in's tables hold it
-            new ExpressDatabase().ExecuteNonQuery(string.Format("INSERT INTO event (name) VALUES ('JOB{1}');" +
-                "INSERT INTO event_schedule (computer_id, event_id, status) SELECT {0}, event_id, 'Waiting' FROM event WHERE name = 'JOB{1}';", id, tag));
+            Sql.Execute("INSERT INTO event (name) VALUES ('JOB' || @p1);" +
+                "INSERT INTO event_schedule (computer_id, event_id, status) SELECT @p0, event_id, 'Waiting' FROM event WHERE name = 'JOB' || @p1;", id, tag);
             string xml = service.GetComputerSchedules(id);
             Assert.Contains("<job_name>JOB" + tag + "<", xml);
             Assert.Equal(xml, service.GetSchedulesByAttribute("SN1" + tag, 6));

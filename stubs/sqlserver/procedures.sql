@@ -881,3 +881,71 @@ INSERT INTO external_application (alias, description, app_path) VALUES (@alias, 
     ON CONFLICT (alias) DO UPDATE SET description = excluded.description, app_path = excluded.app_path;
 
 -- ===== virtual centers =====
+-- procedure wc_sel_database_info
+SELECT primary_lookup, vc_interval FROM database_info;
+
+-- procedure wc_sel_virtual_centers
+SELECT virtual_machine_host_group_id, computer, port, username, password FROM virtual_machine_host_group WHERE pending_delete = 0;
+
+-- procedure wc_sel_vc_needing_refresh
+SELECT virtual_machine_host_group_id, computer, port, username, password FROM virtual_machine_host_group WHERE refresh = 1 AND pending_delete = 0;
+
+-- procedure wc_sel_vc_needing_delete
+SELECT virtual_machine_host_group_id, computer, port, username, password FROM virtual_machine_host_group WHERE pending_delete = 1;
+
+-- procedure wc_del_virtual_center (@virtual_center_id int)
+UPDATE computer SET vc_id = NULL, host_id = NULL WHERE vc_id = @virtual_center_id;
+DELETE FROM virtual_machine_host_group WHERE virtual_machine_host_group_id = @virtual_center_id;
+
+-- procedure wc_set_vm_host_group_refresh (@computer nvarchar, @refresh int)
+UPDATE virtual_machine_host_group SET refresh = @refresh WHERE computer = @computer;
+
+-- procedure wc_set_vc_status (@vc nvarchar, @status nvarchar)
+UPDATE virtual_machine_host_group SET status = @status WHERE computer = @vc;
+SELECT changes() AS "updated::int";
+
+-- procedure wc_set_vc_status_by_vc_id (@vc int, @status nvarchar)
+UPDATE virtual_machine_host_group SET status = @status WHERE virtual_machine_host_group_id = @vc;
+SELECT changes() AS "updated::int";
+
+-- procedure wc_remove_links_to_vc (@vc_id int)
+UPDATE computer SET vc_id = NULL, host_id = NULL WHERE vc_id = @vc_id;
+
+-- procedure wc_set_vms_vc_and_host (@comp_id int, @vc_id int, @host_id int)
+UPDATE computer SET vc_id = @vc_id, host_id = @host_id WHERE computer_id = @comp_id;
+
+-- procedure wc_make_hidden (@comp_id int)
+UPDATE computer SET hidden = 1 WHERE computer_id = @comp_id;
+SELECT changes() AS "updated::int";
+
+-- procedure wc_find_computer_by_mac (@mac nvarchar)
+SELECT coalesce((SELECT min(computer_id) FROM nics WHERE upper(mac_addr) = upper(@mac)), 0) AS "computer_id::int";
+
+-- procedure wc_find_computer_by_ip (@ip nvarchar)
+SELECT coalesce((SELECT min(id) FROM nic_interface WHERE ip = @ip), 0) AS "computer_id::int";
+
+-- procedure wc_find_computer_by_uuid (@uuid nvarchar)
+SELECT coalesce((SELECT min(computer_id) FROM computer WHERE upper(uuid) = upper(@uuid)), 0) AS "computer_id::int";
+
+-- procedure wc_update_vm (@vm_id int, @host_id int, @vc nvarchar)
+UPDATE computer SET host_id = @host_id, vc_id = (SELECT virtual_machine_host_group_id FROM virtual_machine_host_group WHERE computer = @vc) WHERE computer_id = @vm_id;
+SELECT changes() AS "updated::int";
+
+-- procedure wc_update_vm_host (@host_id int, @vc nvarchar)
+UPDATE computer SET host_id = 0, vc_id = (SELECT virtual_machine_host_group_id FROM virtual_machine_host_group WHERE computer = @vc) WHERE computer_id = @host_id;
+SELECT changes() AS "updated::int";
+
+-- procedure wc_remove_host (@comp_id int)
+-- A host its virtual center no longer has: its virtual machines lose their host, the host goes with its NICs.
+UPDATE computer SET host_id = NULL WHERE host_id = @comp_id;
+DELETE FROM nics WHERE computer_id = @comp_id;
+DELETE FROM inactive_computers WHERE computer_id = @comp_id;
+DELETE FROM computer WHERE computer_id = @comp_id;
+SELECT changes() AS "updated::int";
+
+-- procedure wc_remove_vm (@comp_id int)
+-- A virtual machine its virtual center no longer has: the computer goes with its NICs.
+DELETE FROM nics WHERE computer_id = @comp_id;
+DELETE FROM inactive_computers WHERE computer_id = @comp_id;
+DELETE FROM computer WHERE computer_id = @comp_id;
+SELECT changes() AS "updated::int";

@@ -404,3 +404,18 @@ CREATE TABLE schedule_status_log (
 );
 
 -- ===== virtual centers =====
+-- The registered virtual centers (VCMonitor): the stand-in of stubs/vcenter on this machine, whose inventory
+-- holds the user 'administrator' / 'vcpass' (the password as AESPassword.Encrypt gives it).
+CREATE TABLE virtual_machine_host_group (
+    virtual_machine_host_group_id INTEGER PRIMARY KEY AUTOINCREMENT,
+    computer nvarchar(128) NOT NULL, port int NOT NULL, username nvarchar(64), password nvarchar(256),
+    status nvarchar(256), refresh int NOT NULL DEFAULT 0, pending_delete int NOT NULL DEFAULT 0);
+INSERT INTO virtual_machine_host_group (computer, port, username, password)
+    VALUES ('127.0.0.1', 8443, 'administrator', '7FDDB9ABE1267DD1D53F9383601EA202');
+-- A computer that a virtual center reports: its virtual center and, for a virtual machine, its host (0 for a host).
+ALTER TABLE computer ADD COLUMN vc_id int;
+ALTER TABLE computer ADD COLUMN host_id int;
+-- primary_lookup 3 (DatabaseHelper.PRIMARY_LOOKUP.LOOKUP_MAC): virtual machines by MAC before UUID;
+-- vc_interval: minutes between two refreshes of every virtual center.
+CREATE TABLE database_info (primary_lookup int, vc_interval int);
+INSERT INTO database_info VALUES (3, 1);

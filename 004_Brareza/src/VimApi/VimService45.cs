@@ -11,7 +11,6 @@ namespace VimApi
     // The XmlInclude list tells XmlSerializer about every type that may appear where a base type
     // or object is declared. A type missing from it cannot be written or read when a message
     // carries it by xsi:type, and the call fails at serialization time, not at compile time.
-    [System.Web.Services.WebServiceBindingAttribute(Name="VimBinding", Namespace="urn:vim2")]
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(DynamicArray))]
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(DynamicData))]
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(AlarmAction[]))]

@@ -189,6 +189,9 @@ namespace Brareza.VMwareIntegration
                 handles.vHandle[n++] = e.vHandle;
             }
 
+            // GetUpdates waits until something changes. .NET Framework puts no time limit on an
+            // asynchronous call; Mono applies Timeout (100 s) to it as well, so it is lifted here.
+            this.vmaClient_.Vma.Timeout = System.Threading.Timeout.Infinite;
             this.asyncResult_ = this.vmaClient_.Vma.BeginGetUpdates(handles, true, this.GetUpdatesDoneDelegate, this);
         }
 
