@@ -65,7 +65,7 @@ class ComExample
 
             object[] jobIDs = jobs.GetJobIDs("");
             Console.WriteLine("GetJobIDs -> {0}; GetJobIDsInFolder -> {1}", Join(jobIDs), Join(jobs.GetJobIDsInFolder("", folderID)));
-            Console.WriteLine("RegisterExternalApp -> {0}", schedules.RegisterExternalApp("ComExample", "ComExample", "ComExample.exe", true));
+            Console.WriteLine("RegisterExternalApp -> {0}", schedules.RegisterExternalApp("ComExample", "ComExample", "ComExample.exe", false));
             if (jobIDs.Length > 0)
             {
                 int scheduleID = schedules.CreateJobSchedule(computerID, (int)jobIDs[0], true, "ComExample", "");
