@@ -111,5 +111,21 @@ namespace Brareza.Tests
                 Assert.Equal(new byte[] { 0, 0, 0, 0x81 }, output);
             }
         }
+
+        [Fact]
+        public void ClientSecureSessionGivesItsKeyAndEncryptsAsAStream()
+        {
+            // Messaging/ClientSS.cs (internal to Brareza.DSSDK) over ManagedLib.ClientSecureSession
+            Type type = typeof(Brareza.DSSDK.Group).Assembly.GetType("Brareza.DSSDK.Messaging.ClientSS");
+            object session = Activator.CreateInstance(type, true);
+            byte[] key = (byte[])type.GetMethod("GetSessionKey").Invoke(session, null);
+            Assert.Equal(32, key.Length);
+            string message = "Request=CheckSchedules\nCheck-All=Yes\nComputer=5000001\n";
+            byte[] first = (byte[])type.GetMethod("Encrypt").Invoke(session, new object[] { message });
+            byte[] second = (byte[])type.GetMethod("Encrypt").Invoke(session, new object[] { message });
+            Assert.Equal(0, first[first.Length - 1]);
+            Assert.DoesNotContain("CheckSchedules", System.Text.Encoding.Default.GetString(first));
+            Assert.NotEqual(first, second);
+        }
     }
 }
