@@ -15,7 +15,6 @@ namespace Brareza.QUAMELIO.DS.DataSets
         public class Schedule_Attribute_TableDataTable : TypedTable<Schedule_Attribute_TableRow>
         {
             public Schedule_Attribute_TableDataTable() : base("Schedule_Attribute_Table") { }
-            public void AddSchedule_Attribute_TableRow(Schedule_Attribute_TableRow row) { Rows.Add(row); }
         }
 
         public class Schedule_Attribute_TableRow : DataRow

@@ -14,4 +14,6 @@ for i in $(seq 60); do
   curl -sf "http://127.0.0.1:$WEBPORT/Brareza.QUAMELIO.DS/GroupManagementService.asmx?wsdl" >/dev/null && break
   sleep 1
 done
+curl -sf "http://127.0.0.1:$WEBPORT/Brareza.QUAMELIO.DS/GroupManagementService.asmx?wsdl" >/dev/null ||
+  { cat "$RUN/fastcgi.log" "$RUN/nginx.err"; echo "the web services did not start" >&2; exit 1; }
 for s in Computer Folder Group Job Schedule; do echo "http://127.0.0.1:$WEBPORT/Brareza.QUAMELIO.DS/${s}ManagementService.asmx"; done

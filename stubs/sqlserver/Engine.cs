@@ -395,17 +395,6 @@ namespace SqlServerStandIn
                 case "RETURN":
                     ret = rest.Trim().Length == 0 ? 0 : (int)ToLong(Eval(rest, vars) ?? 0L);
                     return;
-                case "EXEC":
-                case "EXECUTE":
-                    // EXEC (<expression>): runs the SQL text the expression gives, in a scope of its own
-                    if (!rest.StartsWith("(")) throw new TdsError(156, "EXEC needs its SQL text in parentheses: EXEC (expression)");
-                    foreach (var inner in Split(ToText(Eval(rest.Substring(1, ParenEnd(rest, 0) - 1), vars)) ?? ""))
-                    {
-                        int? innerRet = null;
-                        Statement(inner, new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase), w, inProc, ref innerRet);
-                        if (innerRet.HasValue) break;
-                    }
-                    return;
                 case "RAISERROR":
                     throw new TdsError(50000, ToText(Eval(rest, vars)));
                 case "SET":

@@ -35,7 +35,6 @@ namespace SqlServerStandIn
         public byte Byte() { return b[p++]; }
         public ushort UShort() { ushort v = BitConverter.ToUInt16(b, p); p += 2; return v; }
         public int Int() { int v = BitConverter.ToInt32(b, p); p += 4; return v; }
-        public uint UInt() { uint v = BitConverter.ToUInt32(b, p); p += 4; return v; }
         public long Long() { long v = BitConverter.ToInt64(b, p); p += 8; return v; }
         public byte[] Bytes(int n) { var r = new byte[n]; Array.Copy(b, p, r, 0, n); p += n; return r; }
         public string Unicode(int chars) { string s = Encoding.Unicode.GetString(b, p, chars * 2); p += chars * 2; return s; }

@@ -23,8 +23,6 @@
 --   RAISERROR <expression>;         ends the procedure with an error (SqlException, number 50000) whose
 --                                   message is the expression's value; its changes are rolled back
 --   IF (<condition>) <statement>;   runs the one statement (any of the above) when the condition holds
---   EXEC (<expression>);            runs the SQL text the expression gives (dynamic SQL the code builds),
---                                   its result sets and counts as if they were the procedure's own
 -- Expressions and conditions are SQLite expressions (they may use @names and subqueries). Any error rolls
 -- back what the procedure changed. The file is read again when it changes.
 

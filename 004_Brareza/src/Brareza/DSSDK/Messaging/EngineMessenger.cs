@@ -338,7 +338,7 @@ namespace Brareza.DSSDK.Messaging
 		}
 
 		// Sends the message to all entries listed in the mmsettings table.
-		private bool SendMMRequest(string message)
+		protected bool SendMMRequest(string message)
 		{
 			bool success = false;
 			try

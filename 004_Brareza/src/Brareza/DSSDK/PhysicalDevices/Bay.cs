@@ -31,23 +31,11 @@ namespace Brareza.DSSDK.PhysicalDevices
 			get { return name; }
 		}
 
-		public string BayName
-		{
-			get { return bayName; }
-		}
-
-		public int BayId
-		{
-			get { return bayId; }
-		}
-
 		#endregion
 
 		#region Class Members
 
 		private string name = "";
-		private string bayName = "";
-		private int bayId = 0;
 
 		#endregion
 
@@ -70,8 +58,6 @@ namespace Brareza.DSSDK.PhysicalDevices
 				DataRow row = data.Tables[0].Rows[0];
 
 				name = ExpressDatabase.ConvertString( row["name"] );
-				bayName = ExpressDatabase.ConvertString( row["real_name"] );
-				this.bayId = ExpressDatabase.ConvertInt( row["bay_id"] );
 				return true;
 			}
 
