@@ -126,6 +126,8 @@ namespace Brareza.Tests
             Assert.Equal(0, first[first.Length - 1]);
             Assert.DoesNotContain("CheckSchedules", System.Text.Encoding.Default.GetString(first));
             Assert.NotEqual(first, second);
+            // too short for its encrypted form to fit the buffer: an empty string, nothing past the buffer
+            Assert.Equal(new byte[] { 0 }, (byte[])type.GetMethod("Encrypt").Invoke(session, new object[] { "A=1" }));
         }
     }
 }

@@ -38,7 +38,7 @@ namespace Brareza.Tests
         // A job's definition in the XML form GetJob gives and CreateJob takes: a default condition with a
         // script, a power control, an install, a PC Transplant capture, an inventory and a configure task
         // (one adapter with a static address, a DNS suffix and a static route), and a named
-        // condition with three items and a copy, a deploy-image and a registry backup task.
+        // condition with four items and a copy, a deploy-image and a registry backup task.
         private string Definition(string name)
         {
             return "<JobInfo>"
@@ -51,6 +51,8 @@ namespace Brareza.Tests
                 + "<operation_type>numberatmost</operation_type><key_value>4096</key_value><conjunct>Or</conjunct></Condition_Item_Table>"
                 + "<Condition_Item_Table><condition_sequence>1</condition_sequence><item_sequence>2</item_sequence><field_type>Processor Description</field_type>"
                 + "<operation_type>stringdoesnotcontain</operation_type><key_value>Celeron</key_value><conjunct>And</conjunct></Condition_Item_Table>"
+                + "<Condition_Item_Table><condition_sequence>1</condition_sequence><item_sequence>3</item_sequence><field_type>OS-Language</field_type>"
+                + "<operation_type>isnot</operation_type><key_value>1033</key_value><conjunct>And</conjunct></Condition_Item_Table>"
                 + "<Task_Table><condition_sequence>0</condition_sequence><task_sequence>1</task_sequence><task_type>Script</task_type></Task_Table>"
                 + "<Task_Table><condition_sequence>0</condition_sequence><task_sequence>2</task_sequence><task_type>Power Control</task_type></Task_Table>"
                 + "<Task_Table><condition_sequence>0</condition_sequence><task_sequence>3</task_sequence><task_type>Install</task_type></Task_Table>"
@@ -154,12 +156,17 @@ namespace Brareza.Tests
             doc.LoadXml(m_service.GetJob(id));
             doc.SelectSingleNode("//Job_Table/name").InnerText = "Updated" + m_tag;
             doc.SelectSingleNode("//Copy_File_Task_Table/remote_file").InnerText = "d:\\drivers";
+            // a power control without <force>; the "Is Not" condition item goes back as GetJob wrote it
+            XmlNode force = doc.SelectSingleNode("//Reboot_Task_Table/force");
+            force.ParentNode.RemoveChild(force);
 
             Assert.True(m_service.UpdateJob(doc.OuterXml));
             XmlDocument updated = new XmlDocument();
             updated.LoadXml(m_service.GetJob(id));
             Assert.Equal("Updated" + m_tag, Value(updated, "//Job_Table/name"));
             Assert.Equal("d:\\drivers", Value(updated, "//Copy_File_Task_Table/remote_file"));
+            Assert.Equal("false", Value(updated, "//Reboot_Task_Table/force"));
+            Assert.Equal("IsNot", Value(updated, "//Condition_Item_Table[field_type='OS-Language']/operation_type"));
             Assert.Equal(9, updated.SelectNodes("//Task_Table").Count);
             Assert.Equal("192.0.2.50", Value(updated, "//Nic_Interface_Table/ip_address"));
             Assert.Equal(1, updated.SelectNodes("//Nic_Interface_Table").Count);

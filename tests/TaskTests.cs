@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Xml;
 using Brareza.DSSDK;
 using Brareza.DSSDK.Condition;
 using Brareza.DSSDK.Security;
@@ -9,7 +10,8 @@ using Xunit;
 namespace Brareza.Tests
 {
     // Conditions and tasks of a job through the DSSDK, against the database stand-in; install and
-    // deploy-image tasks open their package or image through the native stand-ins.
+    // deploy-image tasks open their package or image through the native stand-ins, in this process and
+    // in the hosted web services.
     public class TaskTests : IDisposable
     {
         // The colon makes DataStore.ResolvePath take the path for a full path with an unmapped drive and
@@ -76,13 +78,32 @@ namespace Brareza.Tests
             exe.Filename = Junk("x.exe");
             Assert.Equal(InstallTask.PackageType.Unknown, exe.Type);
 
-            DeployImageTask deploy = new DeployImageTask { JobId = m_jobId, Condition = 0 };
-            int taskSeq = deploy.Add();
-            deploy.Filename = Junk("x.img");
-            Assert.Empty(deploy.Partitions);
-            Assert.Equal(0UL, deploy.MinimumDriveSize);
-            Assert.Equal(0UL, deploy.OriginalDriveSize);
-            Assert.True(taskSeq > 0);
+            // A deploy-image and an install job through the hosted JobManagementService (002's SOAP proxy):
+            // the host opens the image and the package through the native stand-ins.
+            global::JobManagementService proxy = new global::JobManagementService { Url = WebServiceTests.Url("Job") };
+            string image = Junk("x.img");
+            int id = proxy.CreateJob("<JobInfo><Job_Table><folder_id>-10</folder_id><name>Image " + Guid.NewGuid().ToString("N") + "</name></Job_Table>"
+                + "<Condition_Table><condition_sequence>0</condition_sequence></Condition_Table>"
+                + "<Task_Table><condition_sequence>0</condition_sequence><task_sequence>1</task_sequence><task_type>Image</task_type></Task_Table>"
+                + "<Task_Table><condition_sequence>0</condition_sequence><task_sequence>2</task_sequence><task_type>Install</task_type></Task_Table>"
+                + "<Image_Task_Table><condition_sequence>0</condition_sequence><task_sequence>1</task_sequence><image_file>" + image + "</image_file><upload>false</upload></Image_Task_Table>"
+                + "<Install_Task_Table><condition_sequence>0</condition_sequence><task_sequence>2</task_sequence><install_file>" + msi.Filename + "</install_file>"
+                + "<package_type>MSI</package_type></Install_Task_Table></JobInfo>");
+            try
+            {
+                XmlDocument doc = new XmlDocument();
+                doc.LoadXml(proxy.GetJob(id));
+                Assert.Equal(image, doc.SelectSingleNode("//Image_Task_Table/image_file").InnerText);
+                Assert.Equal(msi.Filename, doc.SelectSingleNode("//Install_Task_Table/install_file").InnerText);
+                doc.SelectSingleNode("//Image_Task_Table/image_file").InnerText = image = Junk("y.img");
+                Assert.True(proxy.UpdateJob(doc.OuterXml));
+                doc.LoadXml(proxy.GetJob(id));
+                Assert.Equal(image, doc.SelectSingleNode("//Image_Task_Table/image_file").InnerText);
+            }
+            finally
+            {
+                proxy.DeleteJob(id);
+            }
         }
 
         [Fact]

@@ -166,6 +166,7 @@ namespace Brareza.QUAMELIO.DS.DataSets
             public string reboot_method { get { return (string)this["reboot_method"]; } }
             public bool Isreboot_methodNull() { return IsNull("reboot_method"); }
             public bool force { get { return (bool)this["force"]; } }
+            public bool IsforceNull() { return IsNull("force"); }
         }
 
         public class Copy_File_Task_TableDataTable : TypedTable<Copy_File_Task_TableRow>

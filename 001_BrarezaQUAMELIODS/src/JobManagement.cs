@@ -2222,7 +2222,7 @@ namespace Brareza.QUAMELIO.DS
 							// script tasks.
 							update2 = ((Brareza.DSSDK.Task.AxTask)powerTask).Load();
 							((Brareza.DSSDK.Task.PowerControlTask)powerTask).Type = jobRebootTaskRow.Isreboot_methodNull() ? Brareza.DSSDK.Task.PowerControlTask.PowerControlType.Unknown : (Brareza.DSSDK.Task.PowerControlTask.PowerControlType)this.getRebootMethodEnum(jobRebootTaskRow.reboot_method);
-							((Brareza.DSSDK.Task.PowerControlTask)powerTask).ForceAppsClosed = (jobRebootTaskRow.Isreboot_methodNull() ? false : jobRebootTaskRow.force);
+							((Brareza.DSSDK.Task.PowerControlTask)powerTask).ForceAppsClosed = (jobRebootTaskRow.IsforceNull() ? false : jobRebootTaskRow.force);
 							if (update2 == true)
 							{
 								update2 = ((Brareza.DSSDK.Task.AxTask)powerTask).Update();
@@ -3610,7 +3610,7 @@ namespace Brareza.QUAMELIO.DS
 				case 6: 
 					return "Is";
 				case 7: 
-					return "Is Not";
+					return "IsNot";
 				case 17: 
 					return "numberatleast";
 				case 18:

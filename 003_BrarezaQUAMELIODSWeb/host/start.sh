@@ -1,12 +1,13 @@
 #!/usr/bin/env bash
 # Serves the five ASMX services at http://127.0.0.1:$WEBPORT/Brareza.QUAMELIO.DS/<X>ManagementService.asmx
-# (Mono's fastcgi-mono-server4 behind nginx; the assemblies come from ../bin, built by dotnet build).
+# (Mono's fastcgi-mono-server4 behind nginx; the assemblies come from ../bin, built by dotnet build, and so do
+# the native stand-ins, found through LD_LIBRARY_PATH, as ASP.NET runs the assemblies from a shadow copy).
 set -eu
 cd "$(dirname "$0")/.."
 WEBPORT=${WEBPORT:-8080} FCGIPORT=${FCGIPORT:-9080} RUN=${RUN:-/tmp/brareza-web}
 mkdir -p "$RUN/body"
 sed "s|RUN|$RUN|g; s|WEBPORT|$WEBPORT|; s|FCGIPORT|$FCGIPORT|" host/nginx.conf > "$RUN/nginx.conf"
-MONO_IOMAP=all nohup fastcgi-mono-server4 /applications=/Brareza.QUAMELIO.DS:"$PWD" \
+MONO_IOMAP=all LD_LIBRARY_PATH="$PWD/bin${LD_LIBRARY_PATH:+:$LD_LIBRARY_PATH}" nohup fastcgi-mono-server4 /applications=/Brareza.QUAMELIO.DS:"$PWD" \
   /socket=tcp:127.0.0.1:$FCGIPORT > "$RUN/fastcgi.log" 2>&1 &
 echo $! > "$RUN/fastcgi.pid"
 nginx -c "$RUN/nginx.conf"

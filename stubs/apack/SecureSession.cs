@@ -167,14 +167,25 @@ internal static unsafe partial class Module1
         return 0;
     }
 
-    /// <summary>Writes the data encrypted under the session key, old-key form, as a null-terminated string.</summary>
+    /// <summary>
+    /// Writes the data encrypted under the session key, old-key form, as a null-terminated string into
+    /// the caller's buffer of 2 * dataLen bytes. Where that form and its terminator don't fit, it writes
+    /// an empty string (when the buffer has room for one) and returns 1.
+    /// </summary>
     internal static uint SessionEncrypt(secureSession* pSession, byte* data, uint dataLen, sbyte* output)
     {
         byte[] plain = new byte[dataLen];
         Marshal.Copy((IntPtr)data, plain, 0, (int)dataLen);
         List<byte> sealedText = new List<byte>();
         pSession->State.Stream.EncryptSixBit(plain, sealedText);
-        WriteSz(Rc16.ProtectOldKey(sealedText.ToArray()), output);
+        List<byte> text = Rc16.ProtectOldKey(sealedText.ToArray());
+        if (text.Count + 1 > 2 * (long)dataLen)
+        {
+            if (dataLen > 0)
+                output[0] = 0;
+            return 1;
+        }
+        WriteSz(text, output);
         return 0;
     }
 }

@@ -209,7 +209,8 @@ class Inventory:
                                 for i, m in enumerate(nics))),
                     'config': lambda v=v, nics=nics: '<val xsi:type="VirtualMachineConfigInfo">%s%s<hardware>%s</hardware></val>' % (
                         e('name', v['name']), e('uuid', v['uuid']),
-                        ''.join('<device xsi:type="VirtualPCNet32">%s</device>' % e('macAddress', m) for m in nics)),
+                        '<device xsi:type="VirtualDisk">%s</device>' % e('key', '2000')
+                        + ''.join('<device xsi:type="VirtualPCNet32">%s</device>' % e('macAddress', m) for m in nics)),
                 })
         return objs
 

@@ -477,7 +477,12 @@ namespace VimApi {
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim2")]
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(VirtualEthernetCard))]
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(VirtualPCNet32))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(VirtualDisk))]
     public class VirtualDevice : DynamicData {
+    }
+    
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim2")]
+    public class VirtualDisk : VirtualDevice {
     }
     
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:vim2")]

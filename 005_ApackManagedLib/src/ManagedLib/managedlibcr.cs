@@ -26,9 +26,10 @@ namespace ManagedLib
         }
 
         /// <summary>
-        /// Encrypts inputLen bytes under the session key and writes them into output as a
-        /// null-terminated string of about 16/9 inputLen + 10 bytes (at most 2 * inputLen bytes
-        /// once inputLen is 36 or more).
+        /// Encrypts inputLen bytes under the session key and writes them into output, a buffer of
+        /// 2 * inputLen bytes, as a null-terminated string of about 16/9 inputLen + 10 bytes. Where
+        /// that doesn't fit (inputs shorter than about 45 bytes), it writes an empty string and
+        /// returns a non-zero code.
         /// </summary>
         public uint Encrypt(byte* input, uint inputLen, sbyte* output)
         {
