@@ -48,8 +48,7 @@ namespace Brareza.QUAMELIO.DS
 
 		
 		/// <summary>
-		/// Unlike FolderManagement, a setup failure here is only logged, which can leave the group
-		/// null and make later calls fail on it.
+		/// A setup failure here is logged and then rethrown to the caller.
 		/// </summary>
 		public GroupManagement()
 		{
@@ -65,6 +64,7 @@ namespace Brareza.QUAMELIO.DS
 			catch(Exception e)
 			{
                 LogMessage(e.Message, 4, 0, e);
+                throw;
 			}
 
 		}
