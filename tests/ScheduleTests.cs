@@ -156,6 +156,7 @@ namespace Brareza.Tests
                 ComputerTests.Fault(() => schedules.CreateJobSchedule(computer, job, true, alias, "")));
 
             Assert.True(schedules.RegisterExternalApp(alias, "registered by a test", "/usr/bin/env", false));
+            Assert.False(schedules.RegisterExternalApp(alias, "registered again", "/usr/bin/env", false));
 
             Assert.True(Schedule.IsScheduleId(schedules.CreateJobSchedule(computer, job, true, alias, "")));
             Assert.Contains("Alias name can not be empty.", ComputerTests.Fault(() => schedules.RegisterExternalApp(" ", "no alias", "", false)));

@@ -702,7 +702,7 @@ namespace Brareza.QUAMELIO.DS
 					}
 				catch(Brareza.DSSDK.CustomException)
 				{
-					return true;
+					return false;
 				}
 				catch(Exception e)
 					{
