@@ -21,7 +21,7 @@ namespace Brareza.QUAMELIO.DS.Web
 			{
 				XmlTextWriter wrt = new XmlTextWriter(strm, Encoding.UTF8);
 				DataSet ds = new DataSet();
-				ds.Tables.Add(data);
+				ds.Tables.Add(data.Copy());
 				ds.WriteXml(wrt, XmlWriteMode.WriteSchema);
 
 				wrt.Flush();
