@@ -113,7 +113,7 @@ namespace Brareza.DSSDK
         private int useTimeToWait;
         /// <summary>
         /// This is the field saved as use_rc_drivers. It has only a getter, and the UseRCDrivers
-        /// setter writes a separate field.
+        /// setter also writes it.
         /// </summary>
         private bool useRCDriver;
         private int allowRemoteControl;
@@ -501,7 +501,7 @@ namespace Brareza.DSSDK
         }
 
         /// <summary>
-        /// Writes useRCDrivers, not the useRCDriver field that Add and Update save.
+        /// Writes useRCDrivers and the useRCDriver field that Add and Update save.
         /// </summary>
         public bool UseRCDrivers
         {
@@ -509,6 +509,7 @@ namespace Brareza.DSSDK
             set
             {
                 useRCDrivers = value;
+                useRCDriver = value;
             }
         }
 
@@ -996,6 +997,7 @@ namespace Brareza.DSSDK
             catch (Exception ex)
             {
                 errorMessage = ex.Message;
+                status = false;
             }
             return status;
         }
