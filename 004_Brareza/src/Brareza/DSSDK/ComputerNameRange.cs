@@ -277,9 +277,9 @@ namespace Brareza.DSSDK
 				}
 
 
-			// The zero count comes from the current text, so it stays fixed as numbers grow. For
-			// example, fixed "PC" with "007" yields "PC007", "PC008", then "PC0010".
-			int headingZero = GetHeadingZeros(variableText);
+			// The zero count keeps the width of the original text as numbers grow. For
+			// example, fixed "PC" with "009" yields "PC009", then "PC010".
+			int headingZero = Math.Max(0, variableText.Length - variableNumber.ToString().Length);
 
 			switch(VariableType)
 			{
