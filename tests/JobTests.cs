@@ -38,7 +38,7 @@ namespace Brareza.Tests
         // A job's definition in the XML form GetJob gives and CreateJob takes: a default condition with a
         // script, a power control, an install, a PC Transplant capture, an inventory and a configure task
         // (one adapter with a static address, a DNS suffix and a static route), and a named
-        // condition with four items and a copy, a deploy-image and a registry backup task.
+        // condition with five items and a copy, a deploy-image and a registry backup task.
         private string Definition(string name)
         {
             return "<JobInfo>"
@@ -53,6 +53,8 @@ namespace Brareza.Tests
                 + "<operation_type>stringdoesnotcontain</operation_type><key_value>Celeron</key_value><conjunct>And</conjunct></Condition_Item_Table>"
                 + "<Condition_Item_Table><condition_sequence>1</condition_sequence><item_sequence>3</item_sequence><field_type>OS-Language</field_type>"
                 + "<operation_type>isnot</operation_type><key_value>1033</key_value><conjunct>And</conjunct></Condition_Item_Table>"
+                + "<Condition_Item_Table><condition_sequence>1</condition_sequence><item_sequence>4</item_sequence><field_type>Computer Type</field_type>"
+                + "<operation_type>Server</operation_type><conjunct>And</conjunct></Condition_Item_Table>"
                 + "<Task_Table><condition_sequence>0</condition_sequence><task_sequence>1</task_sequence><task_type>Script</task_type></Task_Table>"
                 + "<Task_Table><condition_sequence>0</condition_sequence><task_sequence>2</task_sequence><task_type>Power Control</task_type></Task_Table>"
                 + "<Task_Table><condition_sequence>0</condition_sequence><task_sequence>3</task_sequence><task_type>Install</task_type></Task_Table>"
@@ -118,6 +120,7 @@ namespace Brareza.Tests
             Assert.Equal("Or", Value(doc, "//Condition_Item_Table[field_type='RAM (total)']/conjunct"));
             Assert.Equal("numberatmost", Value(doc, "//Condition_Item_Table[field_type='RAM (total)']/operation_type"));
             Assert.Equal("stringdoesnotcontain", Value(doc, "//Condition_Item_Table[field_type='Processor Description']/operation_type"));
+            Assert.Equal("1", Value(doc, "//Condition_Item_Table[field_type='Computer Type']/key_value"));
             Assert.Equal(9, doc.SelectNodes("//Task_Table").Count);
             Assert.Equal("Get Inventory", Value(doc, "//Task_Table[task_sequence=5]/task_type"));
             Assert.Equal("echo hello", Value(doc, "//Script_Task_Table/script"));

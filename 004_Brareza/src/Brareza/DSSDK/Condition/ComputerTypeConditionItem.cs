@@ -133,9 +133,11 @@ namespace Brareza.DSSDK.Condition
 			// Sets the field directly and skips the Type setter, so typeId keeps its old value
 			// here.
 			this.type = type;
-			// Only the in-memory Operation changes; the row gets the current operType and
-			// computerVal, so this overload stores Is with Computer unless they were set before.
+			// The row gets the current operType and the computer value named like operation, if
+			// there is one.
 			this.operation = operation;
+			if (Enum.IsDefined(typeof(ComputerValue), operation.ToString()))
+				this.computerVal = (ComputerValue) Enum.Parse(typeof(ComputerValue), operation.ToString());
 			this.conjunct = conjunct;
 
 			return Add();
@@ -247,9 +249,11 @@ namespace Brareza.DSSDK.Condition
 			this.item = item;
 			// Sets the field directly, so typeId keeps whatever value it had before.
 			this.type = type;
-			// As in Add, this writes only the in-memory Operation; the stored row uses operType
-			// and computerVal.
+			// As in Add, the stored row uses operType and the computer value named like operation,
+			// if there is one.
 			this.operation = operation;
+			if (Enum.IsDefined(typeof(ComputerValue), operation.ToString()))
+				this.computerVal = (ComputerValue) Enum.Parse(typeof(ComputerValue), operation.ToString());
 			this.conjunct = conjunct;
 
 			return Update();
