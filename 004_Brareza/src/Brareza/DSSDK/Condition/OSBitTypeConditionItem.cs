@@ -106,7 +106,7 @@ namespace Brareza.DSSDK.Condition
 		/// <returns>The identifier assigned to this item</returns>
 		public override int Add()
 		{
-			// Adding needs modify permission on the job, while Load and Update demand only a
+			// Adding and updating need modify permission on the job, while Load demands only a
 			// server identity.
 			DeploymentServerPermission.Demand(this.Identity, DeploymentServerPermission.PermissionType.Modify, jobId );
 			
@@ -202,7 +202,7 @@ namespace Brareza.DSSDK.Condition
 		/// <returns>True if the object was updated.</returns>
 		public override bool Update()
 		{
-			DeploymentServerIdentity.Demand(this.Identity);
+			DeploymentServerPermission.Demand(this.Identity, DeploymentServerPermission.PermissionType.Modify, jobId );
             
 			// Setup the key to use and values to insert
 			string[] keys = {  "job", "condition", "item", "field", "operation",  "value", "conjunct" };
