@@ -120,7 +120,7 @@ namespace Brareza.DSSDK.Condition
 
 		public override bool Update()
 		{
-			DeploymentServerIdentity.Demand( Identity );
+			DeploymentServerPermission.Demand( Identity, DeploymentServerPermission.PermissionType.Modify, jobId );
 
 			string[] names = {"job", "condition", "item", "field", "operation", "value", "conjunct"};
 			object[] values = {jobId, condition, item, (int)type, (int)operation, (int)val, (int)conjunct};
