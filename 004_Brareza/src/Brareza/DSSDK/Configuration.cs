@@ -874,8 +874,8 @@ namespace Brareza.DSSDK
             // delete static routing
             this.Database.ExecuteNonQuery("wc_del_static_routes_config_set", paramNames2, paramValues2);
 
-            // Routes are deleted every time, but inserted again only while retVal is still true.
-            if( retVal && this.staticRoutes != null ) // insert static route
+            // Routes are deleted every time, then inserted again from StaticRoutes.
+            if( this.staticRoutes != null ) // insert static route
             {
                 paramNames = new string []{"configSetId",
                                               "destination", 
