@@ -388,10 +388,12 @@ namespace Brareza.DSSDK.FileSystem
 
         if ( file.Exists )
         {
-          file.Delete();
+          tempFile.Replace( path, null );
         }
-
-        tempFile.MoveTo( path );
+        else
+        {
+          tempFile.MoveTo( path );
+        }
       }
       catch (Exception ex)
       {
