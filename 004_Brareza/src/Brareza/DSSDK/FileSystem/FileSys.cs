@@ -109,7 +109,7 @@ namespace Brareza.DSSDK.FileSystem
 			StreamWriter writer=null;
 			try
 			{
-				writer = new StreamWriter(File.Open(path,FileMode.Truncate));
+				writer = new StreamWriter(File.Open(path,FileMode.Create));
 				
 				writer.Write(text);
 				writer.Close();
@@ -204,7 +204,7 @@ namespace Brareza.DSSDK.FileSystem
 				int idx = Dir.IndexOf(@"\",2); 
 				computerName = Dir.Substring(2, idx-2); 
 				int idx2 = Dir.IndexOf(@"\",idx+1); 
-				drive = Dir.Substring(idx+1, idx2-idx-1) + ":";  //Image building expects path in the form c: Not c$
+				drive = Dir.Substring(idx+1, idx2-idx-1).TrimEnd('$') + ":";  //Image building expects path in the form c: Not c$
 				path = Dir.Substring(idx2);
 			} 
 			else 
