@@ -73,7 +73,7 @@ namespace Brareza.DSSDK.Filters
 			new CondType(69, "nics", "nic_location"),
 			// physical bays
 
-			new CondType(43, "select t1.name, t3.computer_id from physical_rack t1, physical_enclosure t2, physical_bay t3 where t1.rack_id = t2.rack_id and t2.enclosure_id = t3.enclosure_id", "name"),
+			new CondType(43, "(select t1.name, t3.computer_id from physical_rack t1, physical_enclosure t2, physical_bay t3 where t1.rack_id = t2.rack_id and t2.enclosure_id = t3.enclosure_id)", "name"),
 			new CondType(44, "(select t1.real_name, t3.computer_id from physical_rack t1, physical_enclosure t2, physical_bay t3 where t1.rack_id=t2.rack_id and t2.enclosure_id = t3.enclosure_id)", "real_name"),
 	
 			new CondType(45, "(select t1.name, t2.computer_id from physical_enclosure t1, physical_bay t2 where t1.enclosure_id=t2.enclosure_id)", "name"),
@@ -582,7 +582,7 @@ namespace Brareza.DSSDK.Filters
 			string basicsql =string.Format("select a.computer_id as ID,0 as Container,a.icon as Icon,a.name as name,cd.group_name as GroupName,cd.event_name as EventName,a.status as status,cd.ip_address as Address from computer a join computer_display cd on a.computer_id = cd.computer_id", new object[0]);
 
 			// A groupId of -1 means all groups. Hidden computers are always excluded. For example,
-			// groupId 5 with filter X gives "where X and group_id =5 and (a.hidden != 1 or
+			// groupId 5 with filter X gives "where (X) and group_id =5 and (a.hidden != 1 or
 			// a.hidden is null)".
 			if(groupId != -1)
 			{
@@ -590,7 +590,7 @@ namespace Brareza.DSSDK.Filters
 				if(userFilter.ToString() != "")
 				{
 					basicsql += " where ";
-					basicsql += userFilter;
+					basicsql += "(" + userFilter + ")";
 					basicsql += " and group_id =";
 					basicsql += groupId;
 					basicsql += " and (a.hidden != 1 or a.hidden is null)";
@@ -608,7 +608,7 @@ namespace Brareza.DSSDK.Filters
 				if(userFilter.ToString() != "")
 				{
 					basicsql += " where ";
-					basicsql += userFilter;
+					basicsql += "(" + userFilter + ")";
 					basicsql += " and (a.hidden != 1 or a.hidden is null)";
 				}
 				else
