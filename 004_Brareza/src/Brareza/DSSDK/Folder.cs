@@ -147,8 +147,12 @@ namespace Brareza.DSSDK {
                 object[] parameterValue = {0};
                 System.Data.DataSet ds = new System.Data.DataSet("JobFolder");
                 Database.GetDataSet("wc_sel_child_folders", parameterName, parameterValue, ref ds, "JobFolder");
+                ds.Tables[0].Rows.Clear();
                 ds.Tables[0].Columns.Add("level");
-                GetChildRecursively(parentId, ref ds, 1);
+                if (!GetChildRecursively(parentId, ref ds, 1))
+                {
+                    throw new InvalidOperationException(errorMessage);
+                }
                 return ds;
             }
             return GetChildren(parentId);
@@ -173,7 +177,10 @@ namespace Brareza.DSSDK {
                     row["name"] = current["name"];
                     row["level"] = level;
                     dsFolders.Tables[0].Rows.Add(row);
-                    GetChildRecursively(ExpressDatabase.ConvertInt(current["folder_id"]), ref dsFolders, level + 1);
+                    if (!GetChildRecursively(ExpressDatabase.ConvertInt(current["folder_id"]), ref dsFolders, level + 1))
+                    {
+                        return false;
+                    }
                 }
                 return true;
             }
@@ -338,6 +345,7 @@ namespace Brareza.DSSDK {
             folder.Identity = Identity;
             folder.Load(folderId);
 			Brareza.DSSDK.Security.DeploymentServerPermission.Demand(Identity, Brareza.DSSDK.Security.DeploymentServerPermission.PermissionType.MoveObject, folderId);
+			Brareza.DSSDK.Security.DeploymentServerPermission.Demand(Identity, Brareza.DSSDK.Security.DeploymentServerPermission.PermissionType.CreateJobFolder, parentId);
             bool success = false;
 
             //check if the source and destination are different
