@@ -158,6 +158,9 @@ namespace Brareza.DSSDK
 		
 		public bool Update()
 		{
+			DeploymentServerIdentity.Demand(Identity);
+			if (!IsUsereAllowed())
+				return false;
 			string[] names = {"history_age_limit", "file_transfer_port",
 								 "remote_control_ports", "sync_names",
 								 "use_available_licenses", "retry_failed",
