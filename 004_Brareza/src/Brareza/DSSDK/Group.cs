@@ -495,6 +495,7 @@ namespace Brareza.DSSDK
 			
 			if((int) Group.IdRanges.AllComputersId == groupId)
 			{
+				this.groupId = groupId;
 				parentId = 0;
 				name = resources.GetString("AllComputersGroup");
 				iconIndex = 3;
