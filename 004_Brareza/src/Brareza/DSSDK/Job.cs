@@ -442,6 +442,7 @@ namespace Brareza.DSSDK
 
         public bool SetVersion(int jobId, int version)
         {
+            DeploymentServerPermission.Demand(Identity, DeploymentServerPermission.PermissionType.Modify, jobId);
             string[] parameters = new string[] { "jobId", "version" };
             object[] values = new object[] { jobId, version };
             int rowsAffected = Database.ExecuteNonQuery("wc_upd_job_ver", parameters, values);
