@@ -777,7 +777,7 @@ namespace Brareza.DSSDK.Messaging
 			DataSet ds = GetRiloeData(computerId);
 			// When the stored procedure returns no row for this computer, nothing is sent and the
 			// method returns false.
-			if (ds.Tables[0].Rows.Count > 0)
+			if (ds.Tables.Count > 0 && ds.Tables[0].Rows.Count > 0)
 			{
 				DataRow row = ds.Tables[0].Rows[0];
 				int id = ExpressDatabase.ConvertInt(row["computer_id"]);
@@ -809,7 +809,7 @@ namespace Brareza.DSSDK.Messaging
 		{
 			string message = "Request=PowerMngmt\nType=RILOE\nState=PowerOff\n";
 			DataSet ds = GetRiloeData(computerId);
-			if (ds.Tables[0].Rows.Count > 0)
+			if (ds.Tables.Count > 0 && ds.Tables[0].Rows.Count > 0)
 			{
 				DataRow row = ds.Tables[0].Rows[0];
 				int id = ExpressDatabase.ConvertInt(row["computer_id"]);
@@ -845,7 +845,7 @@ namespace Brareza.DSSDK.Messaging
 				+ "SystemUser-ID=" + windowsUserId + '\n';
 
 			DataSet ds = GetRiloeData(computerId);
-			if (ds.Tables[0].Rows.Count > 0)
+			if (ds.Tables.Count > 0 && ds.Tables[0].Rows.Count > 0)
 			{
 				DataRow row = ds.Tables[0].Rows[0];
 				int id = ExpressDatabase.ConvertInt(row["computer_id"]);
