@@ -291,13 +291,13 @@ namespace Brareza.DSSDK.PhysicalDevices
 		public bool Load(int enclosureId)
 		{
 			DeploymentServerIdentity.Demand(this.Identity);
-			// Load reads Rows[0] without checking the row count, so a successful call that returns
-			// no rows throws instead of returning false.
+			// A query that returns no rows is treated as not found, so Load returns false.
 			string[] parameterIds = {"enclosure"};
 			Object[] values = {enclosureId};
 			DataSet set = new DataSet();
 
-			bool success = Database.GetDataSet("wc_sel_enclosure", parameterIds, values, ref set);
+			bool success = Database.GetDataSet("wc_sel_enclosure", parameterIds, values, ref set)
+				&& set.Tables.Count > 0 && set.Tables[0].Rows.Count > 0;
 			if(success)
 			{
 				DataRow row = set.Tables[0].Rows[0];
@@ -557,8 +557,8 @@ namespace Brareza.DSSDK.PhysicalDevices
 				if (System.IO.File.Exists(path))
 				{
 					FileInfo fi = new FileInfo(path);
-					// This returns the last access time, not the write time, of the graphic file.
-					return fi.LastAccessTime;
+					// This returns the last write time of the graphic file.
+					return fi.LastWriteTime;
 				}
 				return DateTime.MinValue;
 			}
@@ -717,10 +717,11 @@ namespace Brareza.DSSDK.PhysicalDevices
 
 		public FileStream GetImage()
 		{
-			// Both the write and the read go to "image.bin" in the current working directory, so
-			// calls from different threads share the same file. The caller owns the returned
+			// Each call writes to and reads from its own temporary file, which is deleted when
+			// the returned stream is closed. The caller owns the returned
 			// stream and must close it.
-			using (Stream mem1 = new FileStream("image.bin", FileMode.Create))
+			string tempPath = Path.GetTempFileName();
+			using (Stream mem1 = new FileStream(tempPath, FileMode.Create))
 			{
 				// get out graphic
 				BinaryFormatter serializer1 = new BinaryFormatter();
@@ -729,7 +730,7 @@ namespace Brareza.DSSDK.PhysicalDevices
 				mem1.Close();
 
 				FileStream f;
-				f = new FileStream("image.bin", FileMode.Open);
+				f = new FileStream(tempPath, FileMode.Open, FileAccess.Read, FileShare.Read, 4096, FileOptions.DeleteOnClose);
 				return f;
 			}
 		} 
