@@ -133,7 +133,7 @@ namespace Brareza.DSSDK.PhysicalDevices
 
 			DataSet data = new DataSet();
 			bool success = Database.GetDataSet("wc_sel_rack", names, values, ref data);
-			if( success )
+			if( success && data.Tables.Count > 0 && data.Tables[0].Rows.Count > 0 )
 			{
 				DataRow row = data.Tables[0].Rows[0];
 
@@ -144,7 +144,8 @@ namespace Brareza.DSSDK.PhysicalDevices
 			}
 			else
 			{
-				errorMessage = Database.ErrorMessage;
+				errorMessage = success ? resources.GetString("ErrorInvalidId") : Database.ErrorMessage;
+				success = false;
 			}
 
 			return success;
