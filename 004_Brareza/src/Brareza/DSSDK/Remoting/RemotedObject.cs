@@ -274,6 +274,9 @@ namespace Brareza.DSSDK.Remoting
 									   objectId 
 								   };
 
+			if (IsSecurityEnabled())
+				DeploymentServerRight.Demand(Identity, DeploymentServerRight.RightType.Administrative);
+
 			retVal = Database.ExecuteNonQuery("wc_del_security_permission_link",paramNames, paramValues) > 0;				
 
 			return retVal;
@@ -296,6 +299,9 @@ namespace Brareza.DSSDK.Remoting
 								   };
 
 
+			if (IsSecurityEnabled())
+				DeploymentServerRight.Demand(Identity, DeploymentServerRight.RightType.Administrative);
+
 			retVal = Database.ExecuteNonQuery("wc_del_all_computer_security_permission_link",paramNames, paramValues) > 0;
 
 			return retVal;
@@ -317,6 +323,9 @@ namespace Brareza.DSSDK.Remoting
 									   userId 
 								   };
 
+
+			if (IsSecurityEnabled())
+				DeploymentServerRight.Demand(Identity, DeploymentServerRight.RightType.Administrative);
 
 			retVal = Database.ExecuteNonQuery("wc_del_all_job_security_permission_link",paramNames, paramValues) > 0;
 
