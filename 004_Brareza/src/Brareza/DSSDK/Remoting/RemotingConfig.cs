@@ -136,7 +136,7 @@ namespace Brareza.DSSDK.Remoting {
 			}
 			bool result = AddClient(server, ChannelType.HttpChannel, port);
 			if (result == true) {
-				configuration.WriteXml(configFile);
+				SaveConfig();
 			}
 			return result;
 		}
@@ -154,7 +154,7 @@ namespace Brareza.DSSDK.Remoting {
 				string name = ExpressDatabase.ConvertString(row["displayName"]);
 				if (String.Compare(name, server, true) == 0) {
 					configuration.Tables["client"].Rows.Remove(row);
-					configuration.WriteXml(configFile);
+					SaveConfig();
 					result = true;
 					break;
 				}
@@ -163,6 +163,31 @@ namespace Brareza.DSSDK.Remoting {
 		}
 		#endregion
 		#region Private Methods
+		// Replaces only the client entries in the file so that all other content is kept.
+		private void SaveConfig() {
+			XmlDocument document = new XmlDocument();
+			XmlReaderSettings readerSettings = new XmlReaderSettings();
+			readerSettings.DtdProcessing = DtdProcessing.Ignore;
+			readerSettings.XmlResolver = null;
+			using (XmlReader reader = XmlReader.Create(configFile, readerSettings)) {
+				document.Load(reader);
+			}
+			XmlDocument current = new XmlDocument();
+			current.LoadXml(configuration.GetXml());
+			XmlNodeList target = document.SelectNodes("/configuration/system.runtime.remoting/application");
+			XmlNodeList source = current.SelectNodes("/configuration/system.runtime.remoting/application");
+			for (int i = 0; i < target.Count && i < source.Count; i++) {
+				XmlNode old;
+				while ((old = target[i].SelectSingleNode("client")) != null) {
+					target[i].RemoveChild(old);
+				}
+				foreach (XmlNode client in source[i].SelectNodes("client")) {
+					target[i].AppendChild(document.ImportNode(client, true));
+				}
+			}
+			document.Save(configFile);
+		}
+
 		private bool AddClient(string server, ChannelType type, uint port) {
 			// Duplicate display names are refused, compared without regard to case.
 			foreach (DataRow row in configuration.Tables["client"].Rows) {
