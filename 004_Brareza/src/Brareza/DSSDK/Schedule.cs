@@ -663,6 +663,8 @@ namespace Brareza.DSSDK
 
 			string[] parameters = {"jobId"};
 			foreach(int id in jobIds){
+				if (jobsList.IndexOf(id) == -1)
+					jobsList.Add(id);
 				object[] values = {id};
 				DataSet dataSetData = new DataSet();
 				if(Database.GetDataSet("wc_sel_return_handler_jobs",parameters, values, ref dataSetData)
@@ -924,6 +926,8 @@ namespace Brareza.DSSDK
 
 					string[] parameters = {"jobId"};
 					foreach(int tempJobId in jobIds){
+						if (jobsList.IndexOf(tempJobId) == -1)
+							jobsList.Add(tempJobId);
 						object[] values = {tempJobId};
 						DataSet dataSetData = new DataSet();
 						if(Database.GetDataSet("wc_sel_return_handler_jobs",parameters, values, ref dataSetData)
@@ -1121,6 +1125,8 @@ namespace Brareza.DSSDK
 
 			string[] parameters = {"jobId"};
 			foreach(int id in jobIds){
+				if (jobsList.IndexOf(id) == -1)
+					jobsList.Add(id);
 				object[] values = {id};
 				DataSet dataSetData = new DataSet();
 				if(Database.GetDataSet("wc_sel_return_handler_jobs",parameters, values, ref dataSetData)
