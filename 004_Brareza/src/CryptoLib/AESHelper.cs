@@ -66,7 +66,7 @@ namespace CryptoLib
                     }
 
                     //Obtain just the decrypted data
-                    decryptedString = Encoding.ASCII.GetString(memStrm.ToArray());
+                    decryptedString = Encoding.UTF8.GetString(memStrm.ToArray());
                     return decryptedString;
                 }
             }

@@ -20,7 +20,7 @@ namespace Brareza.DSSDK.Security {
         {
             try
             {
-                byte[] bytesToEncrypt = Encoding.ASCII.GetBytes(plainText);
+                byte[] bytesToEncrypt = Encoding.UTF8.GetBytes(plainText);
                 return AESHelper.EncryptData(defaultAESKey, defaultAESIV, bytesToEncrypt);
             }
             catch (Exception)
