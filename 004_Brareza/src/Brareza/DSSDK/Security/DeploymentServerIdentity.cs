@@ -256,6 +256,7 @@ namespace Brareza.DSSDK.Security
 										if (this.authenticated)
 										{
 											this.username = localUsername;
+											break;
 										}
 									}
 								}
