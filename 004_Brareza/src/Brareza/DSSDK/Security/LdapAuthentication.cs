@@ -137,7 +137,7 @@ namespace Brareza.DSSDK.Security
                         else
                         {
                             entry = new DirectoryEntry(path, pass, password);
-                            entry.AuthenticationType = AuthenticationTypes.ServerBind;
+                            entry.AuthenticationType = AuthenticationTypes.Secure | AuthenticationTypes.ServerBind;
                         }
                         // Reading NativeGuid forces the bind. Bad credentials throw here and end
                         // in the catch, which returns false.
@@ -325,6 +325,35 @@ namespace Brareza.DSSDK.Security
             return sb.ToString();
         }
         /// <summary>
+        /// Returns the index of the first comma in a distinguished name that is not escaped by a
+        /// backslash, or -1 when there is none.
+        /// </summary>
+        private static int IndexOfUnescapedComma(String dn)
+        {
+            for (int i = 1; i < dn.Length; i++)
+            {
+                if (dn[i] == '\\')
+                    i++;
+                else if (dn[i] == ',')
+                    return i;
+            }
+            return -1;
+        }
+        /// <summary>
+        /// Removes the backslashes that escape characters in a distinguished name value.
+        /// </summary>
+        private static String UnescapeDnValue(String value)
+        {
+            StringBuilder sb = new StringBuilder();
+            for (int i = 0; i < value.Length; i++)
+            {
+                if (value[i] == '\\' && i + 1 < value.Length)
+                    i++;
+                sb.Append(value[i]);
+            }
+            return sb.ToString();
+        }
+        /// <summary>
         /// Looks up the user in the given domain, or in the global catalog when useGC is true, and
         /// returns the user's groups keyed "samAccountName:dns.domain". Blank input, or any
         /// failure, returns an empty or partly filled table.
@@ -444,13 +473,13 @@ namespace Brareza.DSSDK.Security
 
                             int n, mm;
                             n = nameOfGroupUser.IndexOf("=", 1);
-                            mm = nameOfGroupUser.IndexOf(",", 1);
+                            mm = IndexOfUnescapedComma(nameOfGroupUser);
                             if (-1 == n)
                                 return null;
 
-                            // Takes the text between the first '=' and the first ',', which is the
+                            // Takes the text between the first '=' and the first unescaped ',', which is the
                             // value of the leading component ("Ann" in the example above).
-                            String grSamAccountName = nameOfGroupUser.Substring(n + 1, mm - n - 1);
+                            String grSamAccountName = UnescapeDnValue(nameOfGroupUser.Substring(n + 1, mm - n - 1));
                             n = nameOfGroupUser.IndexOf("DC=", 1);
 
                             if (-1 == n)
@@ -501,7 +530,7 @@ namespace Brareza.DSSDK.Security
 
                             DirectoryEntry entry2 = new DirectoryEntry(path1);
                             DirectorySearcher ds = new DirectorySearcher(entry2);
-                            ds.Filter = "(cn=" + grSamAccountName + ")";
+                            ds.Filter = "(cn=" + EscapeLdapFilterValue(grSamAccountName) + ")";
                             ds.PropertiesToLoad.Add("SAMAccountName");
                             SearchResult sr = ds.FindOne();
                             // The common name is swapped for SAMAccountName, which can differ from
@@ -633,7 +662,7 @@ namespace Brareza.DSSDK.Security
                         Filter = "(cn=" + EscapeLdapFilterValue(groupname) + ")"
                     };
                     SearchResult result = mySearcher.FindOne();
-                    if (result.Properties["logoncount"] == null)//If group profile is there then only
+                    if (result != null && result.Properties["logoncount"].Count == 0)//If group profile is there then only
                     {
                         if (result != null)
                             return true;
@@ -731,7 +760,7 @@ namespace Brareza.DSSDK.Security
 
                         if (results != null)
                         {
-                            if (results.Properties["displayname"] != null)
+                            if (results.Properties["displayname"].Count > 0)
                                 htuserProps.Add("displayname", (string)results.Properties["displayname"][0]);
                             else
                                 htuserProps.Add("displayname", (string)results.Properties["samaccountname"][0]);
@@ -1001,11 +1030,11 @@ namespace Brareza.DSSDK.Security
 
                             int n, mm;
                             n = nameOfGroupUser.IndexOf("=", 1);
-                            mm = nameOfGroupUser.IndexOf(",", 1);
+                            mm = IndexOfUnescapedComma(nameOfGroupUser);
                             if (-1 == n)
                                 return null;
 
-                            String grSamAccountName = nameOfGroupUser.Substring(n + 1, mm - n - 1);
+                            String grSamAccountName = UnescapeDnValue(nameOfGroupUser.Substring(n + 1, mm - n - 1));
                             n = nameOfGroupUser.IndexOf("DC=", 1);
 
                             if (-1 == n)
@@ -1049,7 +1078,7 @@ namespace Brareza.DSSDK.Security
 
                             DirectoryEntry entry3 = new DirectoryEntry(path1);
                             DirectorySearcher ds = new DirectorySearcher(entry3);
-                            ds.Filter = "(cn=" + grSamAccountName + ")";
+                            ds.Filter = "(cn=" + EscapeLdapFilterValue(grSamAccountName) + ")";
                             ds.PropertiesToLoad.Add("SAMAccountName");
                             SearchResult sr = ds.FindOne();
                             grSamAccountName = (String)sr.Properties["SAMAccountName"][0];
