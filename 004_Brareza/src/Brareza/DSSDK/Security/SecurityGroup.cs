@@ -140,7 +140,7 @@ namespace Brareza.DSSDK.Security
 			DataSet ds = new DataSet("GroupId");
 			Database.GetDataSet("wc_ins_security_group", names, values, ref ds);
 
-			int groupId = ExpressDatabase.ConvertInt(ds.Tables[0].Rows[0][0]);
+			groupId = ExpressDatabase.ConvertInt(ds.Tables[0].Rows[0][0]);
 			if ( groupId == 0 )
 			{
 				// Register database error message
