@@ -392,12 +392,17 @@ namespace Brareza.DSSDK.Security
 
 			DataSet dataSet = new DataSet( "UserId");
 			
-			this.Database.GetDataSet( "wc_ins_user", paramNames1, paramValues1, ref dataSet );
-			int newUserId = ExpressDatabase.ConvertInt( dataSet.Tables[0].Rows[0][0] );
+			bool inserted = this.Database.GetDataSet( "wc_ins_user", paramNames1, paramValues1, ref dataSet );
+			int newUserId = 0;
+			if ( inserted && dataSet.Tables.Count > 0 && dataSet.Tables[0].Rows.Count > 0 )
+			{
+				newUserId = ExpressDatabase.ConvertInt( dataSet.Tables[0].Rows[0][0] );
+			}
 
 			if ( newUserId == 0 )
 			{
 				this.errorMessage = this.Database.ErrorMessage;
+				return result;
 			}
 			else
 			{
@@ -843,7 +848,7 @@ namespace Brareza.DSSDK.Security
 							if ( grpIDDS.Tables[0].Rows.Count != 0 )//Returns userid???....acurately its group id
 							{
 								userId = ExpressDatabase.ConvertInt( grpIDDS.Tables[0].Rows[0][0] );
-								if(	this.Identity.BrowsingUser.Equals(domain+"\\"+username))
+								if(	this.Identity.BrowsingUser.Equals(dom+"\\"+user))
 								{
 									result = true;
 									break;
