@@ -619,12 +619,14 @@ namespace Brareza.DSSDK.Selection
         
 		bool AreJobsHandheldSafe()
 		{
+			if (ids.Count == 0)
+				return true;
 			DataSet set = new DataSet();				
 			if(Database.GetDataSet("wc_sel_unsafe_jobs_for_handheld",null,null,ref set))
 			{
 			    string strIds = ExpressDatabase.ConvertToCommaSeperated(GetSelectedIds());
 			    // Unlike RemoveSpecialComputers there is no placeholder for an empty selection. An
-			    // empty string yields "in ()" here.
+			    // empty selection returns before the query, so "in ()" is never built here.
 			    DataRow[] filteredRows = set.Tables[0].Select("event_id in (" + strIds + ")");
                               
                 if (filteredRows == null || filteredRows.Length == 0)
@@ -640,6 +642,8 @@ namespace Brareza.DSSDK.Selection
 
 		bool AreJobsCEDotNetSafe()
 		{
+			if (ids.Count == 0)
+				return true;
 			DataSet set = new DataSet();				
 			if(Database.GetDataSet("wc_sel_unsafe_jobs_for_cedotnet",null,null,ref set))
 			{
@@ -658,6 +662,8 @@ namespace Brareza.DSSDK.Selection
 
         bool AreJobsLinuxSafe()
         {
+            if (ids.Count == 0)
+                return true;
             DataSet set = new DataSet();
             if (Database.GetDataSet("wc_sel_unsafe_jobs_for_linux", null, null, ref set))
             {
@@ -676,6 +682,8 @@ namespace Brareza.DSSDK.Selection
 
         bool IsHandheldComputerSelected()
 		{
+			if (ids.Count == 0)
+				return false;
 			DataSet set = new DataSet();				
 			String[] names = {"pocket_pc", "ce_dot_net", "linux"};
 			object[] vals = {1, 0, 0};
@@ -698,6 +706,8 @@ namespace Brareza.DSSDK.Selection
 
 		bool IsCEDotNetComputerSelected()
 		{
+			if (ids.Count == 0)
+				return false;
 			DataSet set = new DataSet();				
 			String[] names = {"pocket_pc", "ce_dot_net", "linux"};
 			object[] vals = {0, 1, 0};
@@ -719,6 +729,8 @@ namespace Brareza.DSSDK.Selection
 
         bool IsLinuxComputerSelected()
         {
+            if (ids.Count == 0)
+                return false;
             DataSet set = new DataSet();
             String[] names = { "pocket_pc", "ce_dot_net", "linux" };
             object[] vals = { 0, 0, 1 };
