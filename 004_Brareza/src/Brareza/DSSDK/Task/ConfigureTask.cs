@@ -362,6 +362,7 @@ namespace Brareza.DSSDK.Task
 			}
 			else
 			{
+				int taskId = result;
 				// The hashtable key is the suffix order and the value is the suffix text. Keys go
 				// through int.Parse, so a non-numeric key throws.
 				paramNames = new string [] { "job", "condition", "task", "dnsSuffix", "order" };
@@ -371,7 +372,7 @@ namespace Brareza.DSSDK.Task
 				// be null when this runs.
 				while ( insertDnsSuffix.MoveNext() )
 				{
-					paramValues = new object[] {jobId, condition, result, insertDnsSuffix.Value.ToString(), int.Parse(insertDnsSuffix.Key.ToString())};
+					paramValues = new object[] {jobId, condition, taskId, insertDnsSuffix.Value.ToString(), int.Parse(insertDnsSuffix.Key.ToString())};
 					if ( Database.ExecuteNonQuery("wc_ins_dnsSuffix", paramNames, paramValues ) == 0 )
 					{
 						result = -1;
@@ -383,7 +384,7 @@ namespace Brareza.DSSDK.Task
 				//add Static Routing
 				foreach(StaticRouting sr in Data.StaticRoutes)
 				{
-					paramValues = new object[] {jobId, condition, result, sr.Destination, sr.Netmask, sr.Gateway, sr.Interface, sr.Metric, sr.Flag, sr.Ref, sr.Use};
+					paramValues = new object[] {jobId, condition, taskId, sr.Destination, sr.Netmask, sr.Gateway, sr.Interface, sr.Metric, sr.Flag, sr.Ref, sr.Use};
 					if ( Database.ExecuteNonQuery("wc_ins_static_routes_config_set", paramNames, paramValues ) == 0 )
 					{
 						result = -1;
@@ -396,7 +397,7 @@ namespace Brareza.DSSDK.Task
 				{
 					nicConfiguration.JobId = jobId;
 					nicConfiguration.Condition = condition;
-					nicConfiguration.Task = result;
+					nicConfiguration.Task = taskId;
 					nicConfiguration.Identity = Identity;
 					int error = nicConfiguration.Add();
 					if ( error == -1 )
@@ -614,10 +615,12 @@ namespace Brareza.DSSDK.Task
 						}
 					}
 
+					Data.NicConfigurations.Add( nicConfig );
+				}
 					/*********	Load DNS Suffix	**********/
 					Data.DnsSuffix = new Hashtable();
-					// The suffixes and routes are rebuilt once for each NIC row, with the same
-					// result each time. With no NIC rows they keep their earlier values.
+					// The suffixes and routes are rebuilt once, after the NIC rows are read, so
+					// they are loaded even when there are no NIC rows.
 					foreach ( DataRow row2 in set.Tables[5].Rows )
 					{
 						// Hashtable.Add throws if two rows share the same order value.
@@ -640,8 +643,6 @@ namespace Brareza.DSSDK.Task
 
 						Data.StaticRoutes.Add(staticRouting);
 					}
-					Data.NicConfigurations.Add( nicConfig );
-				}
 			}
 			return result;
 		}
