@@ -546,12 +546,15 @@ namespace Brareza.DSSDK.Task
 				bootToWindows = ExpressDatabase.ConvertBoolean(row["bootToWindows"]);
 				commandLineSysprep = ExpressDatabase.ConvertString(row["commandLineSysprep"]);
 				runRDeploy = ExpressDatabase.ConvertInt(row["runRDeploy"]);
-				massStorageFilePath = ExpressDatabase.ConvertString(row["massStorageFilePath"]);
-				if (row["massStorageOption"] != null)
+				if (row.Table.Columns.Contains("massStorageFilePath"))
 				{
-					massStorageOption = ExpressDatabase.ConvertInt(row["massStorageOption"]);
+					massStorageFilePath = ExpressDatabase.ConvertString(row["massStorageFilePath"]);
+					if (row["massStorageOption"] != null)
+					{
+						massStorageOption = ExpressDatabase.ConvertInt(row["massStorageOption"]);
+					}
+					massStorageDriverPath = ExpressDatabase.ConvertString(row["massStorageDriverPath"]);
 				}
-				massStorageDriverPath = ExpressDatabase.ConvertString(row["massStorageDriverPath"]);
 
 				// A non-zero boot option id belongs to the exporting server, so the option is
 				// looked up again on this server by its type and description rather than reused as
@@ -574,7 +577,7 @@ namespace Brareza.DSSDK.Task
 					{
 						pxePreBootOption = ExpressDatabase.ConvertInt(dataResult.Tables[0].Rows[0]["bootoption_id"]);
 						int supportedCPUArchitectures = ExpressDatabase.ConvertInt(dataResult.Tables[0].Rows[0]["cpus_supported"]);
-						int currentCPUArchitecture = ExpressDatabase.ConvertInt(row["bootImageCPUArch"]);
+						int currentCPUArchitecture = row.Table.Columns.Contains("bootImageCPUArch") ? ExpressDatabase.ConvertInt(row["bootImageCPUArch"]) : bootImageCPUArchitecture;
 
 						// The supported architectures are treated as a bit mask. With supported 3
 						// and current 2, 3 & 2 == 2, so the exported value is kept. With supported
