@@ -658,7 +658,7 @@ namespace Brareza.DSSDK.Task
 					partitions[tempPartition.Partition] = tempPartition;
 				}	
 				// The sysprep table exists only in data exported for newer target versions.
-				if (cloneDS.Tables["SysprepSettings"] != null)
+				if (cloneDS.Tables["SysprepSettings"] != null && cloneDS.Tables["SysprepSettings"].Rows.Count > 0)
 				{
 					tables = cloneDS.Tables["SysprepSettings"].Rows[0];
 					sysprepSettings.OperatingSystem = ExpressDatabase.ConvertString(tables["os"]);
