@@ -1038,8 +1038,8 @@ namespace Brareza.DSSDK.Task
 			this.task			= task;
 			this.filename		= filename;
 			this.username		= username;
-			// Unlike the Add overloads, this password is stored as given without being encrypted.
-			this.password		= password;
+			// As in the Add overloads, the password is encrypted before it is stored.
+			this.password		= AESPassword.Encrypt( password );
 			this.commandLine	= commandLine;
 			this.allUsers		= allUsers;
 			this.type			= type;
