@@ -672,12 +672,12 @@ namespace Brareza.DSSDK.Task
 						if (jobId == -1)
 						{
 							extraNames = new string[]{"config_set_id", "nic_id"};
-							extraValues = new object[]{configSetId, i};
+							extraValues = new object[]{configSetId, nicId};
 						}
 						else
 						{
 							extraNames = new string[]{"job_id", "condition", "task", "nic_id"};
-							extraValues = new object[]{jobId, condition, task, i};
+							extraValues = new object[]{jobId, condition, task, nicId};
 						}
 						Database.ExecuteNonQuery("wc_del_nic_interface_extras", extraNames, extraValues);
 					}
