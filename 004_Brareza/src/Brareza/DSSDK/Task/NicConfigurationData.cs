@@ -655,12 +655,11 @@ namespace Brareza.DSSDK.Task
 						( (IpInterface)ipAddress[i]).interfaceId = ((IpInterface)nicc.ipAddress[i]).InterfaceId;
 					}
 
-					// Rows beyond the new interface count are deleted, with the index of the first
-					// extra passed as the last parameter.
+					// Rows beyond the new interface count are deleted for this NIC.
 					if( i < nicc.IpAddress.Count )
 					{
 						string[] names2 = { "job_id",  "condition", "task", "nic_id" };
-						object[] vals2 = { jobId, condition, task, i };
+						object[] vals2 = { jobId, condition, task, nicId };
 						Database.ExecuteNonQuery("wc_del_nic_interface_extras", names2, vals2 );
 					}
 
