@@ -463,7 +463,7 @@ namespace Brareza.DSSDK.Task
             // order that GetDataSet builds for the same TargetDSVersion.
             if (TargetDSVersion.Equals("6.5") || TargetDSVersion.Equals("6.1"))
             {
-                ds.Tables[0].Rows.Add(new object[] { this.scriptFile, this.script, this.description, this.platform, this.runAtServer, this.window, this.username, this.password, this.commandLine, this.pxePreBootOption, this.BootType, this.BootDescription, this.executionMode });
+                ds.Tables[0].Rows.Add(new object[] { this.scriptFile, this.script, this.description, this.platform, this.runAtServer, this.window, this.username, this.password, this.commandLine, this.pxePreBootOption, this.BootType, this.BootDescription, this.bootImageCPUArchitecture, this.executionMode });
             }
             else
             {
