@@ -236,6 +236,7 @@ namespace Brareza.DSSDK.Tools
 
 					if (retval == FileType.RIP)
 					{
+						pkgOSTypeInt = PkgGetOSTypeInt();
 						platform = GetOSVersionString(false);
 					}
 
@@ -268,6 +269,7 @@ namespace Brareza.DSSDK.Tools
 
 						if (retval == FileType.RIP) 
 						{
+							pkgOSTypeInt = PkgGetOSTypeInt_old();
 							platform = GetOSVersionString(true);
 						}
 
