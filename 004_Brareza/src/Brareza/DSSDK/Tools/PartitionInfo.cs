@@ -429,6 +429,7 @@ namespace Brareza.DSSDK.Tools
 				{
 					if (GetPartitionSlot((uint)retval)==slot) { break; }
 				}
+				if (retval == count) { retval = -1; }
 			}
 
 			return retval;
