@@ -155,6 +155,9 @@ namespace Brareza.DSSDK.Tools
                 case "HKEY_USERS":
                     rootKey = Microsoft.Win32.Registry.Users;
                     break;
+                default:
+                    rootKey = null;
+                    break;
             }
         }
 
