@@ -50,6 +50,7 @@ namespace Brareza.VMwareIntegration
         protected Hashtable handle2Entry_;
         protected Hashtable handle2compID_;
         private IAsyncResult asyncResult_;
+        private object listenToken_;
         private AsyncCallback GetUpdatesDoneDelegate;
         protected event AsyncCallback GetUpdatesDone
         {
@@ -192,7 +193,8 @@ namespace Brareza.VMwareIntegration
             // GetUpdates waits until something changes. .NET Framework puts no time limit on an
             // asynchronous call; Mono applies Timeout (100 s) to it as well, so it is lifted here.
             this.vmaClient_.Vma.Timeout = System.Threading.Timeout.Infinite;
-            this.asyncResult_ = this.vmaClient_.Vma.BeginGetUpdates(handles, true, this.GetUpdatesDoneDelegate, this);
+            this.listenToken_ = new object();
+            this.asyncResult_ = this.vmaClient_.Vma.BeginGetUpdates(handles, true, this.GetUpdatesDoneDelegate, this.listenToken_);
         }
 
         // StopListening() may be called to stop calling the
@@ -200,6 +202,7 @@ namespace Brareza.VMwareIntegration
         // is required so that the handles can updated.
         public void StopListening()
         {
+            this.listenToken_ = null;
             if (this.asyncResult_ != null)
             {
                 this.asyncResult_ = null;
@@ -216,6 +219,11 @@ namespace Brareza.VMwareIntegration
         {
             // The pending call has completed, so it is cleared before anything else. Later calls
             // to StopListening or StartListening then see no outstanding request.
+            if (ar.AsyncState != this.listenToken_)
+            {
+                return;
+            }
+            this.listenToken_ = null;
             this.asyncResult_ = null;
             VMware.vma.UpdateList update = null;
 
