@@ -196,7 +196,7 @@ namespace Brareza.VMwareIntegration
 							else if (HaveListener(Convert.ToString(dr["computer"]), Convert.ToInt32(dr["port"]), 
 									Convert.ToString(dr["username"]), sPassword))
 							{
-								cVCListener pListener = new cVCListener(Convert.ToString(dr["computer"]), Convert.ToInt32(dr["port"]), Convert.ToString(dr["username"]), sPassword);
+								cVCListener pListener = FindListener(Convert.ToString(dr["computer"]), Convert.ToInt32(dr["port"]), Convert.ToString(dr["username"]), sPassword);
 								if (!pListener.Connect())
 								{
 									setVirtualCenterStatusByVcId(Convert.ToInt32(dr["virtual_machine_host_group_id"]), "Failed to connect as VC 1.x");
@@ -380,7 +380,7 @@ namespace Brareza.VMwareIntegration
                             else if (objContent.propSet[pi].name.Equals("config"))
 							{
 								VimApi.HostVirtualNic[] consoleNic = ((VimApi.HostConfigInfo)objContent.propSet[pi].val).network.consoleVnic;
-								for (int i = 0; i < consoleNic.Length; i++)
+								for (int i = 0; consoleNic != null && i < consoleNic.Length; i++)
 								{
 									strMac = consoleNic[i].spec.mac;
 									Console.WriteLine(strMac);
