@@ -23,6 +23,7 @@ namespace Brareza.VMwareIntegration
 		protected ChangeListener changeListener_;
 		protected Hashtable hosts_;
 		protected Hashtable vms_;
+		private bool listenFailed_;
 
 		/// <summary>
 		/// These four values are compared by Same, so callers can tell whether an existing listener
@@ -85,6 +86,7 @@ namespace Brareza.VMwareIntegration
 			// This stays true only if the first URL form connects. It decides whether the /sdk
 			// form is tried at all.
 			bool success = true;
+			listenFailed_ = false;
 
 			// First we try just host:port
 			// ESX 3.5 and vCenter's url is
@@ -122,6 +124,13 @@ namespace Brareza.VMwareIntegration
 					// attempt.
 					return false;
 				}
+			}
+
+			// A failure while setting up listening has already been logged, so the connect is
+			// reported as failed.
+			if (listenFailed_)
+			{
+				return false;
 			}
 
 			// An empty message marks the last connect as successful, replacing any error logged by
@@ -263,12 +272,16 @@ namespace Brareza.VMwareIntegration
 			}
 			catch (SoapException e)
 			{
-				// Errors are passed to handlers whose bodies are empty, so a failure here stops
-				// setup with nothing reported.
+				// A failure here stops setup. The error is logged and the failure is recorded for
+				// Connect.
+				listenFailed_ = true;
+				changeListener_.LogError(e.Message);
 				ShowSoapException(e);
 			}
 			catch (System.Net.WebException e)
 			{
+				listenFailed_ = true;
+				changeListener_.LogError(e.Message);
 				ShowWebException(e);
 			}
 		}
