@@ -15,8 +15,8 @@ namespace CryptoLib
 		public static readonly int MD5_HASH_LENGTH = 16;
 		
 		/// <summary>
-		/// Fed whole to update by final. The leading 0x80 sets the bit just past the message; the
-		/// rest is zero fill.
+		/// Its leading part is fed to update by final. The leading 0x80 sets the bit just past the
+		/// message; the rest is zero fill.
 		/// </summary>
 		private static byte[] PADDING = new byte[] {
 			0x80, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00,
@@ -149,13 +149,16 @@ namespace CryptoLib
 			uint[] auiIn = new uint[16];
 			p_bDigest = new byte[16];
 
-			// The bit count is taken before padding, because update(PADDING) adds 512 more bits to
+			// The bit count is taken before padding, because updating with the padding adds to
 			// it.
 			auiIn[14] = m_auI[0];
 			auiIn[15] = m_auI[1];
 			int iMdi = (int)((this.m_auI[0] >> 3) & 0x3F);
 			
-			update(PADDING);
+			int iPadLen = (iMdi < 56) ? (56 - iMdi) : (120 - iMdi);
+			byte[] abPad = new byte[iPadLen];
+			Array.Copy(PADDING, abPad, iPadLen);
+			update(abPad);
 
 			for (int i = 0, ndx = 0; i < 14; ++i, ndx += 4)
 			{
