@@ -166,13 +166,13 @@ namespace CryptoLib
 		{
 			releaseCipher();
 			m_iCipherBufSize = p_abCipher.Length;
-			m_abCipher = p_abCipher;
+			m_abCipher = (byte[])p_abCipher.Clone();
 			return (int)ErrorTable.ERROR_OPERATION_SUCCESS;
 		}
 
 		public int getCipher( out byte[] p_pbCipher )
 		{
-			p_pbCipher = m_abCipher ;
+			p_pbCipher = m_abCipher == null ? null : (byte[])m_abCipher.Clone();
 
 			return (int)ErrorTable.ERROR_OPERATION_SUCCESS;
 		}
