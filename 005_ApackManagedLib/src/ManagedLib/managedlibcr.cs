@@ -37,13 +37,16 @@ namespace ManagedLib
         }
 
         /// <summary>
-        /// The pointer is not reset to null after the native release. Disposing twice would pass
-        /// the same freed pointer to the native call a second time.
+        /// The pointer is reset to null after the native release, so disposing twice releases the
+        /// session only once.
         /// </summary>
         private void DeleteSession()
         {
             if (m_pSS != null)
+            {
                 Module1.aon(m_pSS, 1u);
+                m_pSS = null;
+            }
         }
 
         #region IDisposable Members
@@ -157,14 +160,15 @@ namespace ManagedLib
         }
 
         /// <summary>
-        /// Like the session wrapper, this does not null the pointer after freeing, so calling
-        /// Dispose twice would release the same native integer again.
+        /// Like the session wrapper, this nulls the pointer after freeing, so calling
+        /// Dispose twice releases the native integer only once.
         /// </summary>
         private void DeleteInteger()
         {
             if (m_pInteger != null)
             {
                 Module1.aor(m_pInteger, 1u);
+                m_pInteger = null;
             }
         }
 
