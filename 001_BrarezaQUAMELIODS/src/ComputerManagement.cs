@@ -91,9 +91,7 @@ namespace Brareza.QUAMELIO.DS
 
 			// Initialize the channel that all instances will use to communicate with the DS object
 			authenticated = false;
-			// Failures are logged and swallowed, so construction always succeeds. If
-			// initialisation fails, comp stays null and the first public call throws
-			// NullReferenceException at comp.IsSecurityEnabled().
+			// Failures are logged and then rethrown to the caller.
 			try
 			{
 				// All instances talk to the service on the local machine.
@@ -105,6 +103,7 @@ namespace Brareza.QUAMELIO.DS
 			{
 				// Log the error to the Log file
 				LogMessage(ex.Message, 4, 0, ex);
+				throw;
 			}
 		}
 

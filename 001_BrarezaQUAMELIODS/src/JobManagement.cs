@@ -55,9 +55,9 @@ namespace Brareza.QUAMELIO.DS
 			}
 			catch (Exception ex)
 			{
-				// Failures are only logged, so construction never throws. job stays null if
-				// initialisation failed, and later calls then fail on it.
+				// Failures are logged and then rethrown to the caller.
 				LogMessage(ex.Message, 4, 0, ex);
+				throw;
 			}
 		}
 

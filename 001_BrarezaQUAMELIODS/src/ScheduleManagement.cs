@@ -36,8 +36,7 @@ namespace Brareza.QUAMELIO.DS
 			// on this instance.
 			authenticated = false;
 			
-			// Failures during connection or setup are only logged. The object is still created,
-			// possibly with schedule left null, and the first call that uses schedule then fails.
+			// Failures during connection or setup are logged and then rethrown to the caller.
 			try
 				{
 				// Connect to server and establish communication.
@@ -52,6 +51,7 @@ namespace Brareza.QUAMELIO.DS
 						   Logger.Error, 
 						   (int)LogAreaValues.InstantiationLogArea,
 						   e);
+				throw;
 				}
 		}
 
