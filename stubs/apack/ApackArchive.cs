@@ -1,8 +1,9 @@
 // Stand-in for the native archive library behind ApackManagedLib.ApackManaged (CApackArchive,
-// CFilePackager, ARCHIVE_HEADER and the Module1 entry points arl, arh, arm, ark, ari). The archive
-// is a zip file written and read by System.IO.Compression. Result codes: 0 on success, otherwise
-// a Win32 error number (2 file or entry not found, 3 path not found, 5 access denied, 13 invalid
-// data, 87 invalid parameter, 1 archive not open or other failure).
+// CFilePackager, ARCHIVE_HEADER and the Module1 entry points ArchiveCreate, ArchiveOpen,
+// ArchiveClose, PackagerAddFile, PackagerExtractFile). The archive is a zip file written and read
+// by System.IO.Compression. Result codes: 0 on success, otherwise a Win32 error number (2 file or
+// entry not found, 3 path not found, 5 access denied, 13 invalid data, 87 invalid parameter, 1
+// archive not open or other failure).
 using System;
 using System.IO;
 using System.IO.Compression;
@@ -54,7 +55,7 @@ internal static unsafe partial class Module1
     {
         try
         {
-            arm(pArchive);
+            ArchiveClose(pArchive);
             FileStream stream = new FileStream(path, fileMode,
                 zipMode == ZipArchiveMode.Read ? FileAccess.Read : FileAccess.ReadWrite);
             try
@@ -75,20 +76,20 @@ internal static unsafe partial class Module1
     }
 
     /// <summary>Creates (or replaces) the archive file and leaves it open for adding files.</summary>
-    internal static int arl(CApackArchive* pArchive, sbyte* pszArchFile, ARCHIVE_HEADER* pHeader)
+    internal static int ArchiveCreate(CApackArchive* pArchive, sbyte* pszArchFile, ARCHIVE_HEADER* pHeader)
     {
         return OpenZip(pArchive, new string(pszArchFile), FileMode.Create, ZipArchiveMode.Create);
     }
 
     /// <summary>Opens an existing archive file: read-only for flag 1, for update otherwise.</summary>
-    internal static int ark(CApackArchive* pArchive, sbyte* pszArchFile, int iFlag)
+    internal static int ArchiveOpen(CApackArchive* pArchive, sbyte* pszArchFile, int iFlag)
     {
         return OpenZip(pArchive, new string(pszArchFile), FileMode.Open,
             iFlag == 1 ? ZipArchiveMode.Read : ZipArchiveMode.Update);
     }
 
     /// <summary>Closes the archive, writing out what was added.</summary>
-    internal static int arm(CApackArchive* pArchive)
+    internal static int ArchiveClose(CApackArchive* pArchive)
     {
         if (pArchive->m_hZip == IntPtr.Zero)
             return ERROR_FAILURE;
@@ -113,7 +114,7 @@ internal static unsafe partial class Module1
     /// Adds a file. Its entry name is its path relative to the root path, or its file name when
     /// it does not lie under the root path.
     /// </summary>
-    internal static int arh(CFilePackager* pPackager, sbyte* pszFile, sbyte* pszRootpath)
+    internal static int PackagerAddFile(CFilePackager* pPackager, sbyte* pszFile, sbyte* pszRootpath)
     {
         ZipArchive zip = pPackager->m_pArchive == null ? null : pPackager->m_pArchive->Zip;
         if (zip == null)
@@ -140,7 +141,7 @@ internal static unsafe partial class Module1
     }
 
     /// <summary>Extracts the named entry into the directory given, replacing any file there.</summary>
-    internal static int ari(CFilePackager* pPackager, sbyte* pszFile, sbyte* pszTempPath)
+    internal static int PackagerExtractFile(CFilePackager* pPackager, sbyte* pszFile, sbyte* pszTempPath)
     {
         ZipArchive zip = pPackager->m_pArchive == null ? null : pPackager->m_pArchive->Zip;
         if (zip == null)

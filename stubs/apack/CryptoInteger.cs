@@ -1,6 +1,7 @@
 // Stand-in for the native big-integer and public-key library behind ManagedLib (Integer with its
-// Signedness, ElGamalEncryptor, and the Module1 entry points asj, asi, ask, ash, aop, aor). The
-// value is a System.Numerics.BigInteger; encodings are big-endian, two's complement when SIGNED.
+// Signedness, ElGamalEncryptor, and the Module1 entry points IntegerBitCount, IntegerByteCount,
+// IntegerDecode, IntegerEncode, IntegerIsEven, DeleteInteger). The value is a
+// System.Numerics.BigInteger; encodings are big-endian, two's complement when SIGNED.
 using System;
 using System.Numerics;
 using System.Runtime.InteropServices;
@@ -43,7 +44,7 @@ internal static unsafe partial class Module1
     }
 
     /// <summary>Destroys the integer, freeing its memory when the flag's low bit is set.</summary>
-    internal static void aor(Integer* pInteger, uint flags)
+    internal static void DeleteInteger(Integer* pInteger, uint flags)
     {
         GCHandle.FromIntPtr(pInteger->m_hValue).Free();
         pInteger->m_hValue = IntPtr.Zero;
@@ -52,7 +53,7 @@ internal static unsafe partial class Module1
     }
 
     /// <summary>Number of significant bits of the absolute value.</summary>
-    internal static uint asj(Integer* pInteger)
+    internal static uint IntegerBitCount(Integer* pInteger)
     {
         byte[] le = BigInteger.Abs(pInteger->Value.Value).ToByteArray();
         int top = le.Length - 1;
@@ -65,13 +66,13 @@ internal static unsafe partial class Module1
     }
 
     /// <summary>Number of significant bytes of the absolute value.</summary>
-    internal static uint asi(Integer* pInteger)
+    internal static uint IntegerByteCount(Integer* pInteger)
     {
-        return (asj(pInteger) + 7) / 8;
+        return (IntegerBitCount(pInteger) + 7) / 8;
     }
 
     /// <summary>Sets the integer from inputLen big-endian bytes.</summary>
-    internal static void ask(Integer* pInteger, byte* input, uint inputLen, Integer.Signedness s)
+    internal static void IntegerDecode(Integer* pInteger, byte* input, uint inputLen, Integer.Signedness s)
     {
         byte[] le = new byte[inputLen + 1];   // little-endian, with a zero top byte for UNSIGNED
         for (uint i = 0; i < inputLen; i++)
@@ -87,7 +88,7 @@ internal static unsafe partial class Module1
     /// outputLen. UNSIGNED writes the absolute value; SIGNED writes a negative value in two's
     /// complement. High bytes that do not fit are dropped.
     /// </summary>
-    internal static uint ash(Integer* pInteger, byte* output, uint outputLen, Integer.Signedness s)
+    internal static uint IntegerEncode(Integer* pInteger, byte* output, uint outputLen, Integer.Signedness s)
     {
         BigInteger value = pInteger->Value.Value;
         if (s == Integer.Signedness.UNSIGNED)
@@ -99,7 +100,7 @@ internal static unsafe partial class Module1
         return outputLen;
     }
 
-    internal static bool aop(Integer* pInteger)
+    internal static bool IntegerIsEven(Integer* pInteger)
     {
         return pInteger->Value.Value.IsEven;
     }

@@ -1,5 +1,6 @@
 // Stand-in for the native secure session behind ManagedLib.ClientSecureSession (secureSession and
-// the Module1 entry points it uses, aon among them). A session holds a random 16-byte session key.
+// the Module1 entry points it uses, DeleteSecureSession among them). A session holds a random
+// 16-byte session key.
 // Its session message is that key in hex; Encrypt runs the data through a 16-bit RC4-style stream
 // keyed with the session key, which carries on from message to message within the session, and
 // packs the result six bits a character. Both come out as null-terminated text in the reversible
@@ -143,7 +144,7 @@ internal static unsafe partial class Module1
     }
 
     /// <summary>Destroys the session, freeing its memory when the flag's low bit is set.</summary>
-    internal static void aon(secureSession* pSession, uint flags)
+    internal static void DeleteSecureSession(secureSession* pSession, uint flags)
     {
         GCHandle.FromIntPtr(pSession->m_hState).Free();
         pSession->m_hState = IntPtr.Zero;

@@ -37,7 +37,7 @@ namespace ApackManagedLib
             // one ANSI buffer allocated.
             pszArchFile = GetUnManagedString(szArchiveFile);
 
-            int retVal = Module1.arl(m_pCApack, pszArchFile, pArchiveHeader);
+            int retVal = Module1.ArchiveCreate(m_pCApack, pszArchFile, pArchiveHeader);
             return retVal;
         }
 
@@ -56,7 +56,7 @@ namespace ApackManagedLib
 
             // The call goes through m_pCFileP, not m_pCApack, so the packager pointer must be set
             // as well as the archive pointer.
-            int retVal = Module1.arh(m_pCFileP, pszFile, pszRootpath);
+            int retVal = Module1.PackagerAddFile(m_pCFileP, pszFile, pszRootpath);
             return retVal;
         }
 
@@ -66,7 +66,7 @@ namespace ApackManagedLib
         /// </summary>
         public int Close()
         {
-            int retVal = Module1.arm(m_pCApack);
+            int retVal = Module1.ArchiveClose(m_pCApack);
             return retVal;
         }
 
@@ -80,7 +80,7 @@ namespace ApackManagedLib
 
             sbyte* m_szArchFile = GetUnManagedString(strName);
 
-            retVal = Module1.ark(m_pCApack, m_szArchFile, 1);
+            retVal = Module1.ArchiveOpen(m_pCApack, m_szArchFile, 1);
 
             return retVal;
         }
@@ -97,7 +97,7 @@ namespace ApackManagedLib
             sbyte* fileName = GetUnManagedString(file);
             temppath = GetUnManagedString(tempPath);
 
-            retVal = Module1.ari(m_pCFileP, fileName, temppath);
+            retVal = Module1.PackagerExtractFile(m_pCFileP, fileName, temppath);
             return retVal;
         }
 

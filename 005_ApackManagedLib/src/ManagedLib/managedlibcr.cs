@@ -44,7 +44,7 @@ namespace ManagedLib
         {
             if (m_pSS != null)
             {
-                Module1.aon(m_pSS, 1u);
+                Module1.DeleteSecureSession(m_pSS, 1u);
                 m_pSS = null;
             }
         }
@@ -99,12 +99,12 @@ namespace ManagedLib
 
         public uint BitCount()
         {
-            return Module1.asj(m_pInteger);
+            return Module1.IntegerBitCount(m_pInteger);
         }
 
         public uint ByteCount()
         {
-            return Module1.asi(m_pInteger);
+            return Module1.IntegerByteCount(m_pInteger);
         }
 
         /// <summary>
@@ -114,7 +114,7 @@ namespace ManagedLib
         /// </summary>
         public void Decode(byte* input, uint inputLen, Integer.Signedness s)
         {
-            Module1.ask(m_pInteger, input, inputLen, s);
+            Module1.IntegerDecode(m_pInteger, input, inputLen, s);
         }
 
         /// <summary>
@@ -123,7 +123,7 @@ namespace ManagedLib
         /// </summary>
         public void Decode(byte* input, uint inputLen)
         {
-            Module1.ask(m_pInteger, input, inputLen, Integer.Signedness.SIGNED);
+            Module1.IntegerDecode(m_pInteger, input, inputLen, Integer.Signedness.SIGNED);
         }
 
         /// <summary>
@@ -133,7 +133,7 @@ namespace ManagedLib
         /// </summary>
         public uint Encode(byte* output, uint outputLen, Integer.Signedness s)
         {
-            return Module1.ash(m_pInteger, output, outputLen, s);
+            return Module1.IntegerEncode(m_pInteger, output, outputLen, s);
         }
 
         /// <summary>
@@ -142,12 +142,12 @@ namespace ManagedLib
         /// </summary>
         public uint Encode(byte* output, uint outputLen)
         {
-            return Module1.ash(m_pInteger, output, outputLen, Integer.Signedness.SIGNED);
+            return Module1.IntegerEncode(m_pInteger, output, outputLen, Integer.Signedness.SIGNED);
         }
 
         public Boolean IsEven()
         {
-            return Module1.aop(m_pInteger);
+            return Module1.IntegerIsEven(m_pInteger);
         }
 
         /// <summary>
@@ -167,7 +167,7 @@ namespace ManagedLib
         {
             if (m_pInteger != null)
             {
-                Module1.aor(m_pInteger, 1u);
+                Module1.DeleteInteger(m_pInteger, 1u);
                 m_pInteger = null;
             }
         }
