@@ -12,7 +12,7 @@ namespace Brareza.Tests
     // inside the namespace: the 003 service classes, not the SOAP client proxies of the same names (002, global namespace)
     using Brareza.QUAMELIO.DS.Web;
 
-    // Computers (jobs 1-9) through the web service class, called as the SOAP server calls it after deserializing
+    // Computers through the web service class, called as the SOAP server calls it after deserializing
     // (no credentials header: security is off in the database stand-in).
     public class ComputerTests
     {

@@ -11,7 +11,7 @@ namespace Brareza.Tests
     using FolderManagementService = Brareza.QUAMELIO.DS.Web.FolderManagementService;
     using DSCredentialsHeader = Brareza.QUAMELIO.DS.Web.DSCredentialsHeader;
 
-    // Jobs 10-14 (job folders) through FolderManagementService, against the database stand-in.
+    // Job folders through FolderManagementService, against the database stand-in.
     public class FolderTests
     {
         private readonly FolderManagementService m_service = new FolderManagementService();

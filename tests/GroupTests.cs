@@ -8,7 +8,7 @@ namespace Brareza.Tests
     // inside the namespace: the 003 service classes, not the SOAP client proxies of the same names (002, global namespace)
     using Brareza.QUAMELIO.DS.Web;
 
-    // Computer groups (jobs 15-19) through the web service class, as ComputerTests; group names are unique per test.
+    // Computer groups through the web service class, as ComputerTests; group names are unique per test.
     public class GroupTests
     {
         readonly GroupManagementService service = new GroupManagementService();

@@ -10,7 +10,7 @@ namespace Brareza.Tests
     using JobManagementService = Brareza.QUAMELIO.DS.Web.JobManagementService;
     using DSCredentialsHeader = Brareza.QUAMELIO.DS.Web.DSCredentialsHeader;
 
-    // Jobs 20-26 through JobManagementService, against the database stand-in; the install and image tasks
+    // Jobs through JobManagementService, against the database stand-in; the install and image tasks
     // open their package or image through the native stand-ins.
     public class JobTests : IDisposable
     {

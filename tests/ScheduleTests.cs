@@ -10,8 +10,9 @@ namespace Brareza.Tests
 {
     using Brareza.QUAMELIO.DS.Web;
 
-    // Jobs 27-30 through the web service classes: the database stand-in (stubs/sqlserver) and the engine
-    // stand-in (stubs/engine; its requests log is ENGINE_LOG, else the default of stubs/engine/start.sh) run.
+    // Schedules and external applications through the web service classes: the database stand-in
+    // (stubs/sqlserver) and the engine stand-in (stubs/engine; its requests log is ENGINE_LOG, else the
+    // default of stubs/engine/start.sh) run.
     public class ScheduleTests
     {
         static readonly string EngineLog = Environment.GetEnvironmentVariable("ENGINE_LOG") ?? "/tmp/engine-standin/requests.log";
