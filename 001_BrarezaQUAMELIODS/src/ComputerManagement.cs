@@ -545,7 +545,7 @@ namespace Brareza.QUAMELIO.DS
 			if(authenticated || comp.IsSecurityEnabled() == false)
 			{
 				// Verify that the computer found is a valid computer
-				DataSet _global = (DataSet) comp.Load(computerID);
+				DataSet _global = comp.Load(computerID);
 				if(_global.Tables[0].Rows.Count == 0)
 				{
 					QUAMELIOInvalidParameterException e = new QUAMELIOInvalidParameterException("computerID", "The given computer ID does not exist in the Deployment Solution database.");
@@ -822,7 +822,7 @@ namespace Brareza.QUAMELIO.DS
 			if(authenticated || comp.IsSecurityEnabled() == false)
 			{
 				// Verify that the computer id passed in is a valid computer id
-				DataSet _global = (DataSet) comp.Load(computerID);
+				DataSet _global = comp.Load(computerID);
 				// Existence is checked before the group, so an ID that is unknown on both counts
 				// reports the computer first. The Load call is outside the try and is not wrapped.
 				if(_global.Tables[0].Rows.Count == 0)
@@ -948,7 +948,7 @@ namespace Brareza.QUAMELIO.DS
 			if(authenticated || comp.IsSecurityEnabled() == false)
 			{
 				// Verify that the computer id passed in is a valid computer id
-				DataSet _global = (DataSet) comp.Load(computerID);
+				DataSet _global = comp.Load(computerID);
 				if(_global.Tables[0].Rows.Count == 0)
 				{
 					QUAMELIOInvalidParameterException e = new QUAMELIOInvalidParameterException("computerID", "The given computer ID does not exist in the Deployment Solution database.");
@@ -1117,7 +1117,7 @@ namespace Brareza.QUAMELIO.DS
 			if(authenticated || comp.IsSecurityEnabled() == false)
 			{
 				// Verify that the computer id passed in is a valid computer id
-				DataSet _global = (DataSet) comp.Load(computerID);
+				DataSet _global = comp.Load(computerID);
 				if(_global.Tables[0].Rows.Count == 0)
 				{
 					QUAMELIOInvalidParameterException e = new QUAMELIOInvalidParameterException("computerID", "The given computer ID does not exist in the Deployment Solution database.");
@@ -1236,7 +1236,7 @@ namespace Brareza.QUAMELIO.DS
 			if(authenticated || comp.IsSecurityEnabled() == false)
 			{
 				// Verify that the computer id passed in is a valid computer id
-				DataSet _global = (DataSet) comp.Load(computerID);
+				DataSet _global = comp.Load(computerID);
 				if(_global.Tables[0].Rows.Count == 0)
 				{
 					QUAMELIOInvalidParameterException e = new QUAMELIOInvalidParameterException("computerID", "The given computer ID does not exist in the Deployment Solution database.");
@@ -1461,7 +1461,7 @@ namespace Brareza.QUAMELIO.DS
 			try
 			{
 				// Retrieve the information from Ds about the computerID
-                _global = (DataSet)comp.Load(computerID);
+                _global = comp.Load(computerID);
                 // The XML string is built here and is not read again in this method.
                 string test = _global.GetXml();
 
@@ -1483,7 +1483,7 @@ namespace Brareza.QUAMELIO.DS
 					gdsRow["operating_system"] = (Convert.IsDBNull(theRow["os"])==true?Convert.DBNull:(string)theRow["os"]);
                     // Convert.ToBoolean accepts numeric columns, so 0 becomes false and any
                     // non-zero value becomes true, without needing a stored bool.
-                    gdsRow["automation_partition_installed"] = (Convert.IsDBNull(theRow["bw_installed"]) == true ? Convert.DBNull : (bool)Convert.ToBoolean(theRow["bw_installed"]));
+                    gdsRow["automation_partition_installed"] = (Convert.IsDBNull(theRow["bw_installed"]) == true ? Convert.DBNull : Convert.ToBoolean(theRow["bw_installed"]));
                     gdsRow["windows_agent_version"] = (Convert.IsDBNull(theRow["aclient_ver"]) == true ? Convert.DBNull : (string)theRow["aclient_ver"]);
                     gdsRow["automation_agent_version"] = (Convert.IsDBNull(theRow["bootwork_ver"]) == true ? Convert.DBNull : (string)theRow["bootwork_ver"]);
                     gdsRow["dos_packet_shim_version"] = (Convert.IsDBNull(theRow["pktshim_ver"]) == true ? Convert.DBNull : (string)theRow["pktshim_ver"]);
@@ -1524,8 +1524,8 @@ namespace Brareza.QUAMELIO.DS
 			try
 			{
 				// Retrieve the information from Ds about the computerID
-				DataSet _globalInventory = (DataSet) comp.GetInventory(computerID);
-				DataSet _global = (DataSet) comp.Load(computerID);
+				DataSet _globalInventory = comp.GetInventory(computerID);
+				DataSet _global = comp.Load(computerID);
 				ComputerHardwareInfo tempcomputerInfoDataSet = new ComputerHardwareInfo();
 
 				/* Get the information from the Hardware table */
@@ -1557,8 +1557,8 @@ namespace Brareza.QUAMELIO.DS
 					hwRow["serial_number"] = (Convert.IsDBNull(theRow["serial_num"])==true?Convert.DBNull:(string)theRow["serial_num"]);
 					hwRow["asset_tag"] = (Convert.IsDBNull(theRow["asset_tag"])==true?Convert.DBNull:(string)theRow["asset_tag"]); 
 					hwRow["uuid"] = (Convert.IsDBNull(theRow["uuid"])==true?Convert.DBNull:(string)theRow["uuid"]);
-					hwRow["wake_on_lan_support"] = (Convert.IsDBNull(theRow["wol_support"])==true?Convert.DBNull:(bool)Convert.ToBoolean(theRow["wol_support"]));
-                    hwRow["pxe_support"] = (Convert.IsDBNull(theRow["pxe_support"]) == true ? Convert.DBNull : (bool)Convert.ToBoolean(theRow["pxe_support"]));
+					hwRow["wake_on_lan_support"] = (Convert.IsDBNull(theRow["wol_support"])==true?Convert.DBNull: Convert.ToBoolean(theRow["wol_support"]));
+                    hwRow["pxe_support"] = (Convert.IsDBNull(theRow["pxe_support"]) == true ? Convert.DBNull : Convert.ToBoolean(theRow["pxe_support"]));
 					hwRow["bios_version"] = (Convert.IsDBNull(theRow["bios_version"])==true?Convert.DBNull:(string)theRow["bios_version"]);
 					hwRow["bios_release_date"] = (Convert.IsDBNull(theRow["bios_release_date"])==true?Convert.DBNull:(string)theRow["bios_release_date"]);
                     tempcomputerInfoDataSet.Hardware_Table.AddHardware_TableRow((ComputerHardwareInfo.Hardware_TableRow)hwRow); 
@@ -1605,7 +1605,7 @@ namespace Brareza.QUAMELIO.DS
 			try
 			{
 				// Retrieve the information from Ds about the computerID
-				DataSet _global = (DataSet) comp.GetInventory(computerID);
+				DataSet _global = comp.GetInventory(computerID);
 				
 				ComputerDriveInfo tempcomputerInfoDataSet = new ComputerDriveInfo();
 				foreach(DataRow theRow in _global.Tables["LogicalDrive"].Rows) 
@@ -1657,7 +1657,7 @@ namespace Brareza.QUAMELIO.DS
 			try
 			{
 				// Retrieve the information from Ds about the computerID
-				DataSet _global = (DataSet) comp.Load(computerID);
+				DataSet _global = comp.Load(computerID);
 
 				ComputerNetworkConfigInfo tempcomputerInfoDataSet = new ComputerNetworkConfigInfo();
 				// An empty Computer table gives an empty network-config set rather than an
@@ -1710,7 +1710,7 @@ namespace Brareza.QUAMELIO.DS
 			try
 			{
 				// Retrieve the information from Ds about the computerID
-				DataSet _global = (DataSet) comp.Load(computerID);
+				DataSet _global = comp.Load(computerID);
 
 				ComputerTCPIPInfo tempcomputerInfoDataSet = new ComputerTCPIPInfo();
 
@@ -1734,7 +1734,7 @@ namespace Brareza.QUAMELIO.DS
 					niRow["computer_id"] = computerID; 
 					niRow["hostname"] = hostName;
 					niRow["mac_address"] = (Convert.IsDBNull(_nic["mac_addr"])==true?Convert.DBNull:(string)_nic["mac_addr"]);
-					niRow["use_dhcp"] = (Convert.IsDBNull(_nic["ip_use_dhcp"])==true?Convert.DBNull:(bool)Convert.ToBoolean(_nic["ip_use_dhcp"]));
+					niRow["use_dhcp"] = (Convert.IsDBNull(_nic["ip_use_dhcp"])==true?Convert.DBNull: Convert.ToBoolean(_nic["ip_use_dhcp"]));
 					niRow["dns_primary_suffix"] = (Convert.IsDBNull(_nic["ip_domain"])==true?Convert.DBNull:(string)_nic["ip_domain"]);
 					niRow["dns"] = (Convert.IsDBNull(_nic["ip_dns"])==true?Convert.DBNull:(string)_nic["ip_dns"]);
 					niRow["ip_wins"] = (Convert.IsDBNull(_nic["ip_wins"])==true?Convert.DBNull:(string)_nic["ip_wins"]);
@@ -1806,7 +1806,7 @@ namespace Brareza.QUAMELIO.DS
 			try
 			{
 				// Retrieve the information from Ds about the computerID
-				DataSet _globalInventory = (DataSet) comp.GetInventory(computerID);
+				DataSet _globalInventory = comp.GetInventory(computerID);
 
 				ComputerApplicationInfo tempcomputerInfoDataSet = new ComputerApplicationInfo();
                 // One row is produced per inventoried application. A computer with no inventory
@@ -1821,7 +1821,7 @@ namespace Brareza.QUAMELIO.DS
 					aRow["publisher"] = (Convert.IsDBNull(theRow["publisher"])==true?Convert.DBNull:(string)theRow["publisher"]);
 					aRow["version"] = (Convert.IsDBNull(theRow["version"])==true?Convert.DBNull:(string)theRow["version"]);
 					aRow["product_id"] = (Convert.IsDBNull(theRow["product_id"])==true?Convert.DBNull:(string)theRow["product_id"]);
-					aRow["system_component"] = (Convert.IsDBNull(theRow["sys_comp"])==true?Convert.DBNull:(bool)Convert.ToBoolean(theRow["sys_comp"]));
+					aRow["system_component"] = (Convert.IsDBNull(theRow["sys_comp"])==true?Convert.DBNull: Convert.ToBoolean(theRow["sys_comp"]));
 
 					tempcomputerInfoDataSet.Application_Table.AddApplication_TableRow((ComputerApplicationInfo.Application_TableRow) aRow);
 				}
@@ -1852,7 +1852,7 @@ namespace Brareza.QUAMELIO.DS
 			try
 			{
 				// Retrieve the information from Ds about the computerID
-				DataSet _globalInventory = (DataSet) comp.GetInventory(computerID);
+				DataSet _globalInventory = comp.GetInventory(computerID);
 
 				ComputerServiceInfo tempcomputerInfoDataSet = new ComputerServiceInfo();
                 // Each service row copies its text columns directly and translates only the start
@@ -1932,7 +1932,7 @@ namespace Brareza.QUAMELIO.DS
 			try
 			{
 				// Retrieve the information from Ds about the computerID
-				DataSet _globalInventory = (DataSet) comp.GetInventory(computerID);
+				DataSet _globalInventory = comp.GetInventory(computerID);
 
 				ComputerDeviceInfo tempcomputerInfoDataSet = new ComputerDeviceInfo();
 				// One row is produced per inventoried device, with null columns kept as DBNull.
@@ -1978,7 +1978,7 @@ namespace Brareza.QUAMELIO.DS
 			try
 			{
 				// Retrieve the information from Ds about the computerID
-				DataSet _global = (DataSet) comp.Load(computerID);
+				DataSet _global = comp.Load(computerID);
 
 				ComputerLocationInfo tempcomputerInfoDataSet = new ComputerLocationInfo();
 				// The Location table is read from Load rather than inventory, and every row is

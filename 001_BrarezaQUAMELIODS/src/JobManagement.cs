@@ -372,7 +372,7 @@ namespace Brareza.QUAMELIO.DS
 			//Enforce a valid job IDs values.
 			for (int i = 0; i < jobIDArray.Length; i++)
 			{
-				int currentJobID = (int)Int32.Parse(jobIDArray[i]);
+				int currentJobID = Int32.Parse(jobIDArray[i]);
 				if (!Brareza.DSSDK.Job.IsJobId(currentJobID))
 				{
 					QUAMELIOInvalidParameterException ex = new QUAMELIOInvalidParameterException("jobIDs", "One or more of the values provided is not a valid job ID.");
@@ -901,7 +901,7 @@ namespace Brareza.QUAMELIO.DS
 			//Enforce a valid job IDs values.
 			for (int i = 0; i < jobIDArray.Length; i++)
 			{
-				int currentJobID = (int)Int32.Parse(jobIDArray[i]);
+				int currentJobID = Int32.Parse(jobIDArray[i]);
 				if (!Brareza.DSSDK.Job.IsJobId(currentJobID))
 				{
 					QUAMELIOInvalidParameterException ex = new QUAMELIOInvalidParameterException("jobIDs", "One or more of the values provided is not a valid job ID.");
@@ -1581,7 +1581,7 @@ namespace Brareza.QUAMELIO.DS
 						{
 							DataRow thisTaskRow = resultData.Task_Return_Codes_Table.NewRow();
 							
-							thisTaskRow["job_id"] = (int)jobID;
+							thisTaskRow["job_id"] = jobID;
 							thisTaskRow["condition_sequence"] = currentCondition;
 							thisTaskRow["task_sequence"] = currentTask;
 							thisTaskRow["code"] = Convert.IsDBNull(tempRow["code"]) ? Convert.DBNull : (string)tempRow["code"];
@@ -1788,7 +1788,7 @@ namespace Brareza.QUAMELIO.DS
 				// database field code. For example, "RAM (total)" gives 2 (numeric) here and 3
 				// from getCIFieldTypeValue.
 				int fieldtype = this.getCIFieldTypeEnum(jobCondItemRow.field_type);
-				switch((int)fieldtype)
+				switch(fieldtype)
 				{
 					case 0 : 
 					{
@@ -2171,8 +2171,8 @@ namespace Brareza.QUAMELIO.DS
 								((Brareza.DSSDK.Task.ScriptTask)scriptTask).SetPassword(jobScriptTaskRow.password);
 							}
 							((Brareza.DSSDK.Task.ScriptTask)scriptTask).CommandLine = jobScriptTaskRow.Isadditional_command_lineNull() ? string.Empty : jobScriptTaskRow.additional_command_line;
-							((Brareza.DSSDK.Task.AxTask)scriptTask).PXEPreBootOption = jobScriptTaskRow.Ispxe_preboot_optionNull() ? 0 : this.getBootOptionEnum(jobScriptTaskRow.pxe_preboot_option, ((Brareza.DSSDK.Task.AxTask)scriptTask).GetBootOptionList());
-							((Brareza.DSSDK.Task.AxTask)scriptTask).BootImageCPUArchitecture = jobScriptTaskRow.Isboot_image_cpu_architectureNull() ? 0 : this.getBootCPUArchEnum(jobScriptTaskRow.boot_image_cpu_architecture);
+                                        scriptTask.PXEPreBootOption = jobScriptTaskRow.Ispxe_preboot_optionNull() ? 0 : this.getBootOptionEnum(jobScriptTaskRow.pxe_preboot_option, scriptTask.GetBootOptionList());
+                                        scriptTask.BootImageCPUArchitecture = jobScriptTaskRow.Isboot_image_cpu_architectureNull() ? 0 : this.getBootCPUArchEnum(jobScriptTaskRow.boot_image_cpu_architecture);
 							((Brareza.DSSDK.Task.ScriptTask)scriptTask).ExecutionMode = jobScriptTaskRow.Isexecution_mode_is_productionNull() ? 1 : Convert.ToInt16(jobScriptTaskRow.execution_mode_is_production);
 							if (update2 == true)
 							{
@@ -2202,9 +2202,9 @@ namespace Brareza.QUAMELIO.DS
 							int status = jobTaskRetCodesRow.IsstatusNull() ? 0 : jobTaskRetCodesRow.status;
 							string userMsg = jobTaskRetCodesRow.Isuser_messageNull() ? string.Empty : jobTaskRetCodesRow.user_message;
 
-							((Brareza.DSSDK.Task.AxTask)scriptTask).SetReturnCode(RC, handler_id, status, userMsg);
+                                        scriptTask.SetReturnCode(RC, handler_id, status, userMsg);
 						}
-						((Brareza.DSSDK.Task.AxTask)scriptTask).UpdateReturnCodes();
+                                    scriptTask.UpdateReturnCodes();
 					}
 						break;
 					case (int)Brareza.DSSDK.Job.TaskType.PowerControl:
@@ -2215,22 +2215,22 @@ namespace Brareza.QUAMELIO.DS
 						if (jobRebootTaskTable.Length == 1)
 						{
 							JobInfo.Reboot_Task_TableRow jobRebootTaskRow = jobRebootTaskTable[0];
-							((Brareza.DSSDK.Task.AxTask)powerTask).JobId = jobID;
-							((Brareza.DSSDK.Task.AxTask)powerTask).Condition =condSeq;
-							((Brareza.DSSDK.Task.AxTask)powerTask).Task = taskSeq;
+                                        powerTask.JobId = jobID;
+                                        powerTask.Condition =condSeq;
+                                        powerTask.Task = taskSeq;
 							// Reboot tasks follow the same Load, then Update or Add, pattern as
 							// script tasks.
-							update2 = ((Brareza.DSSDK.Task.AxTask)powerTask).Load();
+							update2 = powerTask.Load();
 							((Brareza.DSSDK.Task.PowerControlTask)powerTask).Type = jobRebootTaskRow.Isreboot_methodNull() ? Brareza.DSSDK.Task.PowerControlTask.PowerControlType.Unknown : (Brareza.DSSDK.Task.PowerControlTask.PowerControlType)this.getRebootMethodEnum(jobRebootTaskRow.reboot_method);
 							((Brareza.DSSDK.Task.PowerControlTask)powerTask).ForceAppsClosed = (jobRebootTaskRow.IsforceNull() ? false : jobRebootTaskRow.force);
 							if (update2 == true)
 							{
-								update2 = ((Brareza.DSSDK.Task.AxTask)powerTask).Update();
+								update2 = powerTask.Update();
 							}
 							else
 							{
 								
-								currTaskID = ((Brareza.DSSDK.Task.AxTask)powerTask).Add();
+								currTaskID = powerTask.Add();
 							}
 						}
 						else
@@ -2251,9 +2251,9 @@ namespace Brareza.QUAMELIO.DS
 							int status = jobTaskRetCodesRow.IsstatusNull() ? 0 : jobTaskRetCodesRow.status;
 							string userMsg = jobTaskRetCodesRow.Isuser_messageNull() ? string.Empty : jobTaskRetCodesRow.user_message;
 
-							((Brareza.DSSDK.Task.AxTask)powerTask).SetReturnCode(RC, handler_id, status, userMsg);
+                                        powerTask.SetReturnCode(RC, handler_id, status, userMsg);
 						}
-						((Brareza.DSSDK.Task.AxTask)powerTask).UpdateReturnCodes();
+                                    powerTask.UpdateReturnCodes();
 					}
 						break;
 					case (int)Brareza.DSSDK.Job.TaskType.Copy:
@@ -2264,10 +2264,10 @@ namespace Brareza.QUAMELIO.DS
 						if (jobCopyFileTaskTable.Length == 1)
 						{
 							JobInfo.Copy_File_Task_TableRow jobCopyFileTaskRow = jobCopyFileTaskTable[0];
-							((Brareza.DSSDK.Task.AxTask)copyTask).JobId = jobID;
-							((Brareza.DSSDK.Task.AxTask)copyTask).Condition = condSeq;
-							((Brareza.DSSDK.Task.AxTask)copyTask).Task = taskSeq;
-							update2 = ((Brareza.DSSDK.Task.AxTask)copyTask).Load();
+                                        copyTask.JobId = jobID;
+                                        copyTask.Condition = condSeq;
+                                        copyTask.Task = taskSeq;
+							update2 = copyTask.Load();
 							// download_directory false means a single file. Otherwise
 							// recurse_directory chooses recursive or non-recursive. If either flag
 							// is missing, the task falls back to a single file.
@@ -2301,12 +2301,12 @@ namespace Brareza.QUAMELIO.DS
 
 							if (update2 == true)
 							{
-								update2 = ((Brareza.DSSDK.Task.AxTask)copyTask).Update();
+								update2 = copyTask.Update();
 							}
 							else
 							{
 								
-								currTaskID = ((Brareza.DSSDK.Task.AxTask)copyTask).Add();
+								currTaskID = copyTask.Add();
 							}
 						}
 						else
@@ -2326,9 +2326,9 @@ namespace Brareza.QUAMELIO.DS
 							int status = jobTaskRetCodesRow.IsstatusNull() ? 0 : jobTaskRetCodesRow.status;
 							string userMsg = jobTaskRetCodesRow.Isuser_messageNull() ? string.Empty : jobTaskRetCodesRow.user_message;
 
-							((Brareza.DSSDK.Task.AxTask)copyTask).SetReturnCode(RC, handler_id, status, userMsg);
+                                        copyTask.SetReturnCode(RC, handler_id, status, userMsg);
 						}
-						((Brareza.DSSDK.Task.AxTask)copyTask).UpdateReturnCodes();
+                                    copyTask.UpdateReturnCodes();
 					}
 						break;
 					case (int)Brareza.DSSDK.Job.TaskType.Registry:
@@ -2339,23 +2339,23 @@ namespace Brareza.QUAMELIO.DS
 						if (jobRegTaskTable.Length == 1)
 						{
 							JobInfo.Registry_Task_TableRow jobRegTaskRow = jobRegTaskTable[0];
-							((Brareza.DSSDK.Task.AxTask)regTask).JobId = jobID;
-							((Brareza.DSSDK.Task.AxTask)regTask).Condition = condSeq;
-							((Brareza.DSSDK.Task.AxTask)regTask).Task = taskSeq;
-							update2 = ((Brareza.DSSDK.Task.AxTask)regTask).Load();
+                                        regTask.JobId = jobID;
+                                        regTask.Condition = condSeq;
+                                        regTask.Task = taskSeq;
+							update2 = regTask.Load();
 							((Brareza.DSSDK.Task.RegistryTask)regTask).Type = jobRegTaskRow.Isis_backupNull() ? Brareza.DSSDK.Task.RegistryTask.RegTaskType.Restore : (Brareza.DSSDK.Task.RegistryTask.RegTaskType)Convert.ToInt16(jobRegTaskRow.is_backup);
 							((Brareza.DSSDK.Task.RegistryTask)regTask).Directory = jobRegTaskRow.IsdirectoryNull() ? string.Empty : jobRegTaskRow.directory;
 							((Brareza.DSSDK.Task.RegistryTask)regTask).WindowsDirectory = jobRegTaskRow.Islocal_directoryNull() ? string.Empty : jobRegTaskRow.local_directory;
 							((Brareza.DSSDK.Task.RegistryTask)regTask).CopyUserKeys = jobRegTaskRow.Isinclude_userNull() ? true : jobRegTaskRow.include_user;
-							((Brareza.DSSDK.Task.AxTask)regTask).PXEPreBootOption = jobRegTaskRow.Ispxe_preboot_optionNull() ? 1 : this.getBootOptionEnum(jobRegTaskRow.pxe_preboot_option, ((Brareza.DSSDK.Task.AxTask)regTask).GetBootOptionList());
-							((Brareza.DSSDK.Task.AxTask)regTask).BootImageCPUArchitecture = jobRegTaskRow.Isboot_image_cpu_architectureNull() ? 0 : this.getBootCPUArchEnum(jobRegTaskRow.boot_image_cpu_architecture);
+                                        regTask.PXEPreBootOption = jobRegTaskRow.Ispxe_preboot_optionNull() ? 1 : this.getBootOptionEnum(jobRegTaskRow.pxe_preboot_option, regTask.GetBootOptionList());
+                                        regTask.BootImageCPUArchitecture = jobRegTaskRow.Isboot_image_cpu_architectureNull() ? 0 : this.getBootCPUArchEnum(jobRegTaskRow.boot_image_cpu_architecture);
 							if (update2 == true)
 							{
-								update2 = ((Brareza.DSSDK.Task.AxTask)regTask).Update();
+								update2 = regTask.Update();
 							}
 							else
 							{
-								currTaskID = ((Brareza.DSSDK.Task.AxTask)regTask).Add();
+								currTaskID = regTask.Add();
 							}
 						}
 						else
@@ -2375,9 +2375,9 @@ namespace Brareza.QUAMELIO.DS
 							int status = jobTaskRetCodesRow.IsstatusNull() ? 0 : jobTaskRetCodesRow.status;
 							string userMsg = jobTaskRetCodesRow.Isuser_messageNull() ? string.Empty : jobTaskRetCodesRow.user_message;
 
-							((Brareza.DSSDK.Task.AxTask)regTask).SetReturnCode(RC, handler_id, status, userMsg);
+                                        regTask.SetReturnCode(RC, handler_id, status, userMsg);
 						}
-						((Brareza.DSSDK.Task.AxTask)regTask).UpdateReturnCodes();
+                                    regTask.UpdateReturnCodes();
 					}
 						break;
 					case (int)Brareza.DSSDK.Job.TaskType.Configure:
@@ -2397,14 +2397,14 @@ namespace Brareza.QUAMELIO.DS
 							JobInfo.Nic_Interface_TableRow[] jobNicInterfaceTable = jobDataSet.Nic_Interface_Table.Select(configSetFilter) as JobInfo.Nic_Interface_TableRow[];
 							JobInfo.DNS_Suffix_TableRow[] jobDnsSuffixTable = jobDataSet.DNS_Suffix_Table.Select(configSetFilter) as JobInfo.DNS_Suffix_TableRow[];
 							JobInfo.Configuration_Static_Route_TableRow[] jobConfigStaticRouteTable = jobDataSet.Configuration_Static_Route_Table.Select(configSetFilter) as JobInfo.Configuration_Static_Route_TableRow[];
-					
-							((Brareza.DSSDK.Task.AxTask)configureTask).JobId = jobID;
-							((Brareza.DSSDK.Task.AxTask)configureTask).Condition = condSeq;
-							((Brareza.DSSDK.Task.AxTask)configureTask).Task = taskSeq;
+
+                                        configureTask.JobId = jobID;
+                                        configureTask.Condition = condSeq;
+                                        configureTask.Task = taskSeq;
 							// Load runs after the set id is read but before any Data properties
 							// are assigned, so the values from the XML replace whatever was
 							// loaded.
-							update2 = ((Brareza.DSSDK.Task.AxTask)configureTask).Load();
+							update2 = configureTask.Load();
 							// The set-level settings (domain, name range, NetWare, licence, user
 							// account) are applied only when exactly one set row matches. NIC, DNS
 							// and route data below are applied either way.
@@ -2527,12 +2527,12 @@ namespace Brareza.QUAMELIO.DS
 								newNicConfigObject.JobId = jobID;
 								newNicConfigObject.Condition = condSeq;
 								newNicConfigObject.Task = taskSeq;
-								((Brareza.DSSDK.Nic)newNicConfigObject).NicId = jobNicConfigRow.Isnic_idNull() ? 0 : jobNicConfigRow.nic_id;
-								((Brareza.DSSDK.Nic)newNicConfigObject).IpMethod = (Brareza.DSSDK.Nic.IpAssignment)( jobNicConfigRow.Isip_method_staticNull() ? 0 : Convert.ToInt32(jobNicConfigRow.ip_method_static));
-								((Brareza.DSSDK.Nic)newNicConfigObject).DomainSuffix = jobNicConfigRow.Isip_domainNull() ? string.Empty : jobNicConfigRow.ip_domain;
-								((Brareza.DSSDK.Nic)newNicConfigObject).NetBIOS = jobNicConfigRow.IsnetbiosNull() ? 1 : this.getNetbiosEnum(jobNicConfigRow.netbios);
-								((Brareza.DSSDK.Nic)newNicConfigObject).DnsIpMethod = jobNicConfigRow.Isdns_use_dhcpNull() ? Brareza.DSSDK.Nic.IpAssignment.DHCP :  Convert.ToInt32(jobNicConfigRow.dns_use_dhcp) == 0 ? Brareza.DSSDK.Nic.IpAssignment.Static : Brareza.DSSDK.Nic.IpAssignment.DHCP ;
-								((Brareza.DSSDK.Nic)newNicConfigObject).WinsIpMethod = jobNicConfigRow.Iswins_use_dhcpNull() ? Brareza.DSSDK.Nic.IpAssignment.DHCP :Convert.ToInt32(jobNicConfigRow.wins_use_dhcp) == 0 ? Brareza.DSSDK.Nic.IpAssignment.Static : Brareza.DSSDK.Nic.IpAssignment.DHCP ;
+                                            newNicConfigObject.NicId = jobNicConfigRow.Isnic_idNull() ? 0 : jobNicConfigRow.nic_id;
+                                            newNicConfigObject.IpMethod = (Brareza.DSSDK.Nic.IpAssignment)( jobNicConfigRow.Isip_method_staticNull() ? 0 : Convert.ToInt32(jobNicConfigRow.ip_method_static));
+                                            newNicConfigObject.DomainSuffix = jobNicConfigRow.Isip_domainNull() ? string.Empty : jobNicConfigRow.ip_domain;
+                                            newNicConfigObject.NetBIOS = jobNicConfigRow.IsnetbiosNull() ? 1 : this.getNetbiosEnum(jobNicConfigRow.netbios);
+                                            newNicConfigObject.DnsIpMethod = jobNicConfigRow.Isdns_use_dhcpNull() ? Brareza.DSSDK.Nic.IpAssignment.DHCP :  Convert.ToInt32(jobNicConfigRow.dns_use_dhcp) == 0 ? Brareza.DSSDK.Nic.IpAssignment.Static : Brareza.DSSDK.Nic.IpAssignment.DHCP ;
+                                            newNicConfigObject.WinsIpMethod = jobNicConfigRow.Iswins_use_dhcpNull() ? Brareza.DSSDK.Nic.IpAssignment.DHCP :Convert.ToInt32(jobNicConfigRow.wins_use_dhcp) == 0 ? Brareza.DSSDK.Nic.IpAssignment.Static : Brareza.DSSDK.Nic.IpAssignment.DHCP ;
 								
 								if(!jobNicConfigRow.Isip_dnsNull())
 								{
@@ -2550,7 +2550,7 @@ namespace Brareza.QUAMELIO.DS
 											dnsIps.Add(ip);
 										}
 									}
-									((Brareza.DSSDK.Nic)newNicConfigObject).Dns = dnsIps;
+                                                newNicConfigObject.Dns = dnsIps;
 								}
 
 								if(!jobNicConfigRow.Isip_winsNull())
@@ -2566,7 +2566,7 @@ namespace Brareza.QUAMELIO.DS
 											winsIps.Add(ip);
 										}
 									}
-									((Brareza.DSSDK.Nic)newNicConfigObject).Wins = winsIps;
+                                                newNicConfigObject.Wins = winsIps;
 	
 								}
 								ArrayList IpInterfacesList = new ArrayList();
@@ -2576,7 +2576,7 @@ namespace Brareza.QUAMELIO.DS
 									int currentNicID = jobNicInterfaceRow.Isnic_idNull() ? 0 : jobNicInterfaceRow.nic_id;
 									// Interface rows are attached to a NIC by nic_id. A null
 									// nic_id counts as 0.
-									if (currentNicID == ((Brareza.DSSDK.Nic)newNicConfigObject).NicId)
+									if (currentNicID == newNicConfigObject.NicId)
 									{
 										Brareza.DSSDK.IpInterface newIpInterface = new Brareza.DSSDK.IpInterface();
 										string ip = jobNicInterfaceRow.Isip_addressNull() ? null : jobNicInterfaceRow.ip_address;
@@ -2617,8 +2617,8 @@ namespace Brareza.QUAMELIO.DS
 										}
 									}
 								}
-								((Brareza.DSSDK.Nic)newNicConfigObject).IpAddress = IpInterfacesList;
-								((Brareza.DSSDK.Nic)newNicConfigObject).Gateway = gatewaysList;
+                                            newNicConfigObject.IpAddress = IpInterfacesList;
+                                            newNicConfigObject.Gateway = gatewaysList;
 								nicConfigsList.Add(newNicConfigObject);
 							}
 							((Brareza.DSSDK.Task.ConfigureTask)configureTask).Data.NicConfigurations = nicConfigsList;
@@ -2651,11 +2651,11 @@ namespace Brareza.QUAMELIO.DS
 
 							if (update2 == true)
 							{
-								update2 = ((Brareza.DSSDK.Task.AxTask)configureTask).Update();
+								update2 = configureTask.Update();
 							}
 							else
 							{
-								currTaskID = ((Brareza.DSSDK.Task.AxTask)configureTask).Add();
+								currTaskID = configureTask.Add();
 							}
 						}
 						else
@@ -2675,9 +2675,9 @@ namespace Brareza.QUAMELIO.DS
 							int status = jobTaskRetCodesRow.IsstatusNull() ? 0 : jobTaskRetCodesRow.status;
 							string userMsg = jobTaskRetCodesRow.Isuser_messageNull() ? string.Empty : jobTaskRetCodesRow.user_message;
 
-							((Brareza.DSSDK.Task.AxTask)configureTask).SetReturnCode(RC, handler_id, status, userMsg);
+                                        configureTask.SetReturnCode(RC, handler_id, status, userMsg);
 						}
-						((Brareza.DSSDK.Task.AxTask)configureTask).UpdateReturnCodes();
+                                    configureTask.UpdateReturnCodes();
 					}
 						break;
 					case (int)Brareza.DSSDK.Job.TaskType.Image:
@@ -2694,14 +2694,14 @@ namespace Brareza.QUAMELIO.DS
 							{
 								imageTask = new Brareza.DSSDK.Task.DeployImageTask();
 								AuthenticateObject(imageTask);
-								((Brareza.DSSDK.Task.AxTask)imageTask).JobId = jobID;
-								((Brareza.DSSDK.Task.AxTask)imageTask).Condition = condSeq;
-								((Brareza.DSSDK.Task.AxTask)imageTask).Task = taskSeq;
+                                            imageTask.JobId = jobID;
+                                            imageTask.Condition = condSeq;
+                                            imageTask.Task = taskSeq;
 								// The deploy and create branches both Load first. A slot that
 								// already holds the other image kind is still updated in place.
-								update2 = ((Brareza.DSSDK.Task.AxTask)imageTask).Load();
-								((Brareza.DSSDK.Task.AxTask)imageTask).PXEPreBootOption = jobImageTaskRow.Ispxe_preboot_optionNull() ? 1 : this.getBootOptionEnum(jobImageTaskRow.pxe_preboot_option, ((Brareza.DSSDK.Task.AxTask)imageTask).GetBootOptionList());
-								((Brareza.DSSDK.Task.AxTask)imageTask).BootImageCPUArchitecture = jobImageTaskRow.Isboot_image_cpu_architectureNull() ? 0 : this.getBootCPUArchEnum(jobImageTaskRow.boot_image_cpu_architecture);
+								update2 = imageTask.Load();
+                                            imageTask.PXEPreBootOption = jobImageTaskRow.Ispxe_preboot_optionNull() ? 1 : this.getBootOptionEnum(jobImageTaskRow.pxe_preboot_option, imageTask.GetBootOptionList());
+                                            imageTask.BootImageCPUArchitecture = jobImageTaskRow.Isboot_image_cpu_architectureNull() ? 0 : this.getBootCPUArchEnum(jobImageTaskRow.boot_image_cpu_architecture);
 								((Brareza.DSSDK.Task.DeployImageTask)imageTask).Filename = jobImageTaskRow.Isimage_fileNull() ? string.Empty : jobImageTaskRow.image_file;
 								((Brareza.DSSDK.Task.DeployImageTask)imageTask).LocalFileStore = jobImageTaskRow.Islocal_storeNull() ? false : jobImageTaskRow.local_store;
 								((Brareza.DSSDK.Task.DeployImageTask)imageTask).CommandLine = jobImageTaskRow.Isadditional_command_lineNull() ? string.Empty : jobImageTaskRow.additional_command_line;
@@ -2719,11 +2719,11 @@ namespace Brareza.QUAMELIO.DS
 
 								if (update2 == true)
 								{
-									update2 = ((Brareza.DSSDK.Task.AxTask)imageTask).Update();
+									update2 = imageTask.Update();
 								}
 								else
 								{
-									currTaskID = ((Brareza.DSSDK.Task.AxTask)imageTask).Add();
+									currTaskID = imageTask.Add();
 								}
 							}
 							else
@@ -2731,12 +2731,12 @@ namespace Brareza.QUAMELIO.DS
 								Brareza.DSSDK.Task.CreateImageTask newImageTask = new Brareza.DSSDK.Task.CreateImageTask();
 								imageTask = newImageTask;
 								AuthenticateObject(newImageTask);
-								((Brareza.DSSDK.Task.AxTask)newImageTask).JobId = jobID;
-								((Brareza.DSSDK.Task.AxTask)newImageTask).Condition = condSeq;
-								((Brareza.DSSDK.Task.AxTask)newImageTask).Task = taskSeq;
-								update2 = ((Brareza.DSSDK.Task.AxTask)newImageTask).Load();
-								((Brareza.DSSDK.Task.AxTask)newImageTask).PXEPreBootOption = jobImageTaskRow.Ispxe_preboot_optionNull() ? 1 : this.getBootOptionEnum(jobImageTaskRow.pxe_preboot_option, ((Brareza.DSSDK.Task.AxTask)newImageTask).GetBootOptionList());
-								((Brareza.DSSDK.Task.AxTask)newImageTask).BootImageCPUArchitecture = jobImageTaskRow.Isboot_image_cpu_architectureNull() ? 0 : this.getBootCPUArchEnum(jobImageTaskRow.boot_image_cpu_architecture);
+                                            newImageTask.JobId = jobID;
+                                            newImageTask.Condition = condSeq;
+                                            newImageTask.Task = taskSeq;
+								update2 = newImageTask.Load();
+                                            newImageTask.PXEPreBootOption = jobImageTaskRow.Ispxe_preboot_optionNull() ? 1 : this.getBootOptionEnum(jobImageTaskRow.pxe_preboot_option, newImageTask.GetBootOptionList());
+                                            newImageTask.BootImageCPUArchitecture = jobImageTaskRow.Isboot_image_cpu_architectureNull() ? 0 : this.getBootCPUArchEnum(jobImageTaskRow.boot_image_cpu_architecture);
 								newImageTask.Filename = jobImageTaskRow.Isimage_fileNull() ? string.Empty : jobImageTaskRow.image_file;
 								newImageTask.LocalFileStore = jobImageTaskRow.Islocal_storeNull() ? false : jobImageTaskRow.local_store;
 								newImageTask.CommandLine = jobImageTaskRow.Isadditional_command_lineNull() ? string.Empty : jobImageTaskRow.additional_command_line;
@@ -2753,7 +2753,7 @@ namespace Brareza.QUAMELIO.DS
 								newImageTask.CommandLineSysprep = jobImageTaskRow.Isadditional_command_line_sysprepNull() ? string.Empty : jobImageTaskRow.additional_command_line_sysprep;
 								if (update2 == true)
 								{
-									update2 = ((Brareza.DSSDK.Task.AxTask)newImageTask).Update();
+									update2 = newImageTask.Update();
 								}
 								else
 								{
@@ -2779,9 +2779,9 @@ namespace Brareza.QUAMELIO.DS
 							int status = jobTaskRetCodesRow.IsstatusNull() ? 0 : jobTaskRetCodesRow.status;
 							string userMsg = jobTaskRetCodesRow.Isuser_messageNull() ? string.Empty : jobTaskRetCodesRow.user_message;
 
-							((Brareza.DSSDK.Task.AxTask)imageTask).SetReturnCode(RC, handler_id, status, userMsg);
+                                        imageTask.SetReturnCode(RC, handler_id, status, userMsg);
 						}
-						((Brareza.DSSDK.Task.AxTask)imageTask).UpdateReturnCodes();
+                                    imageTask.UpdateReturnCodes();
 					}
 						break;
 					case (int)Brareza.DSSDK.Job.TaskType.Install:
@@ -2792,10 +2792,10 @@ namespace Brareza.QUAMELIO.DS
 						if (jobInstallTaskTable.Length == 1)
 						{
 							JobInfo.Install_Task_TableRow jobInstallTaskRow = jobInstallTaskTable[0];
-							((Brareza.DSSDK.Task.AxTask)installTask).JobId = jobID;
-							((Brareza.DSSDK.Task.AxTask)installTask).Condition = condSeq;
-							((Brareza.DSSDK.Task.AxTask)installTask).Task = taskSeq;
-							update2 = ((Brareza.DSSDK.Task.AxTask)installTask).Load();
+                                        installTask.JobId = jobID;
+                                        installTask.Condition = condSeq;
+                                        installTask.Task = taskSeq;
+							update2 = installTask.Load();
 							((Brareza.DSSDK.Task.InstallTask)installTask).Filename = jobInstallTaskRow.Isinstall_fileNull() ? string.Empty : jobInstallTaskRow.install_file;
 							((Brareza.DSSDK.Task.InstallTask)installTask).Username = jobInstallTaskRow.IsusernameNull() ? string.Empty : jobInstallTaskRow.username;
 							if(!jobInstallTaskRow.IspasswordNull()){
@@ -2836,11 +2836,11 @@ namespace Brareza.QUAMELIO.DS
 							//svs_layer_guid, svs_layer_name are not implemented in the DS SDK
 							if (update2 == true)
 							{
-								update2 = ((Brareza.DSSDK.Task.AxTask)installTask).Update();
+								update2 = installTask.Update();
 							}
 							else
 							{
-								currTaskID = ((Brareza.DSSDK.Task.AxTask)installTask).Add();
+								currTaskID = installTask.Add();
 							}
 						}
 						else
@@ -2860,9 +2860,9 @@ namespace Brareza.QUAMELIO.DS
 							int status = jobTaskRetCodesRow.IsstatusNull() ? 0 : jobTaskRetCodesRow.status;
 							string userMsg = jobTaskRetCodesRow.Isuser_messageNull() ? string.Empty : jobTaskRetCodesRow.user_message;
 
-							((Brareza.DSSDK.Task.AxTask)installTask).SetReturnCode(RC, handler_id, status, userMsg);
+                                        installTask.SetReturnCode(RC, handler_id, status, userMsg);
 						}
-						((Brareza.DSSDK.Task.AxTask)installTask).UpdateReturnCodes();
+                                    installTask.UpdateReturnCodes();
 					}
 						break;
 					case (int)Brareza.DSSDK.Job.TaskType.CapturePCT:
@@ -2873,10 +2873,10 @@ namespace Brareza.QUAMELIO.DS
 						if (jobCapturePCTTaskTable.Length == 1)
 						{
 							JobInfo.Capture_PCT_Task_TableRow jobCapturePCTTaskRow = jobCapturePCTTaskTable[0];
-							((Brareza.DSSDK.Task.AxTask)pctTask).JobId = jobID;
-							((Brareza.DSSDK.Task.AxTask)pctTask).Condition = condSeq;
-							((Brareza.DSSDK.Task.AxTask)pctTask).Task = taskSeq;
-							update2 = ((Brareza.DSSDK.Task.AxTask)pctTask).Load();
+                                        pctTask.JobId = jobID;
+                                        pctTask.Condition = condSeq;
+                                        pctTask.Task = taskSeq;
+							update2 = pctTask.Load();
 							((Brareza.DSSDK.Task.PctTask)pctTask).Filename = jobCapturePCTTaskRow.Istemplate_fileNull() ? string.Empty : jobCapturePCTTaskRow.template_file;
 							((Brareza.DSSDK.Task.PctTask)pctTask).TargetDirectory = jobCapturePCTTaskRow.IsfolderNull() ? string.Empty : jobCapturePCTTaskRow.folder;
 							((Brareza.DSSDK.Task.PctTask)pctTask).CommandLine = jobCapturePCTTaskRow.Isadditional_command_lineNull() ? string.Empty : jobCapturePCTTaskRow.additional_command_line; 
@@ -2906,11 +2906,11 @@ namespace Brareza.QUAMELIO.DS
 							}
 							if (update2 == true)
 							{
-								update2 = ((Brareza.DSSDK.Task.AxTask)pctTask).Update();
+								update2 = pctTask.Update();
 							}
 							else
 							{
-								currTaskID = ((Brareza.DSSDK.Task.AxTask)pctTask).Add();
+								currTaskID = pctTask.Add();
 							}
 						}
 						else
@@ -2930,29 +2930,29 @@ namespace Brareza.QUAMELIO.DS
 							int status = jobTaskRetCodesRow.IsstatusNull() ? 0 : jobTaskRetCodesRow.status;
 							string userMsg = jobTaskRetCodesRow.Isuser_messageNull() ? string.Empty : jobTaskRetCodesRow.user_message;
 
-							((Brareza.DSSDK.Task.AxTask)pctTask).SetReturnCode(RC, handler_id, status, userMsg);
+                                        pctTask.SetReturnCode(RC, handler_id, status, userMsg);
 						}
-						((Brareza.DSSDK.Task.AxTask)pctTask).UpdateReturnCodes();
+                                    pctTask.UpdateReturnCodes();
 					}
 						break;
 					case (int)Brareza.DSSDK.Job.TaskType.GetInventory:
 					{
 						Brareza.DSSDK.Task.AxTask getinvTask = new Brareza.DSSDK.Task.GetInventoryTask();
 						this.AuthenticateObject(getinvTask);
-							((Brareza.DSSDK.Task.AxTask)getinvTask).JobId = jobID;
-							((Brareza.DSSDK.Task.AxTask)getinvTask).Condition = condSeq;
-							((Brareza.DSSDK.Task.AxTask)getinvTask).Task = taskSeq;
+                                    getinvTask.JobId = jobID;
+                                    getinvTask.Condition = condSeq;
+                                    getinvTask.Task = taskSeq;
 							// Inventory tasks have no detail table, so they are saved even without
 							// a matching detail row.
-							update2 = ((Brareza.DSSDK.Task.AxTask)getinvTask).Load();
+							update2 = getinvTask.Load();
 							//no data stored here. For future feature
 							if (update2 == true)
 							{
-								update2 = ((Brareza.DSSDK.Task.AxTask)getinvTask).Update();
+								update2 = getinvTask.Update();
 							}
 							else
 							{
-								currTaskID = ((Brareza.DSSDK.Task.AxTask)getinvTask).Add();
+								currTaskID = getinvTask.Add();
 							}
 						foreach (JobInfo.Task_Return_Codes_TableRow jobTaskRetCodesRow in jobTaskRetCodesTable)
 						{
@@ -2967,9 +2967,9 @@ namespace Brareza.QUAMELIO.DS
 							int status = jobTaskRetCodesRow.IsstatusNull() ? 0 : jobTaskRetCodesRow.status;
 							string userMsg = jobTaskRetCodesRow.Isuser_messageNull() ? string.Empty : jobTaskRetCodesRow.user_message;
 
-							((Brareza.DSSDK.Task.AxTask)getinvTask).SetReturnCode(RC, handler_id, status, userMsg);
+                                        getinvTask.SetReturnCode(RC, handler_id, status, userMsg);
 						}
-						((Brareza.DSSDK.Task.AxTask)getinvTask).UpdateReturnCodes();
+                                    getinvTask.UpdateReturnCodes();
 					}
 						break;
 					}
@@ -3084,7 +3084,7 @@ namespace Brareza.QUAMELIO.DS
 		private string getCIFieldType(int i)
 		{
 			
-			switch ((int)i)
+			switch (i)
 			{
 				case 62: 
 					return "BootWorks Installed";
@@ -3595,7 +3595,7 @@ namespace Brareza.QUAMELIO.DS
 		/// </summary>
 		private string getCIOperType(int i)
 		{
-			switch((int)i)
+			switch(i)
 			{
 				case 1:
 					return "stringcontains";
@@ -3703,7 +3703,7 @@ namespace Brareza.QUAMELIO.DS
 		/// </summary>
 		private string getConjunctType(int i)
 		{
-			switch((int)i)
+			switch(i)
 			{
 				case -1 :
 					return "None";
@@ -3739,7 +3739,7 @@ namespace Brareza.QUAMELIO.DS
 		/// </summary>
 		private string getTaskType(int i)
 		{
-			switch((int)i)
+			switch(i)
 			{
 				case 18 : 
 					return "Capture PCT";
@@ -3800,7 +3800,7 @@ namespace Brareza.QUAMELIO.DS
 
 		private string getPackageTypeString(int i)
 		{
-			switch((int)i)
+			switch(i)
 			{
 				case -1 : 
 					return "Unknown";
@@ -3853,7 +3853,7 @@ namespace Brareza.QUAMELIO.DS
 
 		private string getWindowsAgentString(int i)
 		{
-			switch((int)i)
+			switch(i)
 			{
 				case 1 :
 					return "AClient";
@@ -3886,7 +3886,7 @@ namespace Brareza.QUAMELIO.DS
 
 		private string getCompressionString(int i)
 		{
-			switch((int)i)
+			switch(i)
 			{
 				case 0 :
 					return "None";
@@ -3920,7 +3920,7 @@ namespace Brareza.QUAMELIO.DS
 
 		private string getAutomationPartitionString(int i)
 		{
-			switch((int)i)
+			switch(i)
 			{
 				case 0 :
 					return "Leave";
@@ -3950,7 +3950,7 @@ namespace Brareza.QUAMELIO.DS
 
 		private string getOEMPartitionString(int i)
 		{
-			switch((int)i)
+			switch(i)
 			{
 				case 0 :
 					return "Leave";
@@ -3980,7 +3980,7 @@ namespace Brareza.QUAMELIO.DS
 
 		private string getOSRequiredString(int i)
 		{
-			switch((int)i)
+			switch(i)
 			{
 				case 0 : 
 					return "DOS";
@@ -4010,7 +4010,7 @@ namespace Brareza.QUAMELIO.DS
 
 		private string getRunOnServerString(int i)
 		{
-			switch((int)i)
+			switch(i)
 			{
 				case 3 :
 					return "Hidden";
@@ -4044,7 +4044,7 @@ namespace Brareza.QUAMELIO.DS
 
 		private string getRebootMethodString(int i)
 		{
-			switch((int)i)
+			switch(i)
 			{
 				case 8 :
 					return "LogOff";
@@ -4224,7 +4224,7 @@ namespace Brareza.QUAMELIO.DS
    
 			bool verify = true; 
 
-			Double total = (Double)0; 
+			Double total = 0; 
 			Double answer = 0;
 
 			// index is the power of 26 for the current leading character, counting down to 0.

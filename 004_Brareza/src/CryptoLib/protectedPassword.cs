@@ -67,7 +67,7 @@ namespace CryptoLib
 
 			PasswordToEvenLengthByteArray( p_strPassword, out pwBytes );
 
-			if ( (int)p_eType !=  (int)PW_TYPES.PW_NOCHANGE)
+			if (p_eType !=  (int)PW_TYPES.PW_NOCHANGE)
 			{
 				m_eType = p_eType;
 			}
@@ -149,7 +149,7 @@ namespace CryptoLib
 					myen = new rc16(m_abDefaultKey, true);
 				}
 
-				if( (m_abCipher[0] & (int)0x80) == (int)0x80 )
+				if( (m_abCipher[0] & 0x80) == 0x80)
 				{
 					iError = myen.validatedDecryptSz( m_abCipher, out pwBytes);
 				}

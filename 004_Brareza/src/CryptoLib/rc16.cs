@@ -239,7 +239,7 @@ namespace CryptoLib
                         Int32 highByte      = (Byte) (uByte >> 8);
 
                         Int32 iBitSet       = ((lowByte & 128) == 0) ? 0 : 1;
-                        iPackedByte         |= (Int32) (iBitSet << iBitIdx--);
+                        iPackedByte         |= iBitSet << iBitIdx--;
                         p_abOutBuf[p_iOutBufIdx++]  = (Byte) (lowByte | 0x80);
                         if (iBitIdx < 0)
                         {
@@ -249,7 +249,7 @@ namespace CryptoLib
                         }
 
                         iBitSet             = ((highByte & 128) == 0) ? 0 : 1;
-                        iPackedByte         |= (Int32) (iBitSet << iBitIdx--);
+                        iPackedByte         |= iBitSet << iBitIdx--;
                         p_abOutBuf[p_iOutBufIdx++]  = (Byte) (highByte | 0x80);
 
                         if (iBitIdx < 0)

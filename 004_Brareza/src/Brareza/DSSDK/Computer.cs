@@ -144,7 +144,7 @@ namespace Brareza.DSSDK
 
 		private static object DbString(string value)
 		{
-			return (value == null) ? Convert.DBNull : (object) value;
+			return (value == null) ? Convert.DBNull : value;
 		}
 
 		/// <summary>

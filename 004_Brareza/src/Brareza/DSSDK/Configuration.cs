@@ -584,10 +584,10 @@ namespace Brareza.DSSDK
 					int dns_use_dhcp = ExpressDatabase.ConvertInt(nicDataRow["dns_use_dhcp"]);
 					// DNS and WINS use Dynamic only when the flag is exactly 1. Any other value
 					// gives Static.
-					nicConfiguration.DnsIpMethod = (Nic.IpAssignment)((dns_use_dhcp == 1)?Nic.IpAssignment.DHCP:Nic.IpAssignment.Static);
+					nicConfiguration.DnsIpMethod = (dns_use_dhcp == 1) ? Nic.IpAssignment.DHCP : Nic.IpAssignment.Static;
 
 					int wins_use_dhcp = ExpressDatabase.ConvertInt(nicDataRow["wins_use_dhcp"]);
-					nicConfiguration.WinsIpMethod = (Nic.IpAssignment)((wins_use_dhcp == 1)?Nic.IpAssignment.DHCP:Nic.IpAssignment.Static);
+					nicConfiguration.WinsIpMethod = (wins_use_dhcp == 1) ? Nic.IpAssignment.DHCP : Nic.IpAssignment.Static;
 
 					string ipDns = ExpressDatabase.ConvertString(nicDataRow["ip_dns"]);
 					// Comma-separated addresses. IPAddress.Parse throws on any entry it cannot

@@ -456,7 +456,7 @@ namespace Brareza.DSSDK
         {
             DeploymentServerPermission.Demand(Identity, DeploymentServerPermission.PermissionType.Modify, jobId);
             string[] parameters = new string[] { "jobId", "guid" };
-            object[] values = new object[] { jobId, (guid == Guid.Empty) ? Convert.DBNull : (object)guid };
+            object[] values = new object[] { jobId, (guid == Guid.Empty) ? Convert.DBNull : guid };
             int rowsAffected = Database.ExecuteNonQuery("wc_upd_job_guid", parameters, values);
 
             return rowsAffected > 0;
@@ -693,7 +693,7 @@ namespace Brareza.DSSDK
                         scriptTask.Identity = Identity;
                         if (scriptTask.Load(jobId, condition, task))
                         {
-                            result = scriptTask as AxTask;
+                            result = scriptTask;
                         }
                         else
                         {
@@ -705,7 +705,7 @@ namespace Brareza.DSSDK
                         powerControlTask.Identity = Identity;
                         if (powerControlTask.Load(jobId, condition, task))
                         {
-                            result = powerControlTask as AxTask;
+                            result = powerControlTask;
                         }
                         else
                         {
@@ -717,7 +717,7 @@ namespace Brareza.DSSDK
                         copyTask.Identity = Identity;
                         if (copyTask.Load(jobId, condition, task))
                         {
-                            result = copyTask as AxTask;
+                            result = copyTask;
                         }
                         else
                         {
@@ -729,7 +729,7 @@ namespace Brareza.DSSDK
                         registryTask.Identity = Identity;
                         if (registryTask.Load(jobId, condition, task))
                         {
-                            result = registryTask as AxTask;
+                            result = registryTask;
                         }
                         else
                         {
@@ -744,7 +744,7 @@ namespace Brareza.DSSDK
                             createImageTask.Identity = Identity;
                             if (createImageTask.Load(jobId, condition, task))
                             {
-                                result = createImageTask as AxTask;
+                                result = createImageTask;
                             }
                             else
                             {
@@ -757,7 +757,7 @@ namespace Brareza.DSSDK
                             deployImageTask.Identity = Identity;
                             if (deployImageTask.Load(jobId, condition, task))
                             {
-                                result = deployImageTask as AxTask;
+                                result = deployImageTask;
                             }
                             else
                             {
@@ -774,7 +774,7 @@ namespace Brareza.DSSDK
                         installTask.Identity = Identity;
                         if (installTask.Load(jobId, condition, task))
                         {
-                            result = installTask as AxTask;
+                            result = installTask;
                         }
                         else
                         {
@@ -786,7 +786,7 @@ namespace Brareza.DSSDK
                         pctTask.Identity = Identity;
                         if (pctTask.Load(jobId, condition, task))
                         {
-                            result = pctTask as AxTask;
+                            result = pctTask;
                         }
                         else
                         {
@@ -798,7 +798,7 @@ namespace Brareza.DSSDK
                         configureTask.Identity = Identity;
                         if (configureTask.Load(jobId, condition, task))
                         {
-                            result = configureTask as AxTask;
+                            result = configureTask;
                         }
                         else
                         {
@@ -810,7 +810,7 @@ namespace Brareza.DSSDK
                         osInstallTask.Identity = Identity;
                         if (osInstallTask.Load(jobId, condition, task))
                         {
-                            result = osInstallTask as AxTask;
+                            result = osInstallTask;
                         }
                         else
                         {
@@ -822,7 +822,7 @@ namespace Brareza.DSSDK
                         inventoryTask.Identity = Identity;
                         if (inventoryTask.Load(jobId, condition, task))
                         {
-                            result = inventoryTask as AxTask;
+                            result = inventoryTask;
                         }
                         else
                         {
@@ -833,7 +833,7 @@ namespace Brareza.DSSDK
                         UpdateAgentTask updateAgentTask = new UpdateAgentTask();
                         if (updateAgentTask.Load(jobId, condition, task))
                         {
-                            result = updateAgentTask as AxTask;
+                            result = updateAgentTask;
                         }
                         else
                         {

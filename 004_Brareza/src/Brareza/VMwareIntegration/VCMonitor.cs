@@ -352,7 +352,7 @@ namespace Brareza.VMwareIntegration
                                                     {
                                                         strVMName = ((VimApi.VirtualMachineConfigInfo)vm.propSet[i2].val).name;
                                                         strVMUUID = ((VimApi.VirtualMachineConfigInfo)vm.propSet[i2].val).uuid;
-														System.Array devices = (System.Array) ((VimApi.VirtualMachineConfigInfo)vm.propSet[i2].val).hardware.device;
+														System.Array devices = ((VimApi.VirtualMachineConfigInfo)vm.propSet[i2].val).hardware.device;
 														for (int k = devices.Length - 1; k >= 0; k--)
 														{
 															if (devices.GetValue(k).ToString().Equals("VimApi.VirtualPCNet32"))

@@ -79,7 +79,7 @@ namespace VMware.vma {
             // results[0] holds the value read from the "returnval" element. The cast is to Object,
             // so whatever type arrives must be resolvable through the XmlInclude list on the
             // class.
-            return ((System.Object)(results[0]));
+            return results[0];
         }
 
         /// <summary>
@@ -100,7 +100,7 @@ namespace VMware.vma {
         [return: System.Xml.Serialization.XmlElementAttribute("returnval")]
         public virtual System.Object EndEcho(System.IAsyncResult asyncResult) {
             object[] results = this.EndInvoke(asyncResult);
-            return ((System.Object)(results[0]));
+            return results[0];
         }
         
         /// <summary>

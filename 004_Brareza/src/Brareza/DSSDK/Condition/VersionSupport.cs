@@ -22,10 +22,10 @@ namespace Brareza.DSSDK.Conditions
 			/// </summary>
 			public enum ComputerType
 			{
-				SERVER = (int)ComputerTypeConditionItem.ComputerValue.Server,
-				PORTABLE = (int)ComputerTypeConditionItem.ComputerValue.Handheld,
-				DESKTOP = (int)ComputerTypeConditionItem.ComputerValue.Computer
-			}
+				SERVER = ComputerTypeConditionItem.ComputerValue.Server,
+				PORTABLE = ComputerTypeConditionItem.ComputerValue.Handheld,
+				DESKTOP = ComputerTypeConditionItem.ComputerValue.Computer
+            }
 
 			/// <summary>
 			/// PlatformConditionItem.PlatformValue under its 6.5 names: the pre-boot (DOS) value is
@@ -33,13 +33,13 @@ namespace Brareza.DSSDK.Conditions
 			/// </summary>
 			public enum PlatformConstants
 			{
-				Service = (int)PlatformConditionItem.PlatformValue.DOS,
-				Windows = (int)PlatformConditionItem.PlatformValue.Windows,
-				ThinLinux = (int)PlatformConditionItem.PlatformValue.Linux,
-				MAC = (int)PlatformConditionItem.PlatformValue.Mac,
-				WindowsCE = (int)PlatformConditionItem.PlatformValue.PPC,
-				Unix = (int)PlatformConditionItem.PlatformValue.Unix
-			}
+				Service = PlatformConditionItem.PlatformValue.DOS,
+				Windows = PlatformConditionItem.PlatformValue.Windows,
+				ThinLinux = PlatformConditionItem.PlatformValue.Linux,
+				MAC = PlatformConditionItem.PlatformValue.Mac,
+				WindowsCE = PlatformConditionItem.PlatformValue.PPC,
+				Unix = PlatformConditionItem.PlatformValue.Unix
+            }
 		}
 	}
 
@@ -55,22 +55,22 @@ namespace Brareza.DSSDK.Conditions
 		/// </summary>
 		public enum OperatorCodesForComputerTypeForDS61
 		{
-			EQUALS_SERVER = (int)ComputerTypeConditionItem.OperationType.Server,
-			EQUALS_PORTABLE = (int)ComputerTypeConditionItem.OperationType.Handheld,
-			EQUALS_DESKTOP = (int)ComputerTypeConditionItem.OperationType.Computer
-		}
+			EQUALS_SERVER = ComputerTypeConditionItem.OperationType.Server,
+			EQUALS_PORTABLE = ComputerTypeConditionItem.OperationType.Handheld,
+			EQUALS_DESKTOP = ComputerTypeConditionItem.OperationType.Computer
+        }
 
 		/// <summary>
 		/// PlatformConditionItem.OperationType codes, one per platform.
 		/// </summary>
 		public enum OperatorCodesForPlatformEquals65
 		{
-			EQUALS_WINDOWS = (int)PlatformConditionItem.OperationType.Windows,
-			EQUALS_LINUX = (int)PlatformConditionItem.OperationType.Linux,
-			EQUALS_UNIX = (int)PlatformConditionItem.OperationType.Unix,
-			EQUALS_CPE = (int)PlatformConditionItem.OperationType.DOS,
-			EQUALS_MAC = (int)PlatformConditionItem.OperationType.Mac,
-			EQUALS_WINDOWSCE = (int)PlatformConditionItem.OperationType.PPC
-		}
+			EQUALS_WINDOWS = PlatformConditionItem.OperationType.Windows,
+			EQUALS_LINUX = PlatformConditionItem.OperationType.Linux,
+			EQUALS_UNIX = PlatformConditionItem.OperationType.Unix,
+			EQUALS_CPE = PlatformConditionItem.OperationType.DOS,
+			EQUALS_MAC = PlatformConditionItem.OperationType.Mac,
+			EQUALS_WINDOWSCE = PlatformConditionItem.OperationType.PPC
+        }
 	}
 }

@@ -191,7 +191,7 @@ namespace Brareza.DSSDK.FileSystem
 				FileInfo fileInfo = new FileInfo( path );
 				FileStream fileStream = fileInfo.OpenRead();
 
-				BinaryReader binaryReader = new BinaryReader( (Stream)fileInfo.OpenRead() );
+				BinaryReader binaryReader = new BinaryReader(fileInfo.OpenRead());
 				//seek the desired pos
 				binaryReader.BaseStream.Seek( size * desiredPos, SeekOrigin.Begin );
 
@@ -249,7 +249,7 @@ namespace Brareza.DSSDK.FileSystem
 					fileStream.Seek( 0, SeekOrigin.End );
 				}
 			
-				BinaryWriter binaryWriter = new BinaryWriter( (Stream)fileStream );
+				BinaryWriter binaryWriter = new BinaryWriter(fileStream);
 
 				binaryWriter.Write( data );
 				binaryWriter.Flush();

@@ -150,7 +150,7 @@ namespace Brareza.DSSDK.Filters
 					conjunct = (FilterItem.ConjunctType)ExpressDatabase.ConvertInt(row["conjunct"]);
 					// A stored conjunct of 0 matches no ConjunctType member. It is read as None
 					// (-1), so callers see the same value a new item starts with.
-					if ((int)conjunct == 0)
+					if (conjunct == 0)
 					{
 						conjunct = FilterItem.ConjunctType.None;
 					}

@@ -190,7 +190,7 @@ namespace Brareza.DSSDK.Filters
 
 
 					// If this is the last item, it has no conjunct
-					if ((int) conjunct == 0)
+					if (conjunct == 0)
 						conjunct = ConjunctType.None;
 
 					success = true;

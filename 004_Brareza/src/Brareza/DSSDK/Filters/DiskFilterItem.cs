@@ -84,7 +84,7 @@ namespace Brareza.DSSDK.Filters
 					string driveString = ExpressDatabase.ConvertString(dRow["drive"]).Trim();
 					drive = (DriveLetter) (driveString[0] - 67);
 					conjunct = (ConjunctType) ExpressDatabase.ConvertInt(dRow["conjunct"]);
-					if ((int) conjunct == 0) conjunct = ConjunctType.None;
+					if (conjunct == 0) conjunct = ConjunctType.None;
 					status = true;
 				}
 				catch (InvalidCastException)

@@ -110,7 +110,7 @@ namespace Brareza.DSSDK.Filters
         driveString = driveString.Substring(0,1);
         drive = (DriveLetter)( driveString[0] - 67 );
         conjunct = (ConjunctType) ExpressDatabase.ConvertInt( dRow["conjunct"] );
-        if( (int)conjunct == 0) conjunct = ConjunctType.None;
+        if(conjunct == 0) conjunct = ConjunctType.None;
         status = true;
       } catch ( InvalidCastException ) {
         // This class reports the ErrorInvalidType resource, not ErrorInvalidConditionItemType.

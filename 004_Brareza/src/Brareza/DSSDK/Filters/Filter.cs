@@ -626,7 +626,7 @@ namespace Brareza.DSSDK.Filters
 		public string GetOldestDate()
 		{
 			// Returns an empty string when the procedure yields no value.
-			object returnValue = Database.ExecuteScalar("wc_sel_oldest_date", (string[])null, (object[])null);
+			object returnValue = Database.ExecuteScalar("wc_sel_oldest_date", null, null);
 			if (null == returnValue)
 				return "";
 			else

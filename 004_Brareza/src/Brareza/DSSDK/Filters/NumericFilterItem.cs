@@ -93,7 +93,7 @@ namespace Brareza.DSSDK.Filters
 					val = ExpressDatabase.ConvertInt(dRow["key_value"]);
 					conjunct = (ConjunctType) ExpressDatabase.ConvertInt(dRow["conjunct"]);
 					// A stored conjunct of 0 reads back as ConjunctType.None.
-					if ((int) conjunct == 0) conjunct = ConjunctType.None;
+					if (conjunct == 0) conjunct = ConjunctType.None;
 					status = true;
 				}
 				catch (InvalidCastException)

@@ -122,7 +122,7 @@ namespace Brareza.DSSDK.Filters
 
 					conjunct	= (FilterItem.ConjunctType)ExpressDatabase.ConvertInt(dr["conjunct"]);
 					// An undefined conjunction read from storage is treated as none.
-					if( (int)conjunct == 0 )
+					if(conjunct == 0 )
 						conjunct = FilterItem.ConjunctType.None;
 					
 					ok = true;

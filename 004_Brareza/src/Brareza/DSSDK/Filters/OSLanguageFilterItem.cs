@@ -33,30 +33,30 @@ namespace Brareza.DSSDK.Filters
 		/// </summary>
 		public enum LanguageValue
 		{
-			Arabic = (int)OSLanguageConditionItem.LanguageValue.Arabic,
-			Brazilian = (int)OSLanguageConditionItem.LanguageValue.Brazilian,
-			Czech = (int)OSLanguageConditionItem.LanguageValue.Czech,
-			Danish = (int)OSLanguageConditionItem.LanguageValue.Danish,
-			Dutch = (int)OSLanguageConditionItem.LanguageValue.Dutch,
-			English = (int)OSLanguageConditionItem.LanguageValue.English,
-			Finnish = (int)OSLanguageConditionItem.LanguageValue.Finnish,
-			French = (int)OSLanguageConditionItem.LanguageValue.French,
-			German = (int)OSLanguageConditionItem.LanguageValue.German,
-			Greek = (int)OSLanguageConditionItem.LanguageValue.Greek,
-			Hebrew = (int)OSLanguageConditionItem.LanguageValue.Hebrew,
-			Hungarian = (int)OSLanguageConditionItem.LanguageValue.Hungarian,
-			Italian = (int)OSLanguageConditionItem.LanguageValue.Italian,
-			Japanese = (int)OSLanguageConditionItem.LanguageValue.Japanese,
-			Korean = (int)OSLanguageConditionItem.LanguageValue.Korean,
-			Norwegian = (int)OSLanguageConditionItem.LanguageValue.Norwegian,
-			Polish = (int)OSLanguageConditionItem.LanguageValue.Polish,
-			Portuguese = (int)OSLanguageConditionItem.LanguageValue.Portuguese,
-			Russian = (int)OSLanguageConditionItem.LanguageValue.Russian,
-			SimplifiedChinese = (int)OSLanguageConditionItem.LanguageValue.SimplifiedChinese,
-			Spanish = (int)OSLanguageConditionItem.LanguageValue.Spanish,
-			Swedish = (int)OSLanguageConditionItem.LanguageValue.Swedish,
-			TraditionalChinese = (int)OSLanguageConditionItem.LanguageValue.TraditionalChinese,
-			Turkish = (int)OSLanguageConditionItem.LanguageValue.Turkish,
+			Arabic = OSLanguageConditionItem.LanguageValue.Arabic,
+			Brazilian = OSLanguageConditionItem.LanguageValue.Brazilian,
+			Czech = OSLanguageConditionItem.LanguageValue.Czech,
+			Danish = OSLanguageConditionItem.LanguageValue.Danish,
+			Dutch = OSLanguageConditionItem.LanguageValue.Dutch,
+			English = OSLanguageConditionItem.LanguageValue.English,
+			Finnish = OSLanguageConditionItem.LanguageValue.Finnish,
+			French = OSLanguageConditionItem.LanguageValue.French,
+			German = OSLanguageConditionItem.LanguageValue.German,
+			Greek = OSLanguageConditionItem.LanguageValue.Greek,
+			Hebrew = OSLanguageConditionItem.LanguageValue.Hebrew,
+			Hungarian = OSLanguageConditionItem.LanguageValue.Hungarian,
+			Italian = OSLanguageConditionItem.LanguageValue.Italian,
+			Japanese = OSLanguageConditionItem.LanguageValue.Japanese,
+			Korean = OSLanguageConditionItem.LanguageValue.Korean,
+			Norwegian = OSLanguageConditionItem.LanguageValue.Norwegian,
+			Polish = OSLanguageConditionItem.LanguageValue.Polish,
+			Portuguese = OSLanguageConditionItem.LanguageValue.Portuguese,
+			Russian = OSLanguageConditionItem.LanguageValue.Russian,
+			SimplifiedChinese = OSLanguageConditionItem.LanguageValue.SimplifiedChinese,
+			Spanish = OSLanguageConditionItem.LanguageValue.Spanish,
+			Swedish = OSLanguageConditionItem.LanguageValue.Swedish,
+			TraditionalChinese = OSLanguageConditionItem.LanguageValue.TraditionalChinese,
+			Turkish = OSLanguageConditionItem.LanguageValue.Turkish,
 		}
 
 		/// <summary>
@@ -141,7 +141,7 @@ namespace Brareza.DSSDK.Filters
 					val = (LanguageValue) ExpressDatabase.ConvertInt(dataRow["key_value"]);
 					conjunct = (FilterItem.ConjunctType) ExpressDatabase.ConvertInt(dataRow["conjunct"]);
 
-					if ((int)conjunct == 0)
+					if (conjunct == 0)
 					{
 						conjunct = FilterItem.ConjunctType.None;
 					}

@@ -83,7 +83,7 @@ namespace Brareza.DSSDK.Filters
 					val = (ProcessorValue)ExpressDatabase.ConvertInt( row["key_value"] );
 					conjunct = (ConjunctType)ExpressDatabase.ConvertInt( row["conjunct"] );
 
-					if( (int)conjunct == 0 )
+					if(conjunct == 0 )
 					{
 						conjunct = ConjunctType.None;
 					}

@@ -125,7 +125,7 @@ namespace Brareza.DSSDK.Task
                 if (type == PackageType.SVS)
                 {
                     svsLayerName = info.LayerName;
-                    svsLayerGUID = (Guid) info.LayerGUID;
+                    svsLayerGUID = info.LayerGUID;
                 }
                 // The info object stays referenced after Close, so the Get methods below read the
                 // cached metadata and do not reopen the file.

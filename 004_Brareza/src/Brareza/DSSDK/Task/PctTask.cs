@@ -374,8 +374,8 @@ namespace Brareza.DSSDK.Task
             // Row values follow the column order built in GetDataSet; a missing condition is
             // written as three zeros.
             tasksDataSet.Tables[0].Rows.Add(new Object[] { filename, targetDirectory, commandLine, username, password, packagePassword, domainUsers, localUsers, customUsers, customGroups 
-                                        , (captureCondition == null)? 0 : (PctCondition.ConditionType) captureCondition.Condition
-                                        , (captureCondition == null)? 0 : (PctCondition.DateType) captureCondition.Date
+                                        , (captureCondition == null)? 0 :  captureCondition.Condition
+                                        , (captureCondition == null)? 0 :  captureCondition.Date
                                         , (captureCondition == null)? 0 : captureCondition.Value
             });
             string xml = tasksDataSet.GetXml();

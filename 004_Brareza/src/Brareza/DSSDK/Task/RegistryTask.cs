@@ -301,7 +301,7 @@ namespace Brareza.DSSDK.Task {
         
 		private DataSet GetDataSet() {
 			DataSet dataSet = new DataSet("RegistryTask");
-			DataTable table = (DataTable) dataSet.Tables.Add();
+			DataTable table = dataSet.Tables.Add();
 			table.TableName = "RegistryTask";
 			table.Columns.Add("type", typeof(int));
 			table.Columns.Add("directory", typeof(string));
