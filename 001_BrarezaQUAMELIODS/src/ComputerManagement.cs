@@ -87,7 +87,7 @@ namespace Brareza.QUAMELIO.DS
 		/// </remarks>
 		public ComputerManagement()
 		{
-			LogMessage("Instantiating an instance of a ComputerManagement object.", 0, 0, null);
+			LogMessage("Instantiating an instance of a ComputerManagement object.", (int)LogLevel.Verbose, (int)MessageType.Basic, null);
 
 			// Initialize the channel that all instances will use to communicate with the DS object
 			authenticated = false;
@@ -102,7 +102,7 @@ namespace Brareza.QUAMELIO.DS
 			catch (Exception ex)
 			{
 				// Log the error to the Log file
-				LogMessage(ex.Message, 4, 0, ex);
+				LogMessage(ex.Message, (int)LogLevel.Exception, (int)MessageType.Basic, ex);
 				throw;
 			}
 		}
@@ -116,7 +116,7 @@ namespace Brareza.QUAMELIO.DS
 			// The method name is captured at run time and used for logging and for the wrapped
 			// exception messages.
 			string m = MethodBase.GetCurrentMethod().Name;
-			LogMessage(m, 0, 1);
+			LogMessage(m, (int)LogLevel.Verbose, (int)MessageType.Enter);
 
 			try
 			{
@@ -143,7 +143,7 @@ namespace Brareza.QUAMELIO.DS
 		public void AuthenticateUser(string username, string password, string domain)
 		{
 			string m = MethodBase.GetCurrentMethod().Name;
-			LogMessage(m, 0,1);
+			LogMessage(m, (int)LogLevel.Verbose, (int)MessageType.Enter);
 			// This authentication method will authenticate using the native security of Deployment Solution
 			authenticated = false;
             // The null and empty checks throw before the try block, so they reach the caller
@@ -196,7 +196,7 @@ namespace Brareza.QUAMELIO.DS
 		private int findComputer (string uniqueSearchPhrase, int computerSearchType)
 		{
 			string m = MethodBase.GetCurrentMethod().Name;
-			LogMessage(m, 0, 1);
+			LogMessage(m, (int)LogLevel.Verbose, (int)MessageType.Enter);
 
 			try
 			{
@@ -217,13 +217,13 @@ namespace Brareza.QUAMELIO.DS
                     // computer ID. Those results are normalised to 0 so callers can test for != 0.
                     if (Computer.IsComputerId(computerID))
                     {
-                        LogMessage(m, 0,2);
+                        LogMessage(m, (int)LogLevel.Verbose, (int)MessageType.Exit);
                         return computerID;
                     }
 					else
 					{
 						// Computer not found - return 0
-                        LogMessage(m, 0,2);
+                        LogMessage(m, (int)LogLevel.Verbose, (int)MessageType.Exit);
 						return 0;
 					}
 				}
@@ -261,7 +261,7 @@ namespace Brareza.QUAMELIO.DS
 		public int GetComputerID (string computerSearchPhrase, int computerSearchType)
 		{
 			string m = MethodBase.GetCurrentMethod().Name;
-			LogMessage(m, 0, 1);
+			LogMessage(m, (int)LogLevel.Verbose, (int)MessageType.Enter);
 
 			// Verify that computerSearchType has a correct type (Any valid search type)
 			if(isValidSearchType(computerSearchType) == false)
@@ -278,7 +278,7 @@ namespace Brareza.QUAMELIO.DS
 					// The search phrase is passed on without the type. The type is only validated
 					// here and does not narrow what FindFirst matches.
 					int computerID = comp.FindFirst(computerSearchPhrase);
-					LogMessage(m, 0, 2);
+					LogMessage(m, (int)LogLevel.Verbose, (int)MessageType.Exit);
 					return computerID;
 				}
 				catch (Exception ex)
@@ -329,7 +329,7 @@ namespace Brareza.QUAMELIO.DS
 			string osOrganization, string osKey)
 		{
 			string m = MethodBase.GetCurrentMethod().Name;
-			LogMessage(m, 0, 1);
+			LogMessage(m, (int)LogLevel.Verbose, (int)MessageType.Enter);
 
 			// Verify that if Rights Based Security is on, that the user is authenticated
 			if(authenticated || comp.IsSecurityEnabled() == false)
@@ -367,7 +367,7 @@ namespace Brareza.QUAMELIO.DS
 					// is passed through for Add to accept or reject. A groupID of -1 selects the
 					// default group, as the documentation above states.
 					int compId = comp.Add(groupID, computerName, assetTag, serialNumber, (DSSDK.AxConfiguration.DomainMembership) domainMembership, domain, _niss, _lic); 
-					LogMessage(m, 0,2);
+					LogMessage(m, (int)LogLevel.Verbose, (int)MessageType.Exit);
 					return compId; 
 				}
 				catch (Exception ex)
@@ -407,7 +407,7 @@ namespace Brareza.QUAMELIO.DS
 			string macAddress, int domainMembership, string domain)
 		{
 			string m = MethodBase.GetCurrentMethod().Name;
-			LogMessage(m, 0, 1);
+			LogMessage(m, (int)LogLevel.Verbose, (int)MessageType.Enter);
 
 			// Verify that if Rights Based Security is on, that the user is authenticated
 			if(authenticated || comp.IsSecurityEnabled() == false)
@@ -424,7 +424,7 @@ namespace Brareza.QUAMELIO.DS
 					// Fresh NetwareSettings and OSLicense objects supply the defaults for the
 					// fields this overload does not take.
 					int compId =  comp.Add(groupID, computerName, assetTag, serialNumber, (DSSDK.AxConfiguration.DomainMembership) domainMembership, domain, new NetwareSettings(), new OSLicense()); 
-					LogMessage(m, 0,2);
+					LogMessage(m, (int)LogLevel.Verbose, (int)MessageType.Exit);
 					return compId; 
 				}
 				catch (Exception ex)
@@ -470,7 +470,7 @@ namespace Brareza.QUAMELIO.DS
 		public string GetComputerInfoByAttribute (string computerSearchPhrase, int computerSearchType, int filterType)
 		{
 			string m = MethodBase.GetCurrentMethod().Name;
-			LogMessage(m, 0, 1);
+			LogMessage(m, (int)LogLevel.Verbose, (int)MessageType.Enter);
 
 			// Verify that computerSearchType has a correct type (Any valid search type)
 			if(isValidSearchType(computerSearchType) == false)
@@ -539,7 +539,7 @@ namespace Brareza.QUAMELIO.DS
 		public string GetComputerInfo (int computerID, int filterType)
 		{
 			string m = MethodBase.GetCurrentMethod().Name;
-			LogMessage(m, 0, 1);
+			LogMessage(m, (int)LogLevel.Verbose, (int)MessageType.Enter);
 
 			// Verify that if Rights Based Security is on, then the user is authenticated
 			if(authenticated || comp.IsSecurityEnabled() == false)
@@ -669,7 +669,7 @@ namespace Brareza.QUAMELIO.DS
 		public bool MoveComputerByGroupName (string computerSearchPhrase, int computerSearchType, string groupSearchPhrase)
 		{
 			string m = MethodBase.GetCurrentMethod().Name;
-			LogMessage(m, 0, 1);
+			LogMessage(m, (int)LogLevel.Verbose, (int)MessageType.Enter);
 
 			// Verify that computerSearchType has a correct type (Any valid search type)
 			if(isValidSearchType(computerSearchType) == false)
@@ -747,7 +747,7 @@ namespace Brareza.QUAMELIO.DS
 		public bool MoveComputerByAttribute (string computerSearchPhrase, int computerSearchType, int groupID)
 		{
 			string m = MethodBase.GetCurrentMethod().Name;
-			LogMessage(m, 0, 1);
+			LogMessage(m, (int)LogLevel.Verbose, (int)MessageType.Enter);
 
 			// Verify that computerSearchType has a correct type (Any valid search type)
 			if(isValidSearchType(computerSearchType) == false)
@@ -816,7 +816,7 @@ namespace Brareza.QUAMELIO.DS
 		public bool MoveComputer (int computerID, int groupID)
 		{
 			string m = MethodBase.GetCurrentMethod().Name;
-			LogMessage(m, 0, 1);
+			LogMessage(m, (int)LogLevel.Verbose, (int)MessageType.Enter);
 
 			// Verify that if Rights Based Security is on, that the user is authenticated
 			if(authenticated || comp.IsSecurityEnabled() == false)
@@ -883,7 +883,7 @@ namespace Brareza.QUAMELIO.DS
 		public bool DeleteComputerByAttribute (string computerSearchPhrase, int computerSearchType)
 		{
 			string m = MethodBase.GetCurrentMethod().Name;
-			LogMessage(m, 0, 1);
+			LogMessage(m, (int)LogLevel.Verbose, (int)MessageType.Enter);
 
 			// Verify that computerSearchType has a correct type (Any valid search type)
 			if(isValidSearchType(computerSearchType) == false)
@@ -942,7 +942,7 @@ namespace Brareza.QUAMELIO.DS
 		public bool DeleteComputer(int computerID)
 		{
 			string m = MethodBase.GetCurrentMethod().Name;
-			LogMessage(m, 0, 1);
+			LogMessage(m, (int)LogLevel.Verbose, (int)MessageType.Enter);
 
 			// Verify that if Rights Based Security is on, that the user is authenticated
 			if(authenticated || comp.IsSecurityEnabled() == false)
@@ -991,7 +991,7 @@ namespace Brareza.QUAMELIO.DS
 		public int[] GetComputerList(string computerSearchPhrase)
 		{
 			string m = MethodBase.GetCurrentMethod().Name;
-			LogMessage(m, 0, 1);
+			LogMessage(m, (int)LogLevel.Verbose, (int)MessageType.Enter);
 
 			// Verify that if Rights Based Security is on, that the user is authenticated
 			if(authenticated || comp.IsSecurityEnabled() == false)
@@ -1052,7 +1052,7 @@ namespace Brareza.QUAMELIO.DS
 		public string GetSchedulesByAttribute (string computerSearchPhrase, int computerSearchType)
 		{
 			string m = MethodBase.GetCurrentMethod().Name;
-			LogMessage(m, 0, 1);
+			LogMessage(m, (int)LogLevel.Verbose, (int)MessageType.Enter);
 
 			// Verify that computerSearchType has a correct type (Any valid search type)
 			if(isValidSearchType(computerSearchType) == false)
@@ -1111,7 +1111,7 @@ namespace Brareza.QUAMELIO.DS
 		public string GetComputerSchedules(int computerID)
 		{
 			string m = MethodBase.GetCurrentMethod().Name;
-			LogMessage(m, 0, 1);
+			LogMessage(m, (int)LogLevel.Verbose, (int)MessageType.Enter);
 
 			// Verify that if Rights Based Security is on, that the user is authenticated
 			if(authenticated || comp.IsSecurityEnabled() == false)
@@ -1170,7 +1170,7 @@ namespace Brareza.QUAMELIO.DS
 		public bool RenameComputerByAttribute (string computerSearchPhrase, int computerSearchType, string computerName)
 		{
 			string m = MethodBase.GetCurrentMethod().Name;
-			LogMessage(m, 0, 1);
+			LogMessage(m, (int)LogLevel.Verbose, (int)MessageType.Enter);
 
 			// Verify that computerSearchType has a correct type (Any valid search type)
 			if(isValidSearchType(computerSearchType) == false)
@@ -1230,7 +1230,7 @@ namespace Brareza.QUAMELIO.DS
 		public bool RenameComputer (int computerID, string computerName)
 		{
 			string m = MethodBase.GetCurrentMethod().Name;
-			LogMessage(m, 0, 1);
+			LogMessage(m, (int)LogLevel.Verbose, (int)MessageType.Enter);
 
 			// Verify that if Rights Based Security is on, that the user is authenticated
 			if(authenticated || comp.IsSecurityEnabled() == false)
@@ -1281,7 +1281,7 @@ namespace Brareza.QUAMELIO.DS
 		public int[] GetComputerIDsInGroup (int groupID)
 		{
 			string m = MethodBase.GetCurrentMethod().Name;
-			LogMessage(m, 0, 1);
+			LogMessage(m, (int)LogLevel.Verbose, (int)MessageType.Enter);
 
 			// Verify that if Rights Based Security is on, that the user is authenticated
 			if(authenticated || comp.IsSecurityEnabled() == false)
@@ -1455,7 +1455,7 @@ namespace Brareza.QUAMELIO.DS
 		private DataSet getGeneralInfo(int computerID)
 		{
             string m = MethodBase.GetCurrentMethod().Name;
-			LogMessage(m, 0, 1);
+			LogMessage(m, (int)LogLevel.Verbose, (int)MessageType.Enter);
 
 			DataSet _global;
 			try
@@ -1519,7 +1519,7 @@ namespace Brareza.QUAMELIO.DS
 		private DataSet getHardwareInfo(int computerID)
 		{
             string m = MethodBase.GetCurrentMethod().Name;
-			LogMessage(m, 0, 1);
+			LogMessage(m, (int)LogLevel.Verbose, (int)MessageType.Enter);
 
 			try
 			{
@@ -1600,7 +1600,7 @@ namespace Brareza.QUAMELIO.DS
 		private DataSet getDriveInfo(int computerID)
 		{
             string m = MethodBase.GetCurrentMethod().Name;
-			LogMessage(m, 0, 1);
+			LogMessage(m, (int)LogLevel.Verbose, (int)MessageType.Enter);
 
 			try
 			{
@@ -1652,7 +1652,7 @@ namespace Brareza.QUAMELIO.DS
 		private DataSet getNetworkConfigInfo(int computerID)
 		{
 			string m = MethodBase.GetCurrentMethod().Name;
-			LogMessage(m, 0, 1);
+			LogMessage(m, (int)LogLevel.Verbose, (int)MessageType.Enter);
 
 			try
 			{
@@ -1706,7 +1706,7 @@ namespace Brareza.QUAMELIO.DS
 		private DataSet getTCPIPInfo(int computerID)
 		{
             string m = MethodBase.GetCurrentMethod().Name;
-			LogMessage(m, 0, 1);
+			LogMessage(m, (int)LogLevel.Verbose, (int)MessageType.Enter);
 			try
 			{
 				// Retrieve the information from Ds about the computerID
@@ -1802,7 +1802,7 @@ namespace Brareza.QUAMELIO.DS
 		private DataSet getApplicationInfo(int computerID)
 		{
 			string m = MethodBase.GetCurrentMethod().Name;
-			LogMessage(m, 0, 1);
+			LogMessage(m, (int)LogLevel.Verbose, (int)MessageType.Enter);
 			try
 			{
 				// Retrieve the information from Ds about the computerID
@@ -1848,7 +1848,7 @@ namespace Brareza.QUAMELIO.DS
 		private DataSet getServiceInfo(int computerID)
 		{
 			string m = MethodBase.GetCurrentMethod().Name;
-			LogMessage(m, 0, 1);
+			LogMessage(m, (int)LogLevel.Verbose, (int)MessageType.Enter);
 			try
 			{
 				// Retrieve the information from Ds about the computerID
@@ -1927,7 +1927,7 @@ namespace Brareza.QUAMELIO.DS
 		private DataSet getDeviceInfo(int computerID)
 		{
 			string m = MethodBase.GetCurrentMethod().Name;
-			LogMessage(m, 0, 1);
+			LogMessage(m, (int)LogLevel.Verbose, (int)MessageType.Enter);
 
 			try
 			{
@@ -1973,7 +1973,7 @@ namespace Brareza.QUAMELIO.DS
 		private DataSet getLocationInfo(int computerID)
 		{
 			string m = MethodBase.GetCurrentMethod().Name;
-			LogMessage(m, 0, 1);
+			LogMessage(m, (int)LogLevel.Verbose, (int)MessageType.Enter);
 
 			try
 			{

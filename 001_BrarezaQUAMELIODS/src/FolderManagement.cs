@@ -48,7 +48,7 @@ namespace Brareza.QUAMELIO.DS
 		/// </summary>
 		public FolderManagement()
 		{
-            LogMessage("Instantiating an instance of a FolderManagement object.", 0, 0, null);
+            LogMessage("Instantiating an instance of a FolderManagement object.", (int)LogLevel.Verbose, (int)MessageType.Basic, null);
 
             authenticated = false;
 
@@ -74,7 +74,7 @@ namespace Brareza.QUAMELIO.DS
         private void initializeObject()
         {
             string methodName = MethodBase.GetCurrentMethod().Name;
-            LogMessage(methodName, 0, 1, null);
+            LogMessage(methodName, (int)LogLevel.Verbose, (int)MessageType.Enter, null);
             try
             {
                 folder = new Folder();
@@ -94,7 +94,7 @@ namespace Brareza.QUAMELIO.DS
         {
             string methodName = MethodBase.GetCurrentMethod().Name;
 
-            LogMessage(methodName, 0, 1, null);
+            LogMessage(methodName, (int)LogLevel.Verbose, (int)MessageType.Enter, null);
 
             // Reset to non-authenticated
             authenticated = false;
@@ -145,7 +145,7 @@ namespace Brareza.QUAMELIO.DS
         {
             string methodName = MethodBase.GetCurrentMethod().Name;
 
-            LogMessage(methodName, 0, 1, null);
+            LogMessage(methodName, (int)LogLevel.Verbose, (int)MessageType.Enter, null);
 
             // All public operations are allowed either after authentication or when the server has
             // security disabled; otherwise they throw a permissions error.
@@ -235,7 +235,7 @@ namespace Brareza.QUAMELIO.DS
         {
             string methodName = MethodBase.GetCurrentMethod().Name;
 
-            LogMessage(methodName, 0, 1, null);
+            LogMessage(methodName, (int)LogLevel.Verbose, (int)MessageType.Enter, null);
 
             if (authenticated || (folder.IsSecurityEnabled() == false))
             {
@@ -279,7 +279,7 @@ namespace Brareza.QUAMELIO.DS
         {
             string methodName = MethodBase.GetCurrentMethod().Name;
 
-            LogMessage(methodName, 0, 1, null);
+            LogMessage(methodName, (int)LogLevel.Verbose, (int)MessageType.Enter, null);
 
             if (authenticated || (folder.IsSecurityEnabled() == false))
             {
@@ -319,7 +319,7 @@ namespace Brareza.QUAMELIO.DS
         {
             string methodName = MethodBase.GetCurrentMethod().Name;
 
-            LogMessage(methodName, 0, 1, null);
+            LogMessage(methodName, (int)LogLevel.Verbose, (int)MessageType.Enter, null);
 
             if (authenticated || (folder.IsSecurityEnabled() == false))
             {
@@ -360,7 +360,7 @@ namespace Brareza.QUAMELIO.DS
         {
             String methodName = MethodBase.GetCurrentMethod().Name;
 
-            LogMessage(methodName, 0, 1, null);
+            LogMessage(methodName, (int)LogLevel.Verbose, (int)MessageType.Enter, null);
 
             if (authenticated || (folder.IsSecurityEnabled() == false))
             {
@@ -414,7 +414,7 @@ namespace Brareza.QUAMELIO.DS
         {
             String methodName = MethodBase.GetCurrentMethod().Name;
 
-            LogMessage(methodName, 0, 1, null);
+            LogMessage(methodName, (int)LogLevel.Verbose, (int)MessageType.Enter, null);
 
             if (authenticated || (folder.IsSecurityEnabled() == false))
             {
@@ -490,7 +490,7 @@ namespace Brareza.QUAMELIO.DS
         {
             string methodName = MethodBase.GetCurrentMethod().Name;
 
-            LogMessage(methodName, 0, 1, null);
+            LogMessage(methodName, (int)LogLevel.Verbose, (int)MessageType.Enter, null);
 
             if (authenticated || (folder.IsSecurityEnabled() == false))
             {

@@ -52,7 +52,7 @@ namespace Brareza.QUAMELIO.DS
 		/// </summary>
 		public GroupManagement()
 		{
-            LogMessage("Instantiating an instance of a GroupManagement object.", 0, 0, null);
+            LogMessage("Instantiating an instance of a GroupManagement object.", (int)LogLevel.Verbose, (int)MessageType.Basic, null);
 
             authenticated = false;
 
@@ -63,7 +63,7 @@ namespace Brareza.QUAMELIO.DS
 			}
 			catch(Exception e)
 			{
-                LogMessage(e.Message, 4, 0, e);
+                LogMessage(e.Message, (int)LogLevel.Exception, (int)MessageType.Basic, e);
                 throw;
 			}
 
@@ -79,7 +79,7 @@ namespace Brareza.QUAMELIO.DS
         private void initializeObject()
         {
             string methodName = MethodBase.GetCurrentMethod().Name;
-            LogMessage(methodName, 0, 1, null);
+            LogMessage(methodName, (int)LogLevel.Verbose, (int)MessageType.Enter, null);
             try
             {
                 group = new Group();
@@ -98,7 +98,7 @@ namespace Brareza.QUAMELIO.DS
         {
             string methodName = MethodBase.GetCurrentMethod().Name;
 
-            LogMessage(methodName, 0, 1, null);
+            LogMessage(methodName, (int)LogLevel.Verbose, (int)MessageType.Enter, null);
 
             // Reset to non-authenticated
             authenticated = false;
@@ -147,7 +147,7 @@ namespace Brareza.QUAMELIO.DS
         {
             string methodName = MethodBase.GetCurrentMethod().Name;
 
-            LogMessage(methodName, 0, 1, null);
+            LogMessage(methodName, (int)LogLevel.Verbose, (int)MessageType.Enter, null);
 
             if (authenticated || (group.IsSecurityEnabled() == false))
             {
@@ -203,7 +203,7 @@ namespace Brareza.QUAMELIO.DS
         {
             string methodName = MethodBase.GetCurrentMethod().Name;
 
-            LogMessage(methodName, 0, 1, null);
+            LogMessage(methodName, (int)LogLevel.Verbose, (int)MessageType.Enter, null);
 
             if (authenticated || (group.IsSecurityEnabled() == false))
             {
@@ -253,7 +253,7 @@ namespace Brareza.QUAMELIO.DS
         {
             string methodName = MethodBase.GetCurrentMethod().Name;
 
-            LogMessage(methodName, 0, 1, null);
+            LogMessage(methodName, (int)LogLevel.Verbose, (int)MessageType.Enter, null);
 
             if (authenticated || (group.IsSecurityEnabled() == false))
             {
@@ -298,7 +298,7 @@ namespace Brareza.QUAMELIO.DS
         {
             string methodName = MethodBase.GetCurrentMethod().Name;
 
-            LogMessage(methodName, 0, 1, null);
+            LogMessage(methodName, (int)LogLevel.Verbose, (int)MessageType.Enter, null);
 
             if (authenticated || (group.IsSecurityEnabled() == false))
             {
@@ -334,7 +334,7 @@ namespace Brareza.QUAMELIO.DS
         {
             String methodName = MethodBase.GetCurrentMethod().Name;
 
-            LogMessage(methodName, 0, 1, null);
+            LogMessage(methodName, (int)LogLevel.Verbose, (int)MessageType.Enter, null);
 
             if (authenticated || (group.IsSecurityEnabled() == false))
             {
@@ -379,7 +379,7 @@ namespace Brareza.QUAMELIO.DS
         {
             String methodName = MethodBase.GetCurrentMethod().Name;
 
-            LogMessage(methodName, 0, 1, null);
+            LogMessage(methodName, (int)LogLevel.Verbose, (int)MessageType.Enter, null);
 
             if (authenticated || (group.IsSecurityEnabled() == false))
             {
@@ -447,7 +447,7 @@ namespace Brareza.QUAMELIO.DS
             // RenameFolder the name is not trimmed or defaulted.
             string methodName = MethodBase.GetCurrentMethod().Name;
 
-            LogMessage(methodName, 0, 1, null);
+            LogMessage(methodName, (int)LogLevel.Verbose, (int)MessageType.Enter, null);
 
             if (authenticated || (group.IsSecurityEnabled() == false))
             {

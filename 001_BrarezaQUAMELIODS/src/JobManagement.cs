@@ -41,7 +41,7 @@ namespace Brareza.QUAMELIO.DS
 		public JobManagement() : base()
 		{
 			// Log a message
-			LogMessage("Instantiating an instance of a JobManagement object.", 0, 0, null);
+			LogMessage("Instantiating an instance of a JobManagement object.", (int)LogLevel.Verbose, (int)MessageType.Basic, null);
 
 			// Initialize member variable(s)
 			this.authenticated = false;
@@ -56,7 +56,7 @@ namespace Brareza.QUAMELIO.DS
 			catch (Exception ex)
 			{
 				// Failures are logged and then rethrown to the caller.
-				LogMessage(ex.Message, 4, 0, ex);
+				LogMessage(ex.Message, (int)LogLevel.Exception, (int)MessageType.Basic, ex);
 				throw;
 			}
 		}
@@ -69,7 +69,7 @@ namespace Brareza.QUAMELIO.DS
 		
 			//	LogMessage
 			string mn = System.Reflection.MethodBase.GetCurrentMethod().Name;
-			LogMessage(mn, 0, 1, null);
+			LogMessage(mn, (int)LogLevel.Verbose, (int)MessageType.Enter, null);
 
 			//	EXCEPTION
 			try 
@@ -100,7 +100,7 @@ namespace Brareza.QUAMELIO.DS
 		{
 			//	LogMessage
 			string mn = System.Reflection.MethodBase.GetCurrentMethod().Name;
-			LogMessage(mn, 0, 1, null);
+			LogMessage(mn, (int)LogLevel.Verbose, (int)MessageType.Enter, null);
 
 			//	DS API - Validates user exists
 			this.authenticated = false;
@@ -155,7 +155,7 @@ namespace Brareza.QUAMELIO.DS
 		
 			//	LogMessage
 			string mn = System.Reflection.MethodBase.GetCurrentMethod().Name;
-			LogMessage(mn, 0, 1, null);
+			LogMessage(mn, (int)LogLevel.Verbose, (int)MessageType.Enter, null);
 
 			// Access is allowed when the user has authenticated, or when DS security is turned
 			// off. Every public method uses this same guard.
@@ -189,7 +189,7 @@ namespace Brareza.QUAMELIO.DS
 				}
 
 				//	LogMessage
-				LogMessage(mn, 0, 2, null);
+				LogMessage(mn, (int)LogLevel.Verbose, (int)MessageType.Exit, null);
 				return result;
 			}
 			catch (Exception ex)
@@ -226,7 +226,7 @@ namespace Brareza.QUAMELIO.DS
 		
 			//	LogMessage
 			string mn = System.Reflection.MethodBase.GetCurrentMethod().Name;
-			LogMessage(mn, 0, 1, null);
+			LogMessage(mn, (int)LogLevel.Verbose, (int)MessageType.Enter, null);
 			
 			if ((this.authenticated==true) ||(this.job.IsSecurityEnabled()==false))
 			{
@@ -259,7 +259,7 @@ namespace Brareza.QUAMELIO.DS
 				string result = resultDataSet.GetXml();
 
 				//	LogMessage
-				LogMessage(mn, 0, 2, null);
+				LogMessage(mn, (int)LogLevel.Verbose, (int)MessageType.Exit, null);
 				return result;
 			}
 			catch (Exception ex)
@@ -292,7 +292,7 @@ namespace Brareza.QUAMELIO.DS
 
 			//	LogMessage
 			string mn = System.Reflection.MethodBase.GetCurrentMethod().Name;
-			LogMessage(mn, 0, 1, null);
+			LogMessage(mn, (int)LogLevel.Verbose, (int)MessageType.Enter, null);
 
 			// Both checks run outside the try, so the caller gets the parameter exception itself
 			// rather than a wrapped one.
@@ -321,7 +321,7 @@ namespace Brareza.QUAMELIO.DS
 				bool result = this.job.Remove(jobID);
 
 				//	LogMessage
-				LogMessage(mn, 0, 2, null);
+				LogMessage(mn, (int)LogLevel.Verbose, (int)MessageType.Exit, null);
 				return result;
 			}
 			catch (Exception ex)
@@ -356,7 +356,7 @@ namespace Brareza.QUAMELIO.DS
 
 			//	LogMessage
 			string mn = System.Reflection.MethodBase.GetCurrentMethod().Name;
-			LogMessage(mn, 0, 1, null);
+			LogMessage(mn, (int)LogLevel.Verbose, (int)MessageType.Enter, null);
 
 			if ((this.authenticated==true) ||(this.job.IsSecurityEnabled()==false))
 			{
@@ -393,7 +393,7 @@ namespace Brareza.QUAMELIO.DS
 				bool result = this.job.RemoveScheduleCancel(jobIDList);
 
 				//	LogMessage
-				LogMessage(mn, 0, 2, null);
+				LogMessage(mn, (int)LogLevel.Verbose, (int)MessageType.Exit, null);
 				return result;
 			}
 			catch (Exception ex)
@@ -407,7 +407,7 @@ namespace Brareza.QUAMELIO.DS
 				bool result = this.job.Remove(jobIDList);
 
 				//	LogMessage
-				LogMessage(mn, 0, 2, null);
+				LogMessage(mn, (int)LogLevel.Verbose, (int)MessageType.Exit, null);
 				return result;
 			}
 			}
@@ -437,7 +437,7 @@ namespace Brareza.QUAMELIO.DS
 
 			//	LogMessage
 			string mn = System.Reflection.MethodBase.GetCurrentMethod().Name;
-			LogMessage(mn, 0, 1, null);
+			LogMessage(mn, (int)LogLevel.Verbose, (int)MessageType.Enter, null);
 
 			if ((this.authenticated==true) ||(this.job.IsSecurityEnabled()==false))
 			{
@@ -464,7 +464,7 @@ namespace Brareza.QUAMELIO.DS
 				bool result = this.job.Rename(jobID, newName);
 
 				//	LogMessage
-				LogMessage(mn, 0, 2, null);
+				LogMessage(mn, (int)LogLevel.Verbose, (int)MessageType.Exit, null);
 				return result;
 			}
 			catch (Exception ex)
@@ -496,7 +496,7 @@ namespace Brareza.QUAMELIO.DS
 
 			//	LogMessage
 			string mn = System.Reflection.MethodBase.GetCurrentMethod().Name;
-			LogMessage(mn, 0, 1, null);
+			LogMessage(mn, (int)LogLevel.Verbose, (int)MessageType.Enter, null);
 			if ((this.authenticated==true) ||(this.job.IsSecurityEnabled()==false))
 			{
 				//Enforce a valid job ID value.
@@ -523,7 +523,7 @@ namespace Brareza.QUAMELIO.DS
 					resultDataset = this.job.GetSchedules(jobID);
 					string result = resultDataset.GetXml();
 					//	LogMessage
-					LogMessage(mn, 0, 2, null);
+					LogMessage(mn, (int)LogLevel.Verbose, (int)MessageType.Exit, null);
 					return result;
 				}
 				catch (Exception ex)
@@ -555,7 +555,7 @@ namespace Brareza.QUAMELIO.DS
 
 			//	LogMessage
 			string mn = System.Reflection.MethodBase.GetCurrentMethod().Name;
-			LogMessage(mn, 0, 1, null);
+			LogMessage(mn, (int)LogLevel.Verbose, (int)MessageType.Enter, null);
 
 			if ((this.authenticated==true) ||(this.job.IsSecurityEnabled()==false))
 			{
@@ -582,7 +582,7 @@ namespace Brareza.QUAMELIO.DS
 				bool result = this.job.SetDescription(jobID, description);
 
 				//	LogMessage
-				LogMessage(mn, 0, 2, null);
+				LogMessage(mn, (int)LogLevel.Verbose, (int)MessageType.Exit, null);
 				return result;
 			}
 			catch (Exception ex)
@@ -621,7 +621,7 @@ namespace Brareza.QUAMELIO.DS
 		
 			//	LogMessage
 			string mn = System.Reflection.MethodBase.GetCurrentMethod().Name;
-			LogMessage(mn, 0, 1, null);
+			LogMessage(mn, (int)LogLevel.Verbose, (int)MessageType.Enter, null);
 
 			//Enforce a valid folder ID value or the root folder value
 			if (Brareza.DSSDK.Folder.IsFolderId(folderID) || folderID==-10)
@@ -696,7 +696,7 @@ namespace Brareza.QUAMELIO.DS
 					}
 
 					//	LogMessage
-					LogMessage(mn, 0, 2, null);
+					LogMessage(mn, (int)LogLevel.Verbose, (int)MessageType.Exit, null);
 					return result;
 				}
 				catch (Exception ex)
@@ -736,7 +736,7 @@ namespace Brareza.QUAMELIO.DS
 		
 			//	LogMessage
 			string mn = System.Reflection.MethodBase.GetCurrentMethod().Name;
-			LogMessage(mn, 0, 1, null);
+			LogMessage(mn, (int)LogLevel.Verbose, (int)MessageType.Enter, null);
 
 			if (Brareza.DSSDK.Folder.IsFolderId(folderID) || folderID==-10)
 			{
@@ -775,7 +775,7 @@ namespace Brareza.QUAMELIO.DS
 				}
 
 				//	LogMessage
-				LogMessage(mn, 0, 2, null);
+				LogMessage(mn, (int)LogLevel.Verbose, (int)MessageType.Exit, null);
 				return result;
 			}
 			catch (Exception ex)
@@ -815,7 +815,7 @@ namespace Brareza.QUAMELIO.DS
 
 			//	LogMessage
 			string mn = System.Reflection.MethodBase.GetCurrentMethod().Name;
-			LogMessage(mn, 0, 1, null);
+			LogMessage(mn, (int)LogLevel.Verbose, (int)MessageType.Enter, null);
 
 			//Enforce a valid folder ID value or the root folder value
 			if ((Brareza.DSSDK.Folder.IsFolderId(folderID)) || (folderID==-10))
@@ -845,7 +845,7 @@ namespace Brareza.QUAMELIO.DS
 				bool result = this.MoveJobs(jobID.ToString(), folderID);
 
 				//	LogMessage
-				LogMessage(mn, 0, 2, null);
+				LogMessage(mn, (int)LogLevel.Verbose, (int)MessageType.Exit, null);
 				return result;
 			}
 			catch (Exception ex)
@@ -885,7 +885,7 @@ namespace Brareza.QUAMELIO.DS
 
 			//	LogMessage
 			string mn = System.Reflection.MethodBase.GetCurrentMethod().Name;
-			LogMessage(mn, 0, 1, null);
+			LogMessage(mn, (int)LogLevel.Verbose, (int)MessageType.Enter, null);
 
 			//Enforce a valid folderID value.
 			if ((Brareza.DSSDK.Folder.IsFolderId(folderID)) || (folderID==-10))
@@ -926,7 +926,7 @@ namespace Brareza.QUAMELIO.DS
 				bool result = this.job.Move(ref jobIDList, folderID);
 
 				//	LogMessage
-				LogMessage(mn, 0, 2, null);
+				LogMessage(mn, (int)LogLevel.Verbose, (int)MessageType.Exit, null);
 				return result;
 			}
 			catch (Exception ex)
@@ -937,7 +937,7 @@ namespace Brareza.QUAMELIO.DS
 			else
 			{
 				// This returns false without calling the SDK.
-				LogMessage(mn, 0, 2, null);
+				LogMessage(mn, (int)LogLevel.Verbose, (int)MessageType.Exit, null);
 				return false;
 			}
 			}
@@ -971,7 +971,7 @@ namespace Brareza.QUAMELIO.DS
 		
 			//	LogMessage
 			string mn = System.Reflection.MethodBase.GetCurrentMethod().Name;
-			LogMessage(mn, 0, 1, null);
+			LogMessage(mn, (int)LogLevel.Verbose, (int)MessageType.Enter, null);
 
 			if ((this.authenticated==true) ||(this.job.IsSecurityEnabled()==false))
 			{
@@ -1596,7 +1596,7 @@ namespace Brareza.QUAMELIO.DS
 				}
 				
 				//	Get the string and return
-				LogMessage(mn, 0, 2, null);
+				LogMessage(mn, (int)LogLevel.Verbose, (int)MessageType.Exit, null);
 				// GetXml serialises every JobInfo table, including the empty ones.
 				string result = resultData.GetXml();
 				return result;
@@ -1631,7 +1631,7 @@ namespace Brareza.QUAMELIO.DS
 
 			//	LogMessage
 			string mn = System.Reflection.MethodBase.GetCurrentMethod().Name;
-			LogMessage(mn, 0, 1, null);
+			LogMessage(mn, (int)LogLevel.Verbose, (int)MessageType.Enter, null);
 
 			if ((this.authenticated==true) ||(this.job.IsSecurityEnabled()==false))
 			{
@@ -1674,7 +1674,7 @@ namespace Brareza.QUAMELIO.DS
 
 			//	LogMessage
 			string mn = System.Reflection.MethodBase.GetCurrentMethod().Name;
-			LogMessage(mn, 0, 1, null);
+			LogMessage(mn, (int)LogLevel.Verbose, (int)MessageType.Enter, null);
 
 			if ((this.authenticated==true) ||(this.job.IsSecurityEnabled()==false))
 			{
@@ -3045,7 +3045,7 @@ namespace Brareza.QUAMELIO.DS
 
 			//	LogMessage
 			string mn = System.Reflection.MethodBase.GetCurrentMethod().Name;
-			LogMessage(mn, 0, 1, null);
+			LogMessage(mn, (int)LogLevel.Verbose, (int)MessageType.Enter, null);
 
 
 			if ((this.authenticated==true) ||(this.job.IsSecurityEnabled()==false))
