@@ -4,4 +4,4 @@ set -eu
 cd "$(dirname "$0")"
 stubs/sqlserver/start.sh
 stubs/engine/start.sh
-003_BrarezaQUAMELIODSWeb/host/start.sh
+Brareza.QUAMELIO.DS.Web/host/start.sh

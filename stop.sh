@@ -1,5 +1,5 @@
 #!/usr/bin/env bash
 cd "$(dirname "$0")"
-003_BrarezaQUAMELIODSWeb/host/stop.sh
+Brareza.QUAMELIO.DS.Web/host/stop.sh
 stubs/engine/stop.sh
 stubs/sqlserver/stop.sh

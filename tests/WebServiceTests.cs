@@ -4,7 +4,7 @@ using Xunit;
 
 namespace Brareza.Tests
 {
-    // Runs against the web services that 003_BrarezaQUAMELIODSWeb/host/start.sh serves (port WEBPORT, 8080 by default).
+    // Runs against the web services that Brareza.QUAMELIO.DS.Web/host/start.sh serves (port WEBPORT, 8080 by default).
     public class WebServiceTests
     {
         internal static string Url(string service)
