@@ -69,10 +69,7 @@ namespace Brareza.DSSDK.Remoting {
 				// The schema is loaded first so the client table gets fixed url and displayName
 				// columns even when the file has no clients.
 				configuration.ReadXmlSchema(new StringReader(schema));
-				XmlReaderSettings readerSettings = new XmlReaderSettings();
-				readerSettings.DtdProcessing = DtdProcessing.Ignore;
-				readerSettings.XmlResolver = null;
-				using (XmlReader reader = XmlReader.Create(configFile, readerSettings)) {
+				using (XmlReader reader = OpenConfigFile()) {
 					configuration.ReadXml(reader);
 				}
 			}
@@ -163,13 +160,18 @@ namespace Brareza.DSSDK.Remoting {
 		}
 		#endregion
 		#region Private Methods
-		// Replaces only the client entries in the file so that all other content is kept.
-		private void SaveConfig() {
-			XmlDocument document = new XmlDocument();
+		// Reads the config file without processing a DTD or resolving external entities.
+		private XmlReader OpenConfigFile() {
 			XmlReaderSettings readerSettings = new XmlReaderSettings();
 			readerSettings.DtdProcessing = DtdProcessing.Ignore;
 			readerSettings.XmlResolver = null;
-			using (XmlReader reader = XmlReader.Create(configFile, readerSettings)) {
+			return XmlReader.Create(configFile, readerSettings);
+		}
+
+		// Replaces only the client entries in the file so that all other content is kept.
+		private void SaveConfig() {
+			XmlDocument document = new XmlDocument();
+			using (XmlReader reader = OpenConfigFile()) {
 				document.Load(reader);
 			}
 			XmlDocument current = new XmlDocument();
