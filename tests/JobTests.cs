@@ -70,7 +70,7 @@ namespace Brareza.Tests
                 + "<Install_Task_Table><condition_sequence>0</condition_sequence><task_sequence>3</task_sequence><install_file>" + Path.Combine(m_dir, "app.msi") + "</install_file>"
                 + "<package_type>MSI</package_type><quiet_mode>true</quiet_mode><all_users>false</all_users></Install_Task_Table>"
                 + "<Capture_PCT_Task_Table><condition_sequence>0</condition_sequence><task_sequence>4</task_sequence><template_file>.\\pct\\settings.pct</template_file>"
-                + "<domain_users>true</domain_users><custom_users>alice</custom_users><value>30</value><scale>months</scale><is_last_accessed>Created</is_last_accessed></Capture_PCT_Task_Table>"
+                + "<domain_users>true</domain_users><custom_users>alice</custom_users><value>30</value><scale>months</scale><is_last_accessed>Last accessed</is_last_accessed></Capture_PCT_Task_Table>"
                 + "<Configuration_Task_Table><condition_sequence>0</condition_sequence><task_sequence>6</task_sequence><configuration_set_id>1</configuration_set_id></Configuration_Task_Table>"
                 + "<Configuration_Set_Table><configuration_set_id>1</configuration_set_id><msnet_domain_name>WORKGROUP</msnet_domain_name>"
                 + "<user_attribute_username>operator</user_attribute_username><user_attribute_groups>Users,Admins</user_attribute_groups></Configuration_Set_Table>"
@@ -134,6 +134,7 @@ namespace Brareza.Tests
             Assert.Equal("alice", Value(doc, "//Capture_PCT_Task_Table/custom_users"));
             Assert.Equal("true", Value(doc, "//Capture_PCT_Task_Table/domain_users"));
             Assert.Equal("months", Value(doc, "//Capture_PCT_Task_Table/scale"));
+            Assert.Equal("Last accessed", Value(doc, "//Capture_PCT_Task_Table/is_last_accessed"));
             Assert.Equal("Users,Admins", Value(doc, "//Configuration_Set_Table/user_attribute_groups"));
             Assert.Equal("192.0.2.2,192.0.2.3", Value(doc, "//Nic_Config_Table/ip_dns"));
             Assert.Equal("192.0.2.50", Value(doc, "//Nic_Interface_Table/ip_address"));

@@ -2897,7 +2897,7 @@ namespace Brareza.QUAMELIO.DS
 							{
 								Brareza.DSSDK.Task.PctTask.PctCondition newPCTCapture = new Brareza.DSSDK.Task.PctTask.PctCondition();
 								newPCTCapture.Value = jobCapturePCTTaskRow.value;
-								int condType = Convert.ToInt32(jobCapturePCTTaskRow.is_last_accessed.Equals("Accessed"));
+								int condType = Convert.ToInt32(jobCapturePCTTaskRow.is_last_accessed.Equals("Last accessed"));
 								newPCTCapture.Condition = (Brareza.DSSDK.Task.PctTask.PctCondition.ConditionType) condType;
 								// "months" gives 1; any other scale gives 0.
 								int dateType = Convert.ToInt32(jobCapturePCTTaskRow.scale.Equals("months"));
