@@ -159,7 +159,10 @@ namespace Brareza.Tests
             Assert.True(schedules.RegisterExternalApp(alias, "registered by a test", "/usr/bin/env", false));
             Assert.False(schedules.RegisterExternalApp(alias, "registered again", "/usr/bin/env", false));
 
-            Assert.True(Schedule.IsScheduleId(schedules.CreateJobSchedule(computer, job, true, alias, "")));
+            int id = schedules.CreateJobSchedule(computer, job, true, alias, "");
+            Assert.True(Schedule.IsScheduleId(id));
+            Assert.Equal(Convert.ToInt32(Sql.Scalar("SELECT app_id FROM external_application WHERE alias = @p0", alias)),
+                Convert.ToInt32(Sql.Scalar("SELECT app_id FROM schedule_info WHERE schedule_id = @p0", id)));
             Assert.Contains("Alias name can not be empty.", ComputerTests.Fault(() => schedules.RegisterExternalApp(" ", "no alias", "", false)));
         }
     }

@@ -152,6 +152,7 @@ DELETE FROM service WHERE computer_id = @computer_id;
 DELETE FROM device WHERE computer_id = @computer_id;
 DELETE FROM inactive_computers WHERE computer_id = @computer_id;
 DELETE FROM schedule_status_log WHERE schedule_id IN (SELECT schedule_id FROM event_schedule WHERE computer_id = @computer_id);
+DELETE FROM schedule_info WHERE schedule_id IN (SELECT schedule_id FROM event_schedule WHERE computer_id = @computer_id);
 DELETE FROM event_schedule WHERE computer_id = @computer_id;
 DELETE FROM computer WHERE computer_id = @computer_id;
 
@@ -365,6 +366,7 @@ SELECT DISTINCT computer_id FROM event_schedule WHERE event_id = @event_id;
 -- procedure del_event (@event_id int)
 -- deletes a job with its schedules, conditions, items and tasks
 DELETE FROM schedule_status_log WHERE schedule_id IN (SELECT schedule_id FROM event_schedule WHERE event_id = @event_id);
+DELETE FROM schedule_info WHERE schedule_id IN (SELECT schedule_id FROM event_schedule WHERE event_id = @event_id);
 DELETE FROM event_schedule WHERE event_id = @event_id;
 DELETE FROM task_return_code WHERE event_id = @event_id;
 DELETE FROM task_script WHERE event_id = @event_id;
@@ -806,6 +808,11 @@ UPDATE event_schedule SET dep_schedule_id = (SELECT max(p.schedule_id) FROM even
     WHERE schedule_id > @last + 1;
 SELECT min(schedule_id) AS "scheduleId::int", NULL AS "configItemId::int" FROM event_schedule WHERE schedule_id > @last;
 
+-- procedure wc_ins_schedule_info (@schedule_id int, @user_id int, @app_id int = NULL)
+-- Records the Windows user and the external application (NULL: none) that made the schedule.
+INSERT INTO schedule_info (schedule_id, user_id, app_id) VALUES (@schedule_id, @user_id, @app_id)
+    ON CONFLICT (schedule_id) DO UPDATE SET user_id = excluded.user_id, app_id = excluded.app_id;
+
 -- procedure wc_sel_schedule (@schedule int)
 -- Two result sets: the schedule (no row if unknown) and its status log.
 SELECT s.schedule_id, s.computer_id, c.name AS computer_name, s.event_id, e.name AS job_name, s.cond_seq, s.next_task_seq,
@@ -819,8 +826,9 @@ SELECT log_id, history_id, level, status_code, status, module, complete_time FRO
     WHERE schedule_id = @schedule ORDER BY log_id;
 
 -- procedure del_event_schedule (@schedule_id int)
--- Deletes the schedule and its status log; schedules that waited for it no longer wait.
+-- Deletes the schedule, its status log and its schedule_info row; schedules that waited for it no longer wait.
 DELETE FROM schedule_status_log WHERE schedule_id = @schedule_id;
+DELETE FROM schedule_info WHERE schedule_id = @schedule_id;
 DELETE FROM event_schedule WHERE schedule_id = @schedule_id;
 UPDATE event_schedule SET dep_schedule_id = 0 WHERE dep_schedule_id = @schedule_id;
 

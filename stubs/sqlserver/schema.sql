@@ -391,6 +391,13 @@ CREATE TABLE event_schedule (
 );
 INSERT INTO sqlite_sequence (name, seq) VALUES ('event_schedule', 100000000);
 
+-- Who made a schedule: the Windows user and, when an external application scheduled it, that application.
+CREATE TABLE schedule_info (
+    schedule_id int PRIMARY KEY,
+    user_id int NOT NULL DEFAULT 0,
+    app_id int
+);
+
 -- Status messages the engine logs for a running schedule.
 CREATE TABLE schedule_status_log (
     log_id INTEGER PRIMARY KEY AUTOINCREMENT,

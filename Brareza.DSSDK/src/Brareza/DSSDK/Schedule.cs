@@ -1179,6 +1179,8 @@ namespace Brareza.DSSDK
 									if(!Convert.IsDBNull(row["scheduleId"])){
 										scheduleId = ExpressDatabase.ConvertInt(row["scheduleId"]);
 										scheduleIds.Add(scheduleId);
+										if(!SaveScheduleJobInfo(scheduleId, windowsUserId, app_id))
+											results = false;
 									}else
 										results = false;
 									if(!Convert.IsDBNull(row["configItemId"])){
