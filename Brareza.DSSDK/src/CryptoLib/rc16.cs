@@ -166,7 +166,7 @@ namespace CryptoLib
 
                 fixed (Byte* pbOutBuf = p_abOutBuf)
                 {
-                    ushort * pwOutBuf  = (ushort*) pbOutBuf;
+                    ushort * pwOutBuf  = (ushort*) (pbOutBuf + p_iOutBufIdx);
 
                     for (uint i = 0; i < p_iInBufLen; i++)
                     {
@@ -285,7 +285,7 @@ namespace CryptoLib
 
                 fixed (Byte* pbOutBuf = p_abOutBuf)
                 {
-                    ushort * pwOutBuf  = (ushort*) pbOutBuf;
+                    ushort * pwOutBuf  = (ushort*) (pbOutBuf + p_iOutBufIdx);
 
                     //  odd / even odyssey here.  we write out an even number of bytes and
                     // if a bit is there to cross a byte boundary it will go in the high
