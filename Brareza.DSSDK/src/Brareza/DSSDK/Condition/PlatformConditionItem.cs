@@ -18,7 +18,8 @@ namespace Brareza.DSSDK.Condition
         };
 
         /// <summary>
-        /// These values are never saved; Add and Update send OprType and PlatformVal instead.
+        /// These values are never saved; Add and Update send OprType and PlatformVal instead (the
+        /// overloads taking an operation set PlatformVal to the platform of the same name).
         /// </summary>
         public enum OperationType
         {
@@ -84,8 +85,8 @@ namespace Brareza.DSSDK.Condition
 		}
 
         /// <summary>
-        /// This overload sets only Operation, so the saved operation and value are whatever OprType
-        /// and PlatformVal already held.
+        /// The saved operation is whatever OprType already held; the saved value is the platform that
+        /// operation names.
         /// </summary>
         public int Add(int jobId, int condition, ConditionItemType type, OperationType operation, ConjunctType conjunct)
 		{
@@ -93,6 +94,7 @@ namespace Brareza.DSSDK.Condition
 			this.condition= condition;
 			this.type = type;
 			this.operation = operation;
+			platformVal = (PlatformValue) Enum.Parse(typeof(PlatformValue), operation.ToString());
 			this.conjunct = conjunct;
 
 			return Add();
@@ -170,6 +172,7 @@ namespace Brareza.DSSDK.Condition
 			this.item = item;
 			this.type = type;
 			this.operation = operation;
+			platformVal = (PlatformValue) Enum.Parse(typeof(PlatformValue), operation.ToString());
 			this.conjunct = conjunct;
 
 			return Update();
