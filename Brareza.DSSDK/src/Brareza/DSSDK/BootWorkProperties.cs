@@ -524,12 +524,14 @@ namespace Brareza.DSSDK
 					}
 					success = true;
 				}
-				else
+				else if (computerID != 0)
 				{
 					// With no row for this computer, the settings stored under computer id 0 are
-					// loaded. This call also sets computerID to 0, and the result stays false, so
-					// callers can tell defaults from a real record.
+					// loaded, for this computer, and the result stays false, so callers can tell
+					// defaults from a real record.
+					int ownComputerID = computerID;
 					Load(0); // loads default settings
+					computerID = ownComputerID;
 				}
 			}
 			else
@@ -575,9 +577,14 @@ namespace Brareza.DSSDK
 			object [] values = {computerID, userName, bwPassword, domain, modified};
 
 			// The value returned by the insert becomes bwPropertiesID and keys every drive and
-			// host row added below.
+			// host row added below; 0 means the insert failed.
 			int result = Database.ExecuteNonQueryReturnVal("wc_ins_bw_prop", names, values);
 			bwPropertiesID = result;
+			if (result == 0)
+			{
+				errorMessage = Database.ErrorMessage;
+				return false;
+			}
 			// Add drive mappings and LMHost
 			
 			try
