@@ -257,7 +257,7 @@ namespace Brareza.DSSDK.FileSystem
 				dirDataTable.Columns.Add("Path",typeof(string));
 				dirDataTable.Columns.Add("IsFile",typeof(bool));
 				dirDataTable.Columns.Add("Extension",typeof(string));
-				dirDataTable.Columns.Add("Size",typeof(int));
+				dirDataTable.Columns.Add("Size",typeof(long));
 				dirDataTable.Columns.Add("LastModified",typeof(DateTime));
 
 				//Query for directories in this dir
