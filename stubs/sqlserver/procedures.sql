@@ -810,8 +810,7 @@ SELECT min(schedule_id) AS "scheduleId::int", NULL AS "configItemId::int" FROM e
 
 -- procedure wc_ins_schedule_info (@schedule_id int, @user_id int, @app_id int = NULL)
 -- Records the Windows user and the external application (NULL: none) that made the schedule.
-INSERT INTO schedule_info (schedule_id, user_id, app_id) VALUES (@schedule_id, @user_id, @app_id)
-    ON CONFLICT (schedule_id) DO UPDATE SET user_id = excluded.user_id, app_id = excluded.app_id;
+INSERT INTO schedule_info (schedule_id, user_id, app_id) VALUES (@schedule_id, @user_id, @app_id);
 
 -- procedure wc_sel_schedule (@schedule int)
 -- Two result sets: the schedule (no row if unknown) and its status log.
